@@ -1,0 +1,9 @@
+namespace TORRALIN
+{
+    /// <summary>
+    /// No members; holds nothing.
+    /// </summary>
+    class TorraLinPcProtocol
+    {
+    }
+}

@@ -82,9 +82,9 @@ namespace INTEGRATED
         
         SplashScreenForm sf = new SplashScreenForm();
         bool splashScreenRunning = false;
-        iTextSharp.text.Font times = new iTextSharp.text.Font(bfTimes, 12, iTextSharp.text.Font.UNDERLINE, iTextSharp.text.BaseColor.BLACK);
-        iTextSharp.text.Font timesTabulate = new iTextSharp.text.Font(bfTimes, 12, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-        iTextSharp.text.Font timesRegular = new iTextSharp.text.Font(bfTimesRegular, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+        iTextSharp.text.Font times = new iTextSharp.text.Font(bfTimes, 12, iTextSharp.text.Font.UNDERLINE, iTextSharp.text.BaseColor.Black);
+        iTextSharp.text.Font timesTabulate = new iTextSharp.text.Font(bfTimes, 12, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+        iTextSharp.text.Font timesRegular = new iTextSharp.text.Font(bfTimesRegular, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
         /// <summary>
         /// 255 means no sensor has been chosen for firmware upgrade.
         /// </summary>

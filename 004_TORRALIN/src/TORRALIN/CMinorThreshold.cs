@@ -1,4 +1,3 @@
-using Device_Global;
 using System;
 
 namespace TORRALIN

@@ -27,6 +27,21 @@ namespace TORRALIN
 
         }
 
+        public FormConnection(UXCT60.MainSMBRCForm form)
+        {
+            InitializeComponent();
+            this.initDataGridView();
+        }
+
+        /// <summary>
+        /// Shown modally by the ELSi form; only the USB choice counts there.
+        /// </summary>
+        public bool getPortName()
+        {
+            this.ShowDialog();
+            return _bPortReady;
+        }
+
         private void initDataGridView()
         {
             BindingSource bs = new BindingSource();
@@ -57,7 +72,8 @@ namespace TORRALIN
 			// This is reset on each click so a failed attempt never reports an earlier success.
 			_bPortReady = false;
 			
-			if (this.radioButtonUSB.Checked)
+			if (mParent == null) _bPortReady = this.radioButtonUSB.Checked;
+			else if (this.radioButtonUSB.Checked)
 			{
                 _bPortReady = mParent.openPort("USB", "", "");
 			}

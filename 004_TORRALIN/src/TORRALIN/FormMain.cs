@@ -7,19 +7,13 @@ using System.Data;
 using IPAddressControlLib;
 using ZedGraph;
 using System.Linq;
-using Excel = Microsoft.Office.Interop.Excel; // Microsoft.Office.Interop.Excel 12.0.0.0 dll.
 using StringSummary;
 using intertierAlarmThreshold;
 using AlarnThreshold;
-using DigitalInputNS;
-using HighLowAlarm;
-using PCComThresholdEnableLatchNS;
 using DataTable = System.Data.DataTable;
 using System.Management;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using UXIM_RevE;
-using UXIMeNS;
 using System.Linq.Expressions;
 using static TORRALIN.MainSMBRCForm;
 
@@ -79,8 +73,8 @@ namespace TORRALIN
         {
             base.OnEndPage(writer, document);
 
-            iTextSharp.text.Font baseFont = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-            iTextSharp.text.Font h1Font = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 16, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+            iTextSharp.text.Font baseFont = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 12, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+            iTextSharp.text.Font h1Font = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 16, iTextSharp.text.Font.BOLD, BaseColor.Black);
             Phrase p1Header = new Phrase();
             // Title order: ELS title, then UXTM or UXIM by monitor name, then ReportTitle at 10
             // pt, then UXIM_E, then the generic title.
@@ -95,7 +89,7 @@ namespace TORRALIN
             else if (CMonitor.Name == "UXIM")
                 p1Header = new Phrase("UXIM Report ", h1Font);
             else if (MainSMBRCForm.ReportTitle != "")
-                p1Header = new Phrase(MainSMBRCForm.ReportTitle, new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 10, iTextSharp.text.Font.BOLD, BaseColor.BLACK));
+                p1Header = new Phrase(MainSMBRCForm.ReportTitle, new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 10, iTextSharp.text.Font.BOLD, BaseColor.Black));
             else if (CMonitor.Name == "UXIM_E")
                 p1Header = new Phrase("UXIMe Report ", h1Font);
             else
@@ -205,8 +199,8 @@ namespace TORRALIN
         /// Static so HeaderFooter can read it without a form reference; empty means not set.
         /// </summary>
         public static string _ELSReportTitle = "";
-        private static BaseFont bfTimes = BaseFont.CreateFont("Times-Bold", BaseFont.CP1252, false);
-        private static BaseFont bfTimesRegular = BaseFont.CreateFont("Times-Roman", BaseFont.CP1252, false);
+        internal static BaseFont bfTimes = BaseFont.CreateFont("Times-Bold", BaseFont.CP1252, false);
+        internal static BaseFont bfTimesRegular = BaseFont.CreateFont("Times-Roman", BaseFont.CP1252, false);
 
 
         public static string ReportTitle = "";

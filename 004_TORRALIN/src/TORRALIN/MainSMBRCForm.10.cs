@@ -8,28 +8,11 @@ using System.IO.Compression;
 using System.Management;
 using System.Threading;
 using System.Windows.Forms;
-using TORRALIN.Source;
-using UXTM_UXIM.Source;
 
 namespace TORRALIN
 {
     public partial class MainSMBRCForm : System.Windows.Forms.Form
     {
-        /// <summary>
-        /// These are the minor limit controls. Each mirrors a major counterpart and is filled from
-        /// TORRALIN.minorThreshold.
-        /// </summary>
-        private AlarmThreshold atMinorHighIntercell;
-        private AlarmThreshold atMinorHighString;
-        private AlarmThreshold atMinorHighRipple;
-        private AlarmThreshold atMinorCell2Ambient;
-        private AlarmThreshold atMinorTRCell2Ambient;
-        private AlarmThreshold atMinorTRFloat;
-        private AlarmThreshold atMinorChargerCableNegative;
-        private AlarmThreshold atMinorPositiveGroundFault;
-        private AlarmThreshold atMinorNegativeGroundFault;
-        private AlarmThreshold atMinorChargerCablePositive;
-        
         /// <summary>
         /// Fills the major limit controls from TORRALIN.majorThreshold. Titles follow the configured
         /// temperature unit, and raw stored numbers are scaled to display units.

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using ZedGraph;
 using ExcelLibrary.SpreadSheet;
-using ExcelLibrary.BinaryFileFormat;
 
 namespace TORRALIN
 {
@@ -99,9 +98,9 @@ namespace TORRALIN
                     // row unchanged.
                     switch (TORRALIN.configuration.ambientTemperatureConfig)
                     {
-                        case (UInt16)ETemperatureConfig.TEMPERATURE_DIABLED:
+                        case (byte)ETemperatureConfig.TEMPERATURE_DIABLED:
                             break;
-                        case (UInt16)ETemperatureConfig.TEMPERATURE_NUMBER_1:
+                        case (byte)ETemperatureConfig.TEMPERATURE_NUMBER_1:
                             if (TORRALIN.configuration.bTemperatureUnitF == true)
                                 sheetHistoryData.Cells[row, 0] = new Cell("Temperature (F) Ambient 1");
                             else
@@ -113,7 +112,7 @@ namespace TORRALIN
                             }
                             row++;
                             break;
-                        case (UInt16)ETemperatureConfig.TEMPERATURE_NUMBER_2:
+                        case (byte)ETemperatureConfig.TEMPERATURE_NUMBER_2:
                             if (TORRALIN.configuration.bTemperatureUnitF == true)
                             {
                                 sheetHistoryData.Cells[row, 0] = new Cell("Temperature (F) Ambient 1");
@@ -290,9 +289,9 @@ namespace TORRALIN
                     row++;
                     switch (TORRALIN.configuration.ambientTemperatureConfig)
                     {
-                        case (UInt16)ETemperatureConfig.TEMPERATURE_DIABLED:
+                        case (byte)ETemperatureConfig.TEMPERATURE_DIABLED:
                             break;
-                        case (UInt16)ETemperatureConfig.TEMPERATURE_NUMBER_1:
+                        case (byte)ETemperatureConfig.TEMPERATURE_NUMBER_1:
                             if (TORRALIN.configuration.bTemperatureUnitF == true)
                             {
                                 sheetHistoryData1.Cells[row, 0] = new Cell("Temperature (F) Ambient 1");
@@ -317,7 +316,7 @@ namespace TORRALIN
                             }
                             row++;
                             break;
-                        case (UInt16)ETemperatureConfig.TEMPERATURE_NUMBER_2:
+                        case (byte)ETemperatureConfig.TEMPERATURE_NUMBER_2:
                             if (TORRALIN.configuration.bTemperatureUnitF == true)
                             {
                                 sheetHistoryData1.Cells[row, 0] = new Cell("Temperature (F) Ambient 1");

@@ -1,4 +1,3 @@
-using CSVFile;
 using ExcelLibrary;
 using System;
 using System.Collections.Generic;
@@ -16,14 +15,9 @@ using System.Management;
 using FTD2XX_NET;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Support_Tools;
-using Zedgraph_BarGraph;
-using UserControl;
-using GroundFault;
 
 using TORRALIN;
 using TORRALIN.Properties;
-using ConfigFolder;
 
 namespace TORRALIN
 {
@@ -152,9 +146,9 @@ namespace TORRALIN
             "Idle"
         };
         private ushort dischargeNumber = 0;
-        private iTextSharp.text.Font times = new iTextSharp.text.Font(bfTimes, 12f, iTextSharp.text.Font.UNDERLINE, BaseColor.BLACK);
-        private iTextSharp.text.Font timesTabulate = new iTextSharp.text.Font(bfTimes, 12f, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-        private iTextSharp.text.Font timesRegular = new iTextSharp.text.Font(bfTimesRegular, 10f, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+        private iTextSharp.text.Font times = new iTextSharp.text.Font(bfTimes, 12f, iTextSharp.text.Font.UNDERLINE, BaseColor.Black);
+        private iTextSharp.text.Font timesTabulate = new iTextSharp.text.Font(bfTimes, 12f, iTextSharp.text.Font.BOLD, BaseColor.Black);
+        private iTextSharp.text.Font timesRegular = new iTextSharp.text.Font(bfTimesRegular, 10f, iTextSharp.text.Font.NORMAL, BaseColor.Black);
         private SplashScreenForm sf = new SplashScreenForm();
         private bool splashScreenRunning = false;
         private System.ComponentModel.IContainer components = null;

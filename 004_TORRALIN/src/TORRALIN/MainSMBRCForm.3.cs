@@ -1123,5 +1123,9 @@ namespace TORRALIN
 
             return str;
         }
+
+        float convertC2F(float c) {
+            return c * 9 / 5 + 32;
+        }
     }
 }

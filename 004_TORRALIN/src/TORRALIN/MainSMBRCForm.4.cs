@@ -43,7 +43,7 @@ namespace TORRALIN
             // On UXIM_E the string bits of a cell-to-ambient alarm pick the ambient sensor
             // instead. Index 1 becomes sensor " 2" and any other value becomes " 1". The string
             // column is fixed at "1".
-            if (Parameter == (byte)TORRALIN.en_Parameter.PARA_CELL2AMBIENT_DELTA && CMonitor.Name == "UXIM_E")
+            if (Parameter == (byte)en_Parameter.PARA_CELL2AMBIENT_DELTA && CMonitor.Name == "UXIM_E")
             {
                 ushort ambientIndex = (ushort)((CA.Parameter >> 7) & 0x7);
                 if (ambientIndex == 1)
@@ -75,13 +75,13 @@ namespace TORRALIN
             ret[5] = getParameterAlarmThresholdString(Parameter, alarmType, CA);
             switch (Parameter)
             {
-                case (byte)TORRALIN.en_Parameter.PARA_VOLTAGE:
+                case (byte)en_Parameter.PARA_VOLTAGE:
                     // The value is in millivolts, so 2250 gives "2.250 Vdc". The ".000" format
                     // writes no leading zero below 1 V (500 gives ".500") and uses the current
                     // culture's decimal separator.
                     ret[6] = ((float)CA.Value / 1000).ToString(".000") + " Vdc";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_CELL_TEMP:
+                case (byte)en_Parameter.PARA_CELL_TEMP:
                     // Temperatures arrive in 1/1024 degree C. For example, 25600 gives 25.00 C, or
                     // 77.00 F.
                     if (TORRALIN.configuration.bTemperatureUnitF)
@@ -93,26 +93,26 @@ namespace TORRALIN
                         ret[6] = ((float)CA.Value / 1024).ToString(".00") + " C";
                     }
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_INTERNAL:
+                case (byte)en_Parameter.PARA_INTERNAL:
                     ret[6] = CA.Value.ToString() + " uohm";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_INTERCELL:
+                case (byte)en_Parameter.PARA_INTERCELL:
                     ret[6] = CA.Value.ToString() + " uohm";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_OVERALL:
+                case (byte)en_Parameter.PARA_OVERALL:
                     // Overall voltage is in 1/100 V, so 5400 gives "54.00 Vdc".
                     ret[6] = ((float)CA.Value / 100).ToString(".00") + " Vdc";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_DISCHARGE:
+                case (byte)en_Parameter.PARA_DISCHARGE:
                     ret[6] = CA.Value.ToString() + " Adc";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_FLOAT:
+                case (byte)en_Parameter.PARA_FLOAT:
                     ret[6] = CA.Value.ToString() + " mAdc";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_RIPPLE:
+                case (byte)en_Parameter.PARA_RIPPLE:
                     ret[6] = CA.Value.ToString() + " Aac";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_AMBIENT:
+                case (byte)en_Parameter.PARA_AMBIENT:
                     if (TORRALIN.configuration.bTemperatureUnitF)
                     {
                         ret[6] = (CA.Value / 1024.0f * 9.0f / 5.0f + 32.0f).ToString(".00") + " F";
@@ -125,7 +125,7 @@ namespace TORRALIN
                     // column set above.
                     ret[2] = "N/A";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_CELL2AMBIENT_DELTA:
+                case (byte)en_Parameter.PARA_CELL2AMBIENT_DELTA:
                     if (TORRALIN.configuration.bTemperatureUnitF)
                     {
                         // A delta is a difference, so Fahrenheit scaling takes only the 9/5 factor
@@ -137,10 +137,10 @@ namespace TORRALIN
                         ret[6] = ((float)CA.Value / 1024).ToString(".00") + " C";
                     }
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_INTERTIER:
+                case (byte)en_Parameter.PARA_INTERTIER:
                     ret[6] = CA.Value.ToString() + " uohm";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_CELL2AMBIENT_THERMAL_RUNAWAY:
+                case (byte)en_Parameter.PARA_CELL2AMBIENT_THERMAL_RUNAWAY:
                     if (TORRALIN.configuration.bTemperatureUnitF)
                     {
                         ret[6] = (CA.Value / 1024.0f * 9.0f / 5.0f + 32.0f).ToString(".00") + " F";
@@ -152,11 +152,11 @@ namespace TORRALIN
                     // Thermal-runaway alarms are not tied to a cell, so the cell column is N/A.
                     ret[3] = "N/A";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_FLOATCURRENT_THERMAL_RUNAWAY:
+                case (byte)en_Parameter.PARA_FLOATCURRENT_THERMAL_RUNAWAY:
                     ret[3] = "N/A";
                     ret[6] = CA.Value.ToString() + " mAdc";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_GROUND_FAULT:
+                case (byte)en_Parameter.PARA_GROUND_FAULT:
                     // For ground faults the cell field carries polarity: raw cell 0 shows as "1"
                     // (Positive) and 1 shows as "2" (Negative). Anything else is N/A.
                     if (ret[3] == "1")
@@ -173,12 +173,12 @@ namespace TORRALIN
                     }
                     ret[6] = CA.Value.ToString() + " kohm";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_CHARGER_CABLE:
+                case (byte)en_Parameter.PARA_CHARGER_CABLE:
                     // The charger cable belongs to no string, so the string column is N/A.
                     ret[2] = "N/A";
                     ret[6] = CA.Value.ToString() + " uohm";
                     break;
-                case (byte)TORRALIN.en_Parameter.PARA_DIGITAL_INPUT_ALARM:
+                case (byte)en_Parameter.PARA_DIGITAL_INPUT_ALARM:
                     // The cell field selects digital input 1 to 3 by its configured name. Other
                     // values keep the name built above. State then shows severity only, and type 0
                     // leaves it as "--".

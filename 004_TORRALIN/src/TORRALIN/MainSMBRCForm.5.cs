@@ -10,19 +10,15 @@ using FTD2XX_NET;
 
 using StringSummary;
 
-using AlarmThreshold;
 using highLowAlarmThreshold;
 using intertierAlarmThreshold;
 using intertierThresholdEnableLatch;
 
-using DataSetter;
 using DigitalInput;
-using digitalInputSetup;
 
 
 using TORRALIN;
 using IPAddressControlLib;
-using SMBRC;
 using ZedGraph;
 
 namespace TORRALIN

@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
 using AlarnThreshold;
-using highLowAlarnThreshold;
 using FTD2XX_NET;
 using ZedGraph;
 using System.Resources;
@@ -15,7 +14,6 @@ using StringSummary;
 using intertierAlarmThreshold;
 using DigitalInput;
 using intertierThresholdEnableLatch;
-using OperationSetting;
 using System.Management;
 
 

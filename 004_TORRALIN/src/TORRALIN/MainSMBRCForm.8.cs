@@ -1,13 +1,8 @@
-using BasicClass;
-using CommandLogger;
-using CommonUtility;
 using ExcelLibrary.SpreadSheet;
 using FTD2XX_NET;
 using intertierAlarmThreshold;
 using intertierThresholdEnableLatch;
 using IPAddressControlLib;
-using itextsharp.text;
-using itextsharp.text.pdf;
 using StringSummary;
 using System;
 using System.Collections.Generic;
@@ -17,7 +12,6 @@ using System.IO.Ports;
 using System.Linq;
 using System.Management;
 using System.Windows.Forms;
-using UXTM_Communication;
 using ZedGraph;
 
 
@@ -81,7 +75,7 @@ namespace TORRALIN
                         // The Modbus read is attempted at most twice. Because || short-circuits,
                         // the second attempt runs only when the first returns false, and neither
                         // runs unless Capability_ELS2 is set.
-                        if (this.Capability_ELS2 && (TORRALIN.realtimeData.loadModbusData(port, 30683, out RSData, out RSCS, out RSAddress) || TORRALIN.realtimeData.loadModbusData(port, 30683, out RSData, out RSCS, out RSAddress)))
+                        if (Capability_ELS2 && (TORRALIN.realtimeData.loadModbusData(port, 30683, out RSData, out RSCS, out RSAddress) || TORRALIN.realtimeData.loadModbusData(port, 30683, out RSData, out RSCS, out RSAddress)))
                         {
                             if (treeView1.Nodes.Count == 1) treeView1.Nodes.Add(tn);
                         }

@@ -9,7 +9,6 @@ using System.Media;
 using System.Security.Cryptography;
 using System.Management;
 using ZedGraph;
-using Log;
 
 namespace TORRALIN
 {
@@ -675,7 +674,7 @@ namespace TORRALIN
         private void setUXTMSetupUI()
         {
             SystemConfigurationComBox.Items.Clear();
-            for (EUXTMSystemConfigurationNumber i = EUXTMSystemConfigurationNumber.BS_00_1X18X1; i < EUXTMSystemConfigurationNumber.NUMBER_OF_BATTERY_SYSTEM_CONFIGURATION; i++)
+            for (EUXTMSystemConfigurationNumber i = EUXTMSystemConfigurationNumber.BS_00_1X18X1; i < EUXTMSystemConfigurationNumber.END; i++)
             {
                 SystemConfigurationComBox.Items.Add(TORRALIN.UXTMConfigName[(byte)i]);
             }
@@ -690,7 +689,7 @@ namespace TORRALIN
         private void setUXIMSetupUI()
         {
             SystemConfigurationComBox.Items.Clear();
-            for (EUXIMSystemConfigurationNumber i = EUXIMSystemConfigurationNumber.BS_1X58X2; i < EUXIMSystemConfigurationNumber.NUMBER_OF_BATTERY_SYSTEM_CONFIGURATION; i++)
+            for (EUXIMSystemConfigurationNumber i = EUXIMSystemConfigurationNumber.BS_1X58X2; i < EUXIMSystemConfigurationNumber.END; i++)
             {
                 SystemConfigurationComBox.Items.Add(TORRALIN.UXIMConfigName[(byte)i]);
             }
@@ -705,7 +704,7 @@ namespace TORRALIN
         private void setUXIM_ESetupUI()
         {
             SystemConfigurationComBox.Items.Clear();
-            for (EUXIM_ESystemConfigurationNumber i = EUXIM_ESystemConfigurationNumber.BS_1X58X2; i < EUXIM_ESystemConfigurationNumber.NUMBER_OF_BATTERY_SYSTEM_CONFIGURATION; i++)
+            for (EUXIM_ESystemConfigurationNumber i = EUXIM_ESystemConfigurationNumber.BS_1X58X2; i < EUXIM_ESystemConfigurationNumber.END; i++)
             {
                 SystemConfigurationComBox.Items.Add(TORRALIN.UXIM_EConfigName[(byte)i]);
             }

@@ -389,9 +389,14 @@ namespace TORRALIN
             doc.Add(gif);
         }
 
-        private Document createStartupPdfReport(string fileName)
+        private void addRegularParagraph(Document doc, string s)
         {
-            iTextSharp.text.Font f = new iTextSharp.text.Font(MainSMBRCForm.bfTimes, 24, 1, BaseColor.BLACK);
+            doc.Add(new Paragraph(s, timesRegular));
+        }
+
+        private Document createPdfReport(string fileName)
+        {
+            iTextSharp.text.Font f = new iTextSharp.text.Font(MainSMBRCForm.bfTimes, 24, 1, BaseColor.Black);
 
             FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
             Document doc = new Document(PageSize.A4, 50, 10, 100, 50);
@@ -463,7 +468,7 @@ namespace TORRALIN
             cell.Border = PdfPCell.TOP_BORDER | PdfPCell.LEFT_BORDER;
             cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
             cell.VerticalAlignment = 1;
-            cell.BackgroundColor = BaseColor.LIGHT_GRAY;
+            cell.BackgroundColor = BaseColor.LightGray;
             table.AddCell(cell);
 
             cell.Colspan = 1;

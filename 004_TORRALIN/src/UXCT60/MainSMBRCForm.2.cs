@@ -8,7 +8,6 @@ using System.IO.Ports;
 using System.Drawing.Drawing2D;
 using System.Net.NetworkInformation;
 
-using Message;
 using FTD2XX_NET;
 using ZedGraph;
 using StringSummary;

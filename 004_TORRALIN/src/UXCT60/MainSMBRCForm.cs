@@ -22,6 +22,8 @@ using iTextSharp.text.pdf;
 using System.IO.Ports;
 using FTD2XX_NET;
 using System.Collections.Generic;
+using TORRALIN;
+using static TORRALIN.MainSMBRCForm;
 
 namespace UXCT60
 {
@@ -56,8 +58,8 @@ namespace UXCT60
 
         private int usbErrorCounter = 0;
 
-        private string msgConnectMonitor = "Connect to Monitor";
-        private string msgDisconnectMonitor = "Disconnect from Monitor";
+        private static string msgConnectMonitor = "Connect to Monitor";
+        private static string msgDisconnectMonitor = "Disconnect from Monitor";
 
         private bool initLoading = true;
         private string[] commandStatus = new string[20];
@@ -68,9 +70,9 @@ namespace UXCT60
         private bool splashScreenRunning = false;
 
         /* for pdf report */
-        private iTextSharp.text.Font times = new iTextSharp.text.Font(bfTimes, 12f, iTextSharp.text.Font.UNDERLINE, iTextSharp.text.BaseColor.BLACK);
-        private iTextSharp.text.Font timesTabulate = new iTextSharp.text.Font(bfTimes, 12f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-        private iTextSharp.text.Font timesRegular = new iTextSharp.text.Font(bfTimesRegular, 8f, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+        private iTextSharp.text.Font times = new iTextSharp.text.Font(bfTimes, 12f, iTextSharp.text.Font.UNDERLINE, iTextSharp.text.BaseColor.Black);
+        private iTextSharp.text.Font timesTabulate = new iTextSharp.text.Font(bfTimes, 12f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+        private iTextSharp.text.Font timesRegular = new iTextSharp.text.Font(bfTimesRegular, 8f, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
 
         /// <summary>
         /// 255 means that no sensor firmware upgrade is selected.
@@ -746,7 +748,7 @@ namespace UXCT60
             // count also resizes the graphs. When the count is zero, both graphs get an empty
             // array.
             double[] cellTemperature = new double[TORRALIN.realtimeData.totalCellSensor];
-            for (uint i = 0; i < TORRALIN.realtimeData.totalCellSensor; i++)
+            for (int i = 0; i < TORRALIN.realtimeData.totalCellSensor; i++)
             {
                 if (TORRALIN.configuration.bTemperatureUnitF)
                 {
@@ -769,7 +771,7 @@ namespace UXCT60
 
             // This reuses the temperature buffer for level readings. It is only safe because the
             // temperature bar graph has already been drawn from it.
-            for (uint i = 0; i < TORRALIN.realtimeData.totalCellSensor; i++)
+            for (int i = 0; i < TORRALIN.realtimeData.totalCellSensor; i++)
             {
                 cellTemperature[i] = (double)TORRALIN.realtimeData.getCellLevel(i);
             }

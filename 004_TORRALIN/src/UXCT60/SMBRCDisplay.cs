@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using TORRALIN.Properties;
 using UXCT60;
+using TORRALIN;
 
 namespace UXCT60
 {    public partial class MainSMBRCForm : Form
@@ -193,28 +194,27 @@ namespace UXCT60
             int i;
             // Every slot first gets the no-op handler, so a command with no handler of its own is
             // ignored on completion.
-            for (i = 0; i < (int)ECommand.MAXCOMMAND; i++)
+            for (i = 0; i < (int)ECommand.END; i++)
             {
                 uiUpdate[i] = new uiUpdateDelegate(uiReserved);
             }
 
             // Each slot is the command value minus one because commands are numbered from 1;
             // uiUpdate and commandStatus share this indexing.
-            uiUpdate[(int)ECommand.GET_SYSTEM_ID - 1] = new uiUpdateDelegate(PopulateSystemNumbers);   
-            uiUpdate[(int)ECommand.SET_SYSTEM_ID - 1] = new uiUpdateDelegate(uiConfirmSetSystemInformation);
-            uiUpdate[(int)ECommand.GET_SCAN_DATA - 1] = new uiUpdateDelegate(PopulateScanReading);
+            uiUpdate[(int)ECommand.GET_SYSTEM_INFORMATION - 1] = new uiUpdateDelegate(PopulateSystemNumbers);   
+            uiUpdate[(int)ECommand.SET_SYSTEM_INFORMATION - 1] = new uiUpdateDelegate(uiConfirmSetSystemInformation);
+            uiUpdate[(int)ECommand.GET_TEMPERATURE_AND_LEVEL - 1] = new uiUpdateDelegate(PopulateScanReading);
             uiUpdate[(int)ECommand.HARDWARE_CONTROL - 1] = new uiUpdateDelegate(uiReserved);
             uiUpdate[(int)ECommand.GET_BOOT_LOG - 1] = new uiUpdateDelegate(populateBootLog);
-            uiUpdate[(int)ECommand.SET_CONFIG - 1] = new uiUpdateDelegate(uiConfirmSetConfiguration);
-            uiUpdate[(int)ECommand.GET_CONFIG - 1] = new uiUpdateDelegate(PopulateConfiguration2GUI);
-            uiUpdate[(int)ECommand.GET_SENSOR_INFO - 1] = new uiUpdateDelegate(populateSensorDetails);
-            uiUpdate[(int)ECommand.GET_DIAG - 1] = new uiUpdateDelegate(populateDiagnostic);
-            uiUpdate[(int)ECommand.GET_ALARM_SETUP - 1] = new uiUpdateDelegate(populateAlarmThreshold);
-            uiUpdate[(int)ECommand.SET_ALARM_SETUP - 1] = new uiUpdateDelegate(uiConfirmSetAlarmSetup);
-            uiUpdate[(int)ECommand.GET_CURRENT_ALARM - 1] = new uiUpdateDelegate(populateCurrentAlarm);
-            uiUpdate[(int)ECommand.GET_CELL_AMB - 1] = new uiUpdateDelegate(uiReserved);
-            uiUpdate[(int)ECommand.GET_SYSTEM_NAME - 1] = new uiUpdateDelegate(populateSystemNames);
-            uiUpdate[(int)ECommand.SET_SYSTEM_NAME] = new uiUpdateDelegate(uiConfirmSetSiteInformation);
+            uiUpdate[(int)ECommand.SET_CONFIGURATION - 1] = new uiUpdateDelegate(uiConfirmSetConfiguration);
+            uiUpdate[(int)ECommand.GET_CONFIGURATION - 1] = new uiUpdateDelegate(PopulateConfiguration2GUI);
+            uiUpdate[(int)ECommand.GET_SENSOR_INFORMATION - 1] = new uiUpdateDelegate(populateSensorDetails);
+            uiUpdate[(int)ECommand.GET_DIAGNOSTIC_INFORMATION - 1] = new uiUpdateDelegate(populateDiagnostic);
+            uiUpdate[(int)ECommand.GET_ALARM_THRESHOLD - 1] = new uiUpdateDelegate(populateAlarmThreshold);
+            uiUpdate[(int)ECommand.SET_ALARM_THRESHOLD - 1] = new uiUpdateDelegate(uiConfirmSetAlarmSetup);
+            uiUpdate[(int)ECommand.GET_CURRENT_AND_LATCH_ALARM - 1] = new uiUpdateDelegate(populateCurrentAlarm);
+            uiUpdate[(int)ECommand.GET_SITE_INFORMATION - 1] = new uiUpdateDelegate(populateSystemNames);
+            uiUpdate[(int)ECommand.SET_SITE_INFORMATION - 1] = new uiUpdateDelegate(uiConfirmSetSiteInformation);
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace UXCT60
             // Commands are numbered from 1, so the command value minus one is its slot in
             // uiUpdate; a value of MAXCOMMAND or above dispatches nothing but still clears the
             // wait cursor.
-            if (cmd < ECommand.MAXCOMMAND)
+            if (cmd < ECommand.END)
             {
                 uiUpdate[(int)cmd - 1]();
                 if (!TORRALIN.bComOK)
@@ -329,7 +329,7 @@ namespace UXCT60
                     toolStripStatusLabel1.Text = "Idle";
                     //update status label
                     SCommand cmd = TORRALIN.getCurrentCommand();
-                    if (cmd.Command < ECommand.MAXCOMMAND)
+                    if (cmd.Command < ECommand.END)
                     {
                         // Status text uses the same minus-one indexing as the update table;
                         // padding to 35 keeps the status label from shrinking between messages.
@@ -659,25 +659,24 @@ namespace UXCT60
         /// </summary>
         private void InitCommunicationStatus()
         {  
-            for  (int i=0;i< (int)ECommand.MAXCOMMAND;i++)
+            for  (int i=0;i< (int)ECommand.END;i++)
             {
                  commandStatus[i] = "";
             }
-            commandStatus[(int)ECommand.GET_SYSTEM_ID - 1] = "Get System number";
-            commandStatus[(int)ECommand.SET_SYSTEM_ID - 1] = "Set System number";
-            commandStatus[(int)ECommand.GET_SCAN_DATA - 1] = "Get Real Time Data and Status";
+            commandStatus[(int)ECommand.GET_SYSTEM_INFORMATION - 1] = "Get System number";
+            commandStatus[(int)ECommand.SET_SYSTEM_INFORMATION - 1] = "Set System number";
+            commandStatus[(int)ECommand.GET_TEMPERATURE_AND_LEVEL - 1] = "Get Real Time Data and Status";
             commandStatus[(int)ECommand.HARDWARE_CONTROL - 1] = "Hardware Control";
             commandStatus[(int)ECommand.GET_BOOT_LOG - 1] = "Get Boot Log Information";
-            commandStatus[(int)ECommand.SET_CONFIG - 1] = "Set Configuration";
-            commandStatus[(int)ECommand.GET_CONFIG - 1] = "Get Configuration";
-            commandStatus[(int)ECommand.GET_SENSOR_INFO - 1] = "Get Sensor Information";
-            commandStatus[(int)ECommand.GET_DIAG - 1] = "Get Diagnostic Information";
-            commandStatus[(int)ECommand.GET_ALARM_SETUP - 1] = "Get Alarm Thresholds";
-            commandStatus[(int)ECommand.SET_ALARM_SETUP - 1] = "Set Alarm Thresholds";
-            commandStatus[(int)ECommand.GET_CURRENT_ALARM - 1] = "Get Current Alarm";
-            commandStatus[(int)ECommand.GET_CELL_AMB - 1] = "Get Cell to Ambient";
-            commandStatus[(int)ECommand.GET_SYSTEM_NAME - 1] = "Get System Name";
-            commandStatus[(int)ECommand.SET_SYSTEM_NAME - 1] = "Set System Name";
+            commandStatus[(int)ECommand.SET_CONFIGURATION - 1] = "Set Configuration";
+            commandStatus[(int)ECommand.GET_CONFIGURATION - 1] = "Get Configuration";
+            commandStatus[(int)ECommand.GET_SENSOR_INFORMATION - 1] = "Get Sensor Information";
+            commandStatus[(int)ECommand.GET_DIAGNOSTIC_INFORMATION - 1] = "Get Diagnostic Information";
+            commandStatus[(int)ECommand.GET_ALARM_THRESHOLD - 1] = "Get Alarm Thresholds";
+            commandStatus[(int)ECommand.SET_ALARM_THRESHOLD - 1] = "Set Alarm Thresholds";
+            commandStatus[(int)ECommand.GET_CURRENT_AND_LATCH_ALARM - 1] = "Get Current Alarm";
+            commandStatus[(int)ECommand.GET_SITE_INFORMATION - 1] = "Get System Name";
+            commandStatus[(int)ECommand.SET_SITE_INFORMATION - 1] = "Set System Name";
         }
 
         private void button1_Click(object sender, EventArgs e)

@@ -329,7 +329,7 @@ namespace DeviceStandIn
 					break;
 				case 0x15:
 					if (rtestRunning && DateTime.Now >= rtestEnd) { rtestRunning = false; SetN("status", 1, 1); st[1] = 1; }
-					b.B(st[0] | (rtestRunning ? 2 : 0)).B(st[1]).B(st[2]).B(st[3]).B(st[4]).L(st[5]).L(st[6]);
+					b.B(st[0] | (rtestRunning ? 2L : 0L)).B(st[1]).B(st[2]).B(st[3]).B(st[4]).L(st[5]).L(st[6]);
 					if (E) b.W(Records("major_alarms").Length + Records("minor_alarms").Length); else b.B(Records("major_alarms").Length + Records("minor_alarms").Length);
 					b.W(Records("discharges").Length).L(Now + rtcDelta);
 					if (E) b.W(st[7]).W(st[8]).W(st[9]).B(st[10]);

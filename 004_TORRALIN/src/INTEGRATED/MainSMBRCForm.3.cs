@@ -13,6 +13,7 @@ using System.Timers;
 
 using System.Security.Cryptography;
 using ZedGraph;
+using TORRALIN;
 
 namespace INTEGRATED
 {
@@ -144,7 +145,7 @@ namespace INTEGRATED
             {
                 TORRALIN.stopMonitorScan(1); //For diagonstic mode, running polling commands will mix with diagnostic commands.
             }
-            else if (TabControlTools.SelectedTab.Name == "tabToolsFirmwareUpload")
+            else if (TabControlTools.SelectedTab.Name == "TabToolsFirmwareUpload")
             { //tabToolsFirmwareUpgrade, bring it to forefront so firmware upgrade happens if the tab is shown.
                 if (!backgroundWorkerFirmwareUpgrade.IsBusy)
                     backgroundWorkerFirmwareUpgrade.RunWorkerAsync();
@@ -166,15 +167,15 @@ namespace INTEGRATED
         #region help functions-mouse appearance
         public void setButtonMouseDownImage(Button b)
         {
-            b.Image = TORRALIN.Properties.Resources.ThemeButtonDown;
+            b.Image = global::TORRALIN.Properties.Resources.ThemeButtonDown;
         }
         public void setButtonMouseHoverImage(Button b)
         {
-            b.Image = TORRALIN.Properties.Resources.ThemeButtonOver;
+            b.Image = global::TORRALIN.Properties.Resources.ThemeButtonOver;
         }
         public void setButtonMouseLeaveImage(Button b)
         {
-            b.Image = TORRALIN.Properties.Resources.ThemeButtonOut;
+            b.Image = global::TORRALIN.Properties.Resources.ThemeButtonOut;
         }
         #endregion
 
@@ -196,27 +197,26 @@ namespace INTEGRATED
         {
             // Every slot first gets the empty handler, so a command with no screen update is a
             // harmless no-op rather than a null delegate call.
-            for (int i = 0; i < (int)ECommand.MAX_COMMAND; i++)
+            for (int i = 0; i < (int)ECommand.END; i++)
             {
                 uiUpdate[i] = uiReserved;
             }
             // Each entry subtracts one from the command code to get its table slot.
-            // Get_System_Number sits at slot (code - 1).
-            uiUpdate[(byte)ECommand.Get_System_Number - 1] = PopulateSystemNumbers;
-            uiUpdate[(byte)ECommand.Set_System_Number - 1] = uiConfirmSetSystemInformation;
-            uiUpdate[(byte)ECommand.Get_Realtime_Data_and_Status - 1] = PopulateScanReading;
-            uiUpdate[(byte)ECommand.Hardware_Control - 1] = uiReserved;
-            uiUpdate[(byte)ECommand.Get_Boot_log - 1] = populateBootLog;
-            uiUpdate[(byte)ECommand.Set_Configuration - 1] = uiConfirmSetConfiguration;
-            uiUpdate[(byte)ECommand.Get_Configuration - 1] = PopulateConfiguration2GUI;
-            uiUpdate[(byte)ECommand.Get_Sensor_Device_Information - 1] = populateSensorDetails;
-            uiUpdate[(byte)ECommand.Get_Diagnostic - 1] = populateDiagnostic;
-            uiUpdate[(byte)ECommand.Get_Alarm_Threshold - 1] = populateAlarmThreshold;
-            uiUpdate[(byte)ECommand.Set_Alarm_Threshold - 1] = uiConfirmSetAlarmSetup;
-            uiUpdate[(byte)ECommand.Get_Current_Alarm - 1] = populateCurrentAlarm;
-            uiUpdate[(byte)ECommand.Get_Cell_To_Ambient - 1] = uiReserved;
-            uiUpdate[(byte)ECommand.Get_System_Names - 1] = populateSystemNames;
-            uiUpdate[(byte)ECommand.Set_System_Names - 1] = uiConfirmSetSiteInformation;
+            // GET_SYSTEM_INFORMATION sits at slot (code - 1).
+            uiUpdate[(byte)ECommand.GET_SYSTEM_INFORMATION - 1] = PopulateSystemNumbers;
+            uiUpdate[(byte)ECommand.SET_SYSTEM_INFORMATION - 1] = uiConfirmSetSystemInformation;
+            uiUpdate[(byte)ECommand.GET_TEMPERATURE_AND_LEVEL - 1] = PopulateScanReading;
+            uiUpdate[(byte)ECommand.HARDWARE_CONTROL - 1] = uiReserved;
+            uiUpdate[(byte)ECommand.GET_BOOT_LOG - 1] = populateBootLog;
+            uiUpdate[(byte)ECommand.SET_CONFIGURATION - 1] = uiConfirmSetConfiguration;
+            uiUpdate[(byte)ECommand.GET_CONFIGURATION - 1] = PopulateConfiguration2GUI;
+            uiUpdate[(byte)ECommand.GET_SENSOR_INFORMATION - 1] = populateSensorDetails;
+            uiUpdate[(byte)ECommand.GET_DIAGNOSTIC_INFORMATION - 1] = populateDiagnostic;
+            uiUpdate[(byte)ECommand.GET_ALARM_THRESHOLD - 1] = populateAlarmThreshold;
+            uiUpdate[(byte)ECommand.SET_ALARM_THRESHOLD - 1] = uiConfirmSetAlarmSetup;
+            uiUpdate[(byte)ECommand.GET_CURRENT_AND_LATCH_ALARM - 1] = populateCurrentAlarm;
+            uiUpdate[(byte)ECommand.GET_SITE_INFORMATION - 1] = populateSystemNames;
+            uiUpdate[(byte)ECommand.SET_SITE_INFORMATION - 1] = uiConfirmSetSiteInformation;
         }
 
         /// <summary>
@@ -227,9 +227,9 @@ namespace INTEGRATED
         {
             // sync response
             ECommand e = TORRALIN.getUICommand();
-            // Only codes below MAX_COMMAND have a slot. Anything else skips dispatch but still
+            // Only codes below END have a slot. Anything else skips dispatch but still
             // clears the wait cursor.
-            if (e < ECommand.MAX_COMMAND)
+            if (e < ECommand.END)
             {
                 uiUpdate[(byte)e -1]();
                 // The handler runs even when the exchange failed, so it may show stale data. The
@@ -317,7 +317,7 @@ namespace INTEGRATED
                 {
                     toolStripStatusLabel1.Text = "Idle";
                     SCommand inf = TORRALIN.getCurrentCommand();
-                    if (inf.Command < ECommand.MAX_COMMAND)
+                    if (inf.Command < ECommand.END)
                     {
                         // commandStatus uses the same code-minus-one indexing as uiUpdate.
                         String acvMsg = commandStatus[(byte)inf.Command-1];
@@ -446,10 +446,10 @@ namespace INTEGRATED
             {
                 // A selected tab gets black text on the highlighted image; others keep white text.
                 tb.Color = Color.Black;
-                e.Graphics.DrawImage(TORRALIN.Properties.Resources.tabButton2_Over, rect);
+                e.Graphics.DrawImage(global::TORRALIN.Properties.Resources.tabButton2_Over, rect);
             }
             else{
-                e.Graphics.DrawImage(TORRALIN.Properties.Resources.tabButton3_Out, rect);
+                e.Graphics.DrawImage(global::TORRALIN.Properties.Resources.tabButton3_Out, rect);
             }
                 
             e.Graphics.DrawString(tp.Text, e.Font, tb, rect, sf);
@@ -494,7 +494,7 @@ namespace INTEGRATED
             bConnected = true;
             connectionToolStripMenuItem.Text = "&" + msgDisconnectMonitor;
             toolStripButtonConnect.Text = msgDisconnectMonitor;
-            toolStripButtonConnect.Image = TORRALIN.Properties.Resources.Disconnect1;
+            toolStripButtonConnect.Image = global::TORRALIN.Properties.Resources.Disconnect1;
 
             disableOfflineMode();
             setMonitorAware();
@@ -568,7 +568,7 @@ namespace INTEGRATED
 
             connectionToolStripMenuItem.Text = "&" + msgConnectMonitor;
             toolStripButtonConnect.Text = msgConnectMonitor;
-            toolStripButtonConnect.Image = TORRALIN.Properties.Resources.Connect1;
+            toolStripButtonConnect.Image = global::TORRALIN.Properties.Resources.Connect1;
         }
         private void enableOfflineMode()
         {
@@ -608,25 +608,24 @@ namespace INTEGRATED
         /// </summary>
         private void InitCommunicationStatus()
         {
-            for (int i = 0; i < (int)ECommand.MAX_COMMAND; i++)
+            for (int i = 0; i < (int)ECommand.END; i++)
             {
                 commandStatus[i] = "";
             }
-            commandStatus[(byte)ECommand.Get_System_Number -1] = "Get System number";
-            commandStatus[(byte)ECommand.Set_System_Number -1] = "Set System number";
-            commandStatus[(byte)ECommand.Get_Realtime_Data_and_Status -1] = "Get Real Time Data and Status";
-            commandStatus[(byte)ECommand.Hardware_Control -1] = "Hardware Control";
-            commandStatus[(byte)ECommand.Get_Boot_log -1] = "Get Boot Log Information";
-            commandStatus[(byte)ECommand.Set_Configuration -1] = "Set Configuration";
-            commandStatus[(byte)ECommand.Get_Configuration -1] = "Get Configuration";
-            commandStatus[(byte)ECommand.Get_Sensor_Device_Information -1] = "Get Sensor Information";
-            commandStatus[(byte)ECommand.Get_Diagnostic -1] = "Get Diagnostic Information";
-            commandStatus[(byte)ECommand.Get_Alarm_Threshold -1] = "Get Alarm Thresholds";
-            commandStatus[(byte)ECommand.Set_Alarm_Threshold -1] = "Set Alarm Thresholds";
-            commandStatus[(byte)ECommand.Get_Current_Alarm -1] = "Get Current Alarm";
-            commandStatus[(byte)ECommand.Get_Cell_To_Ambient -1] = "Get Cell to Ambient";
-            commandStatus[(byte)ECommand.Get_System_Names -1] = "Get System Name";
-            commandStatus[14] = "Set System Name";
+            commandStatus[(byte)ECommand.GET_SYSTEM_INFORMATION -1] = "Get System number";
+            commandStatus[(byte)ECommand.SET_SYSTEM_INFORMATION -1] = "Set System number";
+            commandStatus[(byte)ECommand.GET_TEMPERATURE_AND_LEVEL -1] = "Get Real Time Data and Status";
+            commandStatus[(byte)ECommand.HARDWARE_CONTROL -1] = "Hardware Control";
+            commandStatus[(byte)ECommand.GET_BOOT_LOG -1] = "Get Boot Log Information";
+            commandStatus[(byte)ECommand.SET_CONFIGURATION -1] = "Set Configuration";
+            commandStatus[(byte)ECommand.GET_CONFIGURATION -1] = "Get Configuration";
+            commandStatus[(byte)ECommand.GET_SENSOR_INFORMATION -1] = "Get Sensor Information";
+            commandStatus[(byte)ECommand.GET_DIAGNOSTIC_INFORMATION -1] = "Get Diagnostic Information";
+            commandStatus[(byte)ECommand.GET_ALARM_THRESHOLD -1] = "Get Alarm Thresholds";
+            commandStatus[(byte)ECommand.SET_ALARM_THRESHOLD -1] = "Set Alarm Thresholds";
+            commandStatus[(byte)ECommand.GET_CURRENT_AND_LATCH_ALARM -1] = "Get Current Alarm";
+            commandStatus[(byte)ECommand.GET_SITE_INFORMATION -1] = "Get System Name";
+            commandStatus[(byte)ECommand.SET_SITE_INFORMATION -1] = "Set System Name";
 
         }
         private void button1_Click(object sender, EventArgs e)

@@ -10,6 +10,7 @@ using ZedGraph;
 using TORRALIN.Properties;
 using StringSummary;
 using DigitalInput;
+using TORRALIN;
 
 namespace INTEGRATED
 {
@@ -45,7 +46,7 @@ namespace INTEGRATED
 
         // Setup update delegates for all UI entry points
 
-        private delegate void uiUpdateDelegate(object sender, EventArgs e);
+        private delegate void uiUpdateDelegate();
 
         // Create an array to store these update delegates
 
@@ -82,9 +83,9 @@ namespace INTEGRATED
         
         SplashScreenForm sf = new SplashScreenForm();
         bool splashScreenRunning = false;
-        iTextSharp.text.Font times = new iTextSharp.text.Font(bfTimes, 12, iTextSharp.text.Font.UNDERLINE, iTextSharp.text.BaseColor.Black);
-        iTextSharp.text.Font timesTabulate = new iTextSharp.text.Font(bfTimes, 12, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
-        iTextSharp.text.Font timesRegular = new iTextSharp.text.Font(bfTimesRegular, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
+        iTextSharp.text.Font times = new iTextSharp.text.Font(global::TORRALIN.MainSMBRCForm.bfTimes, 12, iTextSharp.text.Font.UNDERLINE, iTextSharp.text.BaseColor.Black);
+        iTextSharp.text.Font timesTabulate = new iTextSharp.text.Font(global::TORRALIN.MainSMBRCForm.bfTimes, 12, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+        iTextSharp.text.Font timesRegular = new iTextSharp.text.Font(global::TORRALIN.MainSMBRCForm.bfTimesRegular, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
         /// <summary>
         /// 255 means no sensor has been chosen for firmware upgrade.
         /// </summary>
@@ -428,13 +429,13 @@ namespace INTEGRATED
             if (MainSplitControl.Panel1Collapsed)
             {
                 MainSplitControl.Panel1Collapsed = false;
-                btnHideTree.Image = TORRALIN.Properties.Resources.HideTree;
+                btnHideTree.Image = global::TORRALIN.Properties.Resources.HideTree;
                 btnHideTree.Text = "Hide Tree";
             }
             else
             {
                 MainSplitControl.Panel1Collapsed = true;
-                btnHideTree.Image = TORRALIN.Properties.Resources.DisplayTree;
+                btnHideTree.Image = global::TORRALIN.Properties.Resources.DisplayTree;
                 btnHideTree.Text = "Display Tree";
             }
         }
@@ -521,12 +522,12 @@ namespace INTEGRATED
                 else
                     toolStripStatusLabel1.Text = "Connected";
 
-                toolStripStatusIcon.Image = TORRALIN.Properties.Resources.Connect1;
+                toolStripStatusIcon.Image = global::TORRALIN.Properties.Resources.Connect1;
             }
             else
             {
                 toolStripStatusLabel1.Text = "Offline";
-                toolStripStatusIcon.Image = TORRALIN.Properties.Resources.Disconnect1;
+                toolStripStatusIcon.Image = global::TORRALIN.Properties.Resources.Disconnect1;
             }
         }
 
@@ -728,7 +729,7 @@ namespace INTEGRATED
             }
             else
             {
-                toolStripSystemStatus.Image = TORRALIN.Properties.Resources.MonitorMode;
+                toolStripSystemStatus.Image = global::TORRALIN.Properties.Resources.MonitorMode;
             }
 
             populateSensorDeviceInformation();

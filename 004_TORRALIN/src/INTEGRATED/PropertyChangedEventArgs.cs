@@ -124,6 +124,35 @@ namespace INTEGRATED
         Warning,
         Error
     }
+
+    /// <summary>
+    /// Command bytes of the ELSi UART link.
+    /// </summary>
+    public enum UARTAddressMap
+    {
+        ADDRESS_VELLEDEX_GET_BOOT_REASON_LOG = 0x05,
+        ADDRESS_VELLEDEX_EDIT_CONFIGURATION = 0x06,
+        ADDRESS_VELLEDEX_CONFIGURATION = 0x07,
+        ADDRESS_VELLEDEX_GET_ALARM_THRESHOLD = 0x0A,
+        ADDRESS_VELLEDEX_EDIT_ALARM_THRESHOLD = 0x0B,
+        ADDRESS_VELLEDEX_GET_ALARM_PAYLOAD = 0x0C,
+        ADDRESS_VELLEDEX_GET_CODE_STATE = 0x11,
+        ADDRESS_VELLEDEX_GET_SENSOR_FIRMWARE_UPGRADE_STATUS = 0x13
+    }
+
+    public enum EELSLevel
+    {
+        DBC_ELS_BATTERY_ELECTROLYTE_LOW = 1
+    }
+
+    /// <summary>
+    /// ELSi registers read and written through the monitor's Modbus pass-through.
+    /// </summary>
+    public static class BeltarixV2Modbus
+    {
+        public const ushort AlarmThreshold = 49073;
+        public const ushort AlarmRecord = 30529;
+    }
 }
 ;
 namespace TORRALIN

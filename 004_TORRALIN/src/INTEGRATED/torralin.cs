@@ -46,7 +46,7 @@ namespace INTEGRATED
         /// Passed to every loadMonitor and sendMonitor call, so it must be set before the first
         /// command is processed.
         /// </summary>
-        public MainSMBRCForm mParent;
+        public TORRALIN.MainSMBRCForm mParent;
 
         public EHardwareType hardwareType
         {

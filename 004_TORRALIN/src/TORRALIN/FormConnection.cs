@@ -33,6 +33,12 @@ namespace TORRALIN
             this.initDataGridView();
         }
 
+        public FormConnection(INTEGRATED.MainSMBRCForm form)
+        {
+            InitializeComponent();
+            this.initDataGridView();
+        }
+
         /// <summary>
         /// Shown modally by the ELSi form; only the USB choice counts there.
         /// </summary>

@@ -803,5 +803,50 @@ namespace TORRALIN
             }
 
         }
+
+        private void enableAutoRTestSetting()
+        {
+            radioButtonAutoRTestDayInterval.Enabled = true;
+            radioButtonAutoRTestAbsoluteDay.Enabled = true;
+            radioButtonAutoRTestWeekDay.Enabled = true;
+            comboBoxAutoRTestValue.Enabled = true;
+            txtAutoRTestTime.Enabled = true;
+        }
+
+        private void disableAutoRTestSetting()
+        {
+            radioButtonAutoRTestDayInterval.Enabled = false;
+            radioButtonAutoRTestAbsoluteDay.Enabled = false;
+            radioButtonAutoRTestWeekDay.Enabled = false;
+            comboBoxAutoRTestValue.Enabled = false;
+            txtAutoRTestTime.Enabled = false;
+        }
+
+        /// <summary>
+        /// The init methods fill the value list for their mode and select the given index; -1
+        /// leaves nothing selected.
+        /// </summary>
+        private void initAutoRTestValueDayInterval(int index)
+        {
+            comboBoxAutoRTestValue.Items.Clear();
+            for (int i = 1; i < 100; i++)
+                comboBoxAutoRTestValue.Items.Add(i.ToString());
+            comboBoxAutoRTestValue.SelectedIndex = index;
+        }
+
+        private void initAutoRTestValueAbsoluteDay(int index)
+        {
+            comboBoxAutoRTestValue.Items.Clear();
+            for (int i = 1; i < 32; i++)
+                comboBoxAutoRTestValue.Items.Add(i.ToString());
+            comboBoxAutoRTestValue.SelectedIndex = index;
+        }
+
+        private void initAutoRTestValueWeekDay(int index)
+        {
+            comboBoxAutoRTestValue.Items.Clear();
+            comboBoxAutoRTestValue.Items.AddRange(System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat.DayNames);
+            comboBoxAutoRTestValue.SelectedIndex = index;
+        }
     }
 }

@@ -358,6 +358,54 @@ namespace TORRALIN
             return TORRALIN.Seconds2Date(TORRALIN.Baseline.StartTime);
         }
 
+        private void atMajorResistanceThreshold_IndividualThresholdHigh(object sender, EventArgs e)
+        {
+            majorminor = true;
+            editHighResistanceThresholds(majorHighResistanceThresholds);
+        }
+
+        private void atMinorResistanceThreshold_IndividualThresholdHigh(object sender, EventArgs e)
+        {
+            majorminor = false;
+            editHighResistanceThresholds(minorHighResistanceThresholds);
+        }
+
+        /// <summary>
+        /// Per-cell high resistance thresholds beside the baseline internal resistance, in a plain
+        /// grid. Apply sends them with the majorminor the caller set.
+        /// </summary>
+        private void editHighResistanceThresholds(double[] thresholds)
+        {
+            thresholdType = 11;
+            double[] cells = GetCells();
+            Form f = new Form();
+            f.Text = (majorminor ? "Major" : "Minor") + " individual high resistance thresholds (uOhm)";
+            f.StartPosition = FormStartPosition.CenterParent;
+            DataGridView g = new DataGridView();
+            g.Dock = DockStyle.Fill;
+            g.AllowUserToAddRows = false;
+            g.Columns.Add("Cell", "Cell");
+            g.Columns.Add("Baseline", "Baseline");
+            g.Columns.Add("Threshold", "Threshold");
+            g.Columns[0].ReadOnly = true;
+            g.Columns[1].ReadOnly = true;
+            for (int i = 0; i < Math.Min(totalCells, thresholds.Length); i++)
+                g.Rows.Add((i + 1).ToString(), cells == null ? "" : cells[i].ToString(), thresholds[i].ToString());
+            Button apply = new Button();
+            apply.Text = "Apply";
+            apply.Dock = DockStyle.Bottom;
+            apply.DialogResult = DialogResult.OK;
+            f.Controls.Add(g);
+            f.Controls.Add(apply);
+            if (f.ShowDialog(this) == DialogResult.OK)
+            {
+                double[] y = (double[])thresholds.Clone();
+                for (int i = 0; i < g.Rows.Count; i++)
+                    y[i] = Convert.ToDouble(g.Rows[i].Cells[2].Value);
+                SetResistanceThresholds(y);
+            }
+        }
+
         #endregion
 
         #region pocket folder

@@ -535,7 +535,7 @@ namespace TORRALIN
                 // In custom auto-test mode with the interval box disabled, the combo value
                 // overrides the device's interval before it is shown. The combo text must be a
                 // number from 0 to 255 or Convert.ToByte throws.
-                if (this.ResistanceTestIntervalBox.Enabled == false && this.comboBoxAutoRTestValue.Text != "" && TORRALIN.configuration.autoRTestControlMode == (byte)TORRALIN.en_AutoRTestMode.autoRMode_Custom)
+                if (this.ResistanceTestIntervalBox.Enabled == false && this.comboBoxAutoRTestValue.Text != "" && TORRALIN.configuration.autoRTestControlMode == (byte)EAutoResistanceTestControlMode.CONFIG_AUTO_R_TEST_DAY_INTERVAL)
                     TORRALIN.configuration.ResistanceTestDayInterval = Convert.ToByte(comboBoxAutoRTestValue.Text);
                 ResistanceTestIntervalBox.Text = TORRALIN.configuration.ResistanceTestDayInterval.ToString();
 
@@ -750,6 +750,68 @@ namespace TORRALIN
             if (Capability_MaintenanceModeAutoRevert)
                 TORRALIN.configuration.MaintenanceModeAutoRevertHours = (byte)comboBoxMaintenanceModeAutoRevertHours.SelectedIndex;
             return true;
+        }
+
+        /// <summary>
+        /// Reads the scheduled resistance test into the configuration. A value or a time as hh:mm
+        /// missing is reported and cancels the send. While the group is disabled for the model,
+        /// the loaded settings are kept.
+        /// </summary>
+        private bool getAutoRTestFromUI()
+        {
+            if (!groupBoxAutoRTestSet.Enabled)
+                return true;
+            if (!checkBoxEnableAutoRTest.Checked)
+            {
+                TORRALIN.configuration.autoRTestControlMode = (byte)EAutoResistanceTestControlMode.CONFIG_AUTO_R_TEST_DISABLE;
+                return true;
+            }
+            DateTime time;
+            if (comboBoxAutoRTestValue.SelectedIndex < 0 || !DateTime.TryParse(txtAutoRTestTime.Text, out time))
+            {
+                MessageBox.Show("Please select the resistance test day and enter the time as hh:mm.", "Auto resistance test", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            // Week days are sent as 0 (Sunday) to 6, intervals and days of the month as the number shown.
+            if (radioButtonAutoRTestWeekDay.Checked)
+            {
+                TORRALIN.configuration.autoRTestControlMode = (byte)EAutoResistanceTestControlMode.CONFIG_AUTO_R_TEST_WEEK_DAY;
+                TORRALIN.configuration.autoRTestValue = (byte)comboBoxAutoRTestValue.SelectedIndex;
+            }
+            else
+            {
+                if (radioButtonAutoRTestAbsoluteDay.Checked)
+                    TORRALIN.configuration.autoRTestControlMode = (byte)EAutoResistanceTestControlMode.CONFIG_AUTO_R_TEST_ABSOLUTE_DAY;
+                else
+                    TORRALIN.configuration.autoRTestControlMode = (byte)EAutoResistanceTestControlMode.CONFIG_AUTO_R_TEST_DAY_INTERVAL;
+                TORRALIN.configuration.autoRTestValue = (byte)(comboBoxAutoRTestValue.SelectedIndex + 1);
+            }
+            TORRALIN.configuration.autoRTestHour = (byte)time.Hour;
+            TORRALIN.configuration.autoRTestMinute = (byte)time.Minute;
+            return true;
+        }
+
+        private void populateAutoRTest()
+        {
+            byte mode = TORRALIN.configuration.autoRTestControlMode;
+            int value = TORRALIN.configuration.autoRTestValue;
+            checkBoxEnableAutoRTest.Checked = (mode != (byte)EAutoResistanceTestControlMode.CONFIG_AUTO_R_TEST_DISABLE);
+            if (mode == (byte)EAutoResistanceTestControlMode.CONFIG_AUTO_R_TEST_WEEK_DAY)
+            {
+                radioButtonAutoRTestWeekDay.Checked = true;
+                initAutoRTestValueWeekDay(value);
+            }
+            else if (mode == (byte)EAutoResistanceTestControlMode.CONFIG_AUTO_R_TEST_ABSOLUTE_DAY)
+            {
+                radioButtonAutoRTestAbsoluteDay.Checked = true;
+                initAutoRTestValueAbsoluteDay(value - 1);
+            }
+            else if (mode == (byte)EAutoResistanceTestControlMode.CONFIG_AUTO_R_TEST_DAY_INTERVAL)
+            {
+                radioButtonAutoRTestDayInterval.Checked = true;
+                initAutoRTestValueDayInterval(value - 1);
+            }
+            txtAutoRTestTime.Text = TORRALIN.configuration.autoRTestHour.ToString("00") + ":" + TORRALIN.configuration.autoRTestMinute.ToString("00");
         }
 
         private void ButtonSendThreshold_Click(object sender, EventArgs e)

@@ -134,6 +134,47 @@ namespace TORRALIN
             return oldGainIndex;
         }
 
+        private void LoadGainCalibration() {
+            TORRALIN.GetGainCalibration();
+        }
+
+        private void PopulateGainCalibration() {
+            dataGridViewGainCalibration.Rows.Clear();
+            for (byte i = 0; i < 9; i++) {
+                dataGridViewGainCalibration.Rows.Add((i + 1).ToString(), TORRALIN.gainCalibration.GetGainConstant(i).ToString(), TORRALIN.gainCalibration.GetGainOffset(i).ToString());
+            }
+        }
+
+        private void ackGaincalibrationSet() {
+            displayComInformation("Gain calibration", "Gain calibration has been sent to monitor.");
+        }
+
+        private void PopulateParameterRawCounts() {
+            if (TORRALIN.bComOK) {
+                UInt16[] counts = new UInt16[TOTAL_PARAMETER_SAMPLES];
+                ZedGraph.PointPairList ppList = new ZedGraph.PointPairList();
+                for (int i = 0; i < TOTAL_PARAMETER_SAMPLES; i++) {
+                    counts[i] = TORRALIN.parameterRawCounts.GetCounts(i);
+                    ppList.Add(i, counts[i]);
+                }
+                ParameterRawCountsGraph.GraphPane.CurveList.Clear();
+                ParameterRawCountsGraph.GraphPane.Title.Text = ComboBoxRawCountsParameter.Text;
+                ParameterRawCountsGraph.GraphPane.AddCurve(ComboBoxRawCountsParameter.Text, ppList, Color.Black, SymbolType.Circle);
+                ParameterRawCountsGraph.AxisChange();
+                ParameterRawCountsGraph.Invalidate();
+
+                CDataAnalysis da = new CDataAnalysis();
+                LabelRawCountsMax.Text = "Max: " + da.max(counts).ToString();
+                LabelRawCountsMin.Text = "Min: " + da.min(counts).ToString();
+                LabelRawCountsAvg.Text = "Avg: " + da.avg(counts).ToString();
+                LabelRawCountsRms.Text = "Rms: " + da.rms(counts).ToString("0");
+                LabelRawCountsSD.Text = "Std: " + da.std(counts).ToString("0.0000");
+                LabelRawCountsDelta.Text = "Delta: " + (da.max(counts) - da.min(counts)).ToString();
+            }
+            else
+                displayComErrorMessage("Raw counts", "Monitor is not responding!");
+        }
+
 
         private void btnSetSystemNumber_Click(object sender, EventArgs e) 
         {
@@ -455,6 +496,61 @@ namespace TORRALIN
 
                 TORRALIN.GetHardwareStatus();
             }
+        }
+
+        /// <summary>
+        /// Shows the status reply in the status strip. The first reply after a connect also sets the
+        /// mode button from the monitor and restarts a scan left stopped. The alarm total drives the
+        /// node blink in StatusTimer_Tick.
+        /// </summary>
+        private void PopulateHardwareStatus() {
+            if (TORRALIN.bComOK) {
+                CHardwareStatus hs = TORRALIN.hardwareStatus;
+                if (checkScanStopFirstTime) {
+                    checkScanStopFirstTime = false;
+                    if (hs.MaintenanceMode)
+                        displayMaintenenceMode();
+                    else {
+                        displayMonitorMode();
+                        if (!hs.MonitorMode)
+                            StartHardwareScan();
+                    }
+                }
+                if (hs.DischargeInProgress) {
+                    StatusRunningMode.Text = " Discharge in progress";
+                    StatusRunningMode.Image = Properties.Resources.ActiveDischarge;
+                }
+                else if (hs.RTestInProgress) {
+                    StatusRunningMode.Text = " Resistance test in progress";
+                    StatusRunningMode.Image = Properties.Resources.progress;
+                    LabelRTestCell.Text = "Testing cell " + hs.RTestCell.ToString();
+                    RTestProgressBar.Value = Math.Min((int)hs.RTestCell, RTestProgressBar.Maximum);
+                }
+                else if (hs.MaintenanceMode) {
+                    StatusRunningMode.Text = " Maintenance mode";
+                    StatusRunningMode.Image = Properties.Resources.MaintenanceMode;
+                }
+                else if (hs.MonitorMode) {
+                    StatusRunningMode.Text = " Monitor mode";
+                    StatusRunningMode.Image = Properties.Resources.MonitorMode;
+                }
+                if (hs.DischargeAlarmDisableTimer != 0 || hs.RTestAalrmDisableTimer != 0) {
+                    StatusAlarmDisableTimer.Text = " Alarms partially disabled";
+                    StatusAlarmDisableTimer.Image = Properties.Resources.AlarmsPartialDisable;
+                }
+                else {
+                    StatusAlarmDisableTimer.Text = "";
+                    StatusAlarmDisableTimer.Image = null;
+                }
+                TORRALIN.majorAlarm.total = hs.TotalAlarm;
+                if (hs.TotalAlarm == 0) {
+                    TreeNode tn = treeView1.Nodes[0].Nodes["NodeAlarmStatus"];
+                    tn.ImageIndex = 1;
+                    tn.SelectedImageIndex = 1;
+                }
+            }
+            else
+                displayComErrorMessage("Hardware status", "Monitor is not responding!");
         }
 
         private void DoUSBWork(object sender, DoWorkEventArgs e) {

@@ -667,6 +667,23 @@ namespace TORRALIN
         }
 
         /// <summary>
+        /// The scheduled test replaces the plain interval box, which then only shows the interval.
+        /// </summary>
+        private void enableAutoRTestUI()
+        {
+            groupBoxAutoRTestSet.Enabled = true;
+            groupBoxAutoRTestSet.Visible = true;
+            ResistanceTestIntervalBox.Enabled = false;
+        }
+
+        private void disableAutoRTestUI()
+        {
+            groupBoxAutoRTestSet.Enabled = false;
+            groupBoxAutoRTestSet.Visible = false;
+            ResistanceTestIntervalBox.Enabled = true;
+        }
+
+        /// <summary>
         /// Loops from the first configuration value up to the count sentinel, casting each value to
         /// byte to index the name table. The table must follow the enum order and have at least
         /// that many entries. RS485 baud rate selection is only enabled for UXTM.

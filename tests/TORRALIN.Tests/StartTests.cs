@@ -1,0 +1,38 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace TORRALIN.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void OpensOfflineWithOnlyTheRootPageAndConnectLive()
+        {
+            using (var rig = new Rig())
+            {
+                rig.Open();
+                var tabs = rig.Get<TabControl>("TabControlMain");
+                Assert.Single(tabs.TabPages);
+                Assert.Equal("tabPageRoot", tabs.TabPages[0].Name);
+                Assert.False(rig.Get<TreeView>("treeView1").Enabled);
+                Assert.True(rig.Get<TreeView>("treeView1").Nodes[0].IsExpanded);
+                Assert.True(rig.Get<ToolStripButton>("toolStripButtonConnect").Enabled);
+                Assert.False(rig.Get<ToolStripButton>("btnResetAlarm").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ConnectsOverTcpAndFillsTheRealtimePage()
+        {
+            using (var rig = new Rig("model = UXIM_E"))
+            {
+                rig.Connect();
+                Assert.True(rig.Get<TreeView>("treeView1").Enabled);
+                rig.Select("NodeRealtime");
+                Rig.WaitFor(() => rig.Sent(0x11).Count > 0);
+                Rig.Pump(1000);
+                Assert.Equal("2.260V", Ui.Find<Label>(rig.Get<Control>("stringSummary1"), "labelMaxValue").Text);
+            }
+        }
+    }
+}

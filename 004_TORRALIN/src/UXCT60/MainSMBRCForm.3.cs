@@ -293,14 +293,20 @@ namespace UXCT60
             }
         }
 
-        private String getStringAfterSemiColon(string s)
+        private string[] reportLabels = { "Customer:", "Location:", "Battery:", "String:", "Company Name:", "Site Contact(s):", "Address:",
+            "Phone Number:", "Email Address:", "Technician(s) name:", "Company Name:", "Ref/PO/Ticket:", "Site ID:", "Equipment Tag:", "Address:",
+            "Phone Number:", "Email Address:", "Manufacturer:", "Model:" };
+
+        private TextBox[] reportBoxes()
         {
-            string[] str = s.Split(':');
-            return str[str.Length - 1].Substring(1);
+            return new TextBox[] { textBoxReportCustomer, textBoxReportLocation, textBoxReportBattery, textBoxReportString,
+                textBoxReportOwnerCompanyName, textBoxReportSiteContact, textBoxReportOwnerAddress, textBoxReportOwnerPhone, textBoxReportOwnerEmail,
+                textBoxReportTechnicianName, textBoxReportAgentCompanyName, textBoxReportRef, textBoxReportSiteID, textBoxReportEquipmentTag,
+                textBoxReportAgentAddress, textBoxReportAgentPhone, textBoxReportAgentEmail, textBoxReportManufacture, textBoxReportModel };
         }
 
         /// <summary>
-        /// Reads back the text fields of a report made by createPdfReport, by line number.
+        /// Reads back the text fields of a report made by createPdfReport, in the order they were written.
         /// </summary>
         private void populatePdfReport(string fileName)
         {
@@ -313,16 +319,14 @@ namespace UXCT60
             }
             reader.Close();
 
-            TextBox[] boxes = { textBoxReportCustomer, textBoxReportLocation, textBoxReportBattery, textBoxReportString, null, null,
-                textBoxReportOwnerCompanyName, textBoxReportSiteContact, textBoxReportOwnerAddress, textBoxReportOwnerPhone, textBoxReportOwnerEmail, null, null,
-                textBoxReportTechnicianName, textBoxReportAgentCompanyName, textBoxReportRef, textBoxReportSiteID, textBoxReportEquipmentTag,
-                textBoxReportAgentAddress, textBoxReportAgentPhone, textBoxReportAgentEmail, null, null, textBoxReportManufacture, textBoxReportModel };
-            String[] strArray = str.Split('\n');
-            for (int i = 0; i < boxes.Length; i++)
+            TextBox[] boxes = reportBoxes();
+            int k = 0;
+            foreach (string line in str.Split('\n'))
             {
-                if (boxes[i] != null)
+                if (k < boxes.Length && line.StartsWith(reportLabels[k]))
                 {
-                    boxes[i].Text = getStringAfterSemiColon(strArray[i + 3]);
+                    boxes[k].Text = line.Substring(reportLabels[k].Length).Trim();
+                    k++;
                 }
             }
         }
@@ -341,8 +345,7 @@ namespace UXCT60
                 {
                     fileName = fileName + ".pdf";
                 }
-                createPdfReport(fileName).Close();
-                mParent.ELSReportTitle = "";
+                createPdfReport(fileName);
                 try
                 {
                     System.Diagnostics.Process.Start(fileName);
@@ -357,7 +360,7 @@ namespace UXCT60
         /// Same layout as the monitor's startup report, with the ELSi and its sensors in place of
         /// the battery readings. Sensor details are read from the ELSi before the table is built.
         /// </summary>
-        private Document createPdfReport(string fileName)
+        private void createPdfReport(string fileName)
         {
             StartSplashScreen();
             upDateSplashStatusText("Loading sensor information from monitor");
@@ -371,36 +374,24 @@ namespace UXCT60
 
             mParent.ELSReportTitle = "ELSi Report";
             Document doc = new Document(PageSize.A4, 50, 10, 100, 50);
-            PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None));
+            FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
+            PdfWriter writer = PdfWriter.GetInstance(doc, fs);
             writer.PageEvent = new global::TORRALIN.HeaderFooter();
             doc.Open();
 
-            doc.Add(new Paragraph("General", times));
-            addRegularParagraph(doc, "Customer: " + textBoxReportCustomer.Text);
-            addRegularParagraph(doc, "Location: " + textBoxReportLocation.Text);
-            addRegularParagraph(doc, "Battery: " + textBoxReportBattery.Text);
-            addRegularParagraph(doc, "String: " + textBoxReportString.Text);
-            doc.Add(new Paragraph("        "));
-            doc.Add(new Paragraph("Equipment Owner", times));
-            addRegularParagraph(doc, "Company Name: " + textBoxReportOwnerCompanyName.Text);
-            addRegularParagraph(doc, "Site Contact(s): " + textBoxReportSiteContact.Text);
-            addRegularParagraph(doc, "Address: " + textBoxReportOwnerAddress.Text);
-            addRegularParagraph(doc, "Phone Number: " + textBoxReportOwnerPhone.Text);
-            addRegularParagraph(doc, "Email Address: " + textBoxReportOwnerEmail.Text);
-            doc.Add(new Paragraph("        "));
-            doc.Add(new Paragraph("Commissioning Agent", times));
-            addRegularParagraph(doc, "Technician(s) name: " + textBoxReportTechnicianName.Text);
-            addRegularParagraph(doc, "Company Name: " + textBoxReportAgentCompanyName.Text);
-            addRegularParagraph(doc, "Ref/PO/Ticket: " + textBoxReportRef.Text);
-            addRegularParagraph(doc, "Site ID: " + textBoxReportSiteID.Text);
-            addRegularParagraph(doc, "Equipment Tag: " + textBoxReportEquipmentTag.Text);
-            addRegularParagraph(doc, "Address: " + textBoxReportAgentAddress.Text);
-            addRegularParagraph(doc, "Phone Number: " + textBoxReportAgentPhone.Text);
-            addRegularParagraph(doc, "Email Address: " + textBoxReportAgentEmail.Text);
-            doc.Add(new Paragraph("        "));
-            doc.Add(new Paragraph("Battery Information", times));
-            addRegularParagraph(doc, "Manufacturer: " + textBoxReportManufacture.Text);
-            addRegularParagraph(doc, "Model: " + textBoxReportModel.Text);
+            string[] sections = { "General", "Equipment Owner", "Commissioning Agent", "Battery Information" };
+            int[] firstOfSection = { 0, 4, 9, 17 };
+            TextBox[] boxes = reportBoxes();
+            for (int i = 0; i < boxes.Length; i++)
+            {
+                int n = Array.IndexOf(firstOfSection, i);
+                if (n >= 0)
+                {
+                    doc.Add(new Paragraph("        "));
+                    doc.Add(new Paragraph(sections[n], times));
+                }
+                addRegularParagraph(doc, reportLabels[i] + " " + boxes[i].Text);
+            }
             doc.Add(new Paragraph("        "));
             doc.Add(new Paragraph("ELSi Information", times));
             addRegularParagraph(doc, "Serial Number: " + TORRALIN.systemNumber.SerialNumber);
@@ -423,7 +414,9 @@ namespace UXCT60
                 table.AddCell(new Phrase(TORRALIN.elsInformation.getSensorReportBootVersion(i), timesRegular));
             }
             doc.Add(table);
-            return doc;
+            doc.Close();
+            fs.Close();
+            mParent.ELSReportTitle = "";
         }
     }
 }

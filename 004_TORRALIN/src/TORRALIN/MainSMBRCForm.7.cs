@@ -138,6 +138,48 @@ namespace TORRALIN
             TORRALIN.GetGainCalibration();
         }
 
+        private void FileBrowserButton_Click(object sender, EventArgs e) {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "Hex Files (*.hex)|*.hex";
+            if (dialog.ShowDialog() == DialogResult.OK)
+                FileNameBox.Text = dialog.FileName;
+        }
+
+        private void UpgradeButton_Click(object sender, EventArgs e) {
+            if (!backgroundWorkerFirmwareUpgrade.IsBusy) {
+                bFirmwareUpgrade = true;
+                UpgradeButton.Enabled = false;
+                backgroundWorkerFirmwareUpgrade.RunWorkerAsync(FileNameBox.Text);
+            }
+        }
+
+        /// <summary>
+        /// Sends the .hex file one flash page at a time, each at the address the file gives it
+        /// (the image starts at page 32), until done or a page fails.
+        /// </summary>
+        private void backgroundWorkerFirmwareUpgrade_DoWork(object sender, DoWorkEventArgs e) {
+            INTEGRATED.CHex2Bin hex = new INTEGRATED.CHex2Bin();
+            e.Result = hex.createCodeImage((string)e.Argument);
+            for (UInt16 page = 0; page < hex.totalPage && (bool)e.Result; page++) {
+                TORRALIN.armFlashPage.Address = AT91C_IFLASH + (UInt32)(page + 32) * FLASH_PAGE_SIZE_BYTES;
+                for (int i = 0; i < FLASH_PAGE_SIZE_BYTES; i++)
+                    TORRALIN.armFlashPage.Data[i] = hex.getCodeByte(page, i);
+                e.Result = TORRALIN.UploadArmFlashPage2Hardware();
+                backgroundWorkerFirmwareUpgrade.ReportProgress((page + 1) * 100 / hex.totalPage);
+            }
+        }
+
+        private void backgroundWorkerFirmwareUpgrade_ProgressChanged(object sender, ProgressChangedEventArgs e) {
+            FirmwareUpgradeStatusProgressBar.Value = e.ProgressPercentage;
+            FirmwareUpgradeStatusLabel.Text = e.ProgressPercentage.ToString() + "%";
+        }
+
+        private void backgroundWorkerFirmwareUpgrade_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+            bFirmwareUpgrade = false;
+            UpgradeButton.Enabled = true;
+            FirmwareUpgradeStatusLabel.Text = (e.Error == null && (bool)e.Result) ? "Firmware upgrade completed." : "Firmware upgrade failed.";
+        }
+
         private void PopulateGainCalibration() {
             dataGridViewGainCalibration.Rows.Clear();
             for (byte i = 0; i < 9; i++) {

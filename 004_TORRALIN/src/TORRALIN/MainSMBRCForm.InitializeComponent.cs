@@ -3368,12 +3368,14 @@ namespace TORRALIN
             this.FileBrowserButton.TabIndex = 2;
             this.FileBrowserButton.Text = "Browse...";
             this.FileBrowserButton.UseVisualStyleBackColor = true;
+            this.FileBrowserButton.Click += new System.EventHandler(this.FileBrowserButton_Click);
             this.UpgradeButton.Location = new System.Drawing.Point(8, 44);
             this.UpgradeButton.Name = "UpgradeButton";
             this.UpgradeButton.Size = new System.Drawing.Size(90, 28);
             this.UpgradeButton.TabIndex = 3;
             this.UpgradeButton.Text = "Upgrade";
             this.UpgradeButton.UseVisualStyleBackColor = true;
+            this.UpgradeButton.Click += new System.EventHandler(this.UpgradeButton_Click);
             this.FirmwareUpgradeStatusProgressBar.Location = new System.Drawing.Point(106, 44);
             this.FirmwareUpgradeStatusProgressBar.Name = "FirmwareUpgradeStatusProgressBar";
             this.FirmwareUpgradeStatusProgressBar.Size = new System.Drawing.Size(350, 23);
@@ -4894,6 +4896,9 @@ namespace TORRALIN
             this.TabPageButtonImage.Images.Add(new System.Drawing.Bitmap(24, 24));
             // backgroundWorkerFirmwareUpgrade
             this.backgroundWorkerFirmwareUpgrade.WorkerReportsProgress = true;
+            this.backgroundWorkerFirmwareUpgrade.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerFirmwareUpgrade_DoWork);
+            this.backgroundWorkerFirmwareUpgrade.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorkerFirmwareUpgrade_ProgressChanged);
+            this.backgroundWorkerFirmwareUpgrade.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerFirmwareUpgrade_RunWorkerCompleted);
             // helpProvider1
             // openFileDialogReport
             // saveFileDialogReport

@@ -1910,13 +1910,10 @@ namespace UXCT60
             // StatusTimer
             this.StatusTimer.Interval = 1000;
             this.StatusTimer.Tick += new System.EventHandler(this.StatusTimer_Tick);
-            // backgroundWorkerFirmwareUpgrade
-            this.backgroundWorkerFirmwareUpgrade.WorkerReportsProgress = true;
             // Icon16x16
             this.Icon16x16.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });
             this.Icon16x16.ImageSize = new System.Drawing.Size(16, 16);
             this.Icon16x16.TransparentColor = System.Drawing.Color.Transparent;
-            // helpProvider1
             // openFileDialogReport
             this.openFileDialogReport.Filter = "PDF Files (*.pdf)|*.pdf";
             // saveFileDialogReport

@@ -583,7 +583,8 @@ namespace TORRALIN
 
                 }
                 // Only one USB exchange runs at a time. A new worker starts only after the
-                // previous one has completed.
+                // previous one has completed, and only for a queued command, so a command added
+                // while the worker runs is not answered by that worker's UI update.
                 if (bBackGroundWorkDone) {
                     SCommand command;
                     command = TORRALIN.getCurrentCommand();
@@ -592,8 +593,8 @@ namespace TORRALIN
                     if ((int)command.Command < 65 && (int)command.Command >= 1) {
                         string s = commandStatus[(byte)command.Command - 1];
                         toolStripStatusLabel1.Text = s.PadRight(35);
+                        DoBackgroundWork();
                     }
-                    DoBackgroundWork();
                 }
             }
         }

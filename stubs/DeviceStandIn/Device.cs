@@ -346,7 +346,7 @@ namespace DeviceStandIn
 					}));
 					break;
 				case 0x1E: b.Put(Raw(0x1E, () => new Buf().Txt(S("remote_password"), 6, '\0'))); break;
-				case 0x22: b = Pack("boot_log", Rep("14", 10)); break;
+				case 0x22: for (int i = 0; i < 10; i++) b.B(2 * i < L("boot_log").Length ? N("boot_log", 2 * i) : 0xFF).L(N("boot_log", 2 * i + 1)); break;
 				case 0x23: b.Put(Raw(0x23, () => new Buf().Txt(S("enp_barcode"), 20))); break;
 				case 0x24: case 0x31: raw[cmd - 1] = p; b.B(1); break;
 				case 0x25: b.B(0).L(0).Put(new byte[M ? 46 : 122]); break;

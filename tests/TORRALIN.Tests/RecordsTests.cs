@@ -8,45 +8,43 @@ namespace TORRALIN.Tests
     /// <summary>Network setup, site information, correlation, discharge records, versions and boot log.</summary>
     public class RecordsTests
     {
-        static void ConnectUsb(Rig rig)
-        {
-            rig.Open();
-            rig.When<FormConnection>(f =>
-            {
-                Ui.Find<RadioButton>(f, "radioButtonUSB").PerformClick();
-                Ui.Find<Button>(f, "buttonConnect").PerformClick();
-            });
-            rig.Get<ToolStripButton>("toolStripButtonConnect").PerformClick();
-            Rig.WaitFor(() => rig.Get<bool>("bUXTMConnected"));
-            Rig.Pump(500);
-        }
-
-        static void SetupTab(Rig rig, string page)
-        {
-            rig.Select("NodeSetup");
-            rig.Get<TabControl>("TabControlSubSetup").SelectedTab = rig.Get<TabPage>(page);
-        }
-
-        static void ToolsTab(Rig rig, string page)
-        {
-            rig.Select("NodeTools");
-            rig.Get<TabControl>("TabControlTools").SelectedTab = rig.Get<TabPage>(page);
-        }
-
-        /// <summary>Direct sends share the link with the queue's worker: click when no exchange runs.</summary>
+        /// <summary>
+        /// Waits until no queue exchange runs. Direct sends share the link with the queue's worker, and a command
+        /// queued while an empty-queue run is in flight has its reply handler run by that run, before its reply.
+        /// The busy flag drops only once the worker thread starts, so it is read again after a pause without pumping.
+        /// </summary>
         static void Idle(Rig rig)
         {
             Rig.WaitFor(() => rig.Get<bool>("bBackGroundWorkDone") && Sleep() && rig.Get<bool>("bBackGroundWorkDone"));
         }
 
-        static bool Sleep() { Thread.Sleep(30); return true; }
+        static bool Sleep() { Thread.Sleep(100); return true; }
 
-        /// <summary>The discharge guard reads the status the status timer loads (2 s after connecting).</summary>
-        static void Discharges(Rig rig)
+        static void Select(Rig rig, string node)
+        {
+            Idle(rig);
+            rig.Select(node);
+        }
+
+        static void Tab(Rig rig, string node, string control, string page)
+        {
+            Select(rig, node);
+            Idle(rig);
+            rig.Get<TabControl>(control).SelectedTab = rig.Get<TabPage>(page);
+        }
+
+        static void Click(Rig rig, string button)
+        {
+            Idle(rig);
+            rig.Get<Button>(button).PerformClick();
+        }
+
+        /// <summary>The discharge guard reads the status that the status timer loads 2 s after connecting.</summary>
+        static DataGridView Discharges(Rig rig)
         {
             Rig.WaitFor(() => rig.Sent(0x15).Count > 0);
-            Idle(rig);
-            rig.Select("NodeDischargeEvent");
+            Select(rig, "NodeDischargeEvent");
+            return rig.Get<DataGridView>("DischargeDataGridView");
         }
 
         static string[] Row(DataGridView grid, int i)
@@ -54,42 +52,55 @@ namespace TORRALIN.Tests
             return grid.Rows[i].Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString()).ToArray();
         }
 
+        static string Hex(byte[] p)
+        {
+            return string.Join(" ", p.Select(x => x.ToString("X2")));
+        }
+
         [Fact]
         public void NetworkSetupIsShownAndSentOverUsb()
         {
             using (var rig = new Rig("network = 192, 168, 1, 50, 192, 168, 1, 1, 10, 10001"))
             {
-                ConnectUsb(rig);
-                SetupTab(rig, "tabPageSetupNetwork");
+                rig.Open();
+                rig.When<FormConnection>(f =>
+                {
+                    Ui.Find<RadioButton>(f, "radioButtonUSB").PerformClick();
+                    Ui.Find<Button>(f, "buttonConnect").PerformClick();
+                });
+                rig.Get<ToolStripButton>("toolStripButtonConnect").PerformClick();
+                Rig.WaitFor(() => rig.Get<bool>("bUXTMConnected"));
+                Tab(rig, "NodeSetup", "TabControlSubSetup", "tabPageSetupNetwork");
                 var port = rig.Get<TextBox>("textBoxPortNumber");
                 Rig.WaitFor(() => port.Text == "10001");
                 Assert.Equal("192.168.1.50", rig.Get<Control>("ipAddressControlNetworkIP").Text);
                 Assert.Equal("192.168.1.1", rig.Get<Control>("ipAddressControlNetworkGateway").Text);
                 Assert.Equal("255.255.252.0", rig.Get<ComboBox>("comboBoxNetworkNetMask").Text);
                 port.Text = "10002";
-                rig.Get<Button>("buttonNetworkApply").PerformClick();
-                Rig.WaitFor(() => rig.Messages.Contains("Network setup has been sent to monitor."));
-                Assert.Equal(new byte[] { 192, 168, 1, 50, 192, 168, 1, 1, 10, 0x27, 0x12 }, rig.Sent(0x21, 'U').Single());
+                Click(rig, "buttonNetworkApply");
+                Rig.WaitFor(() => rig.Messages.Contains("Network setup has been sent to monitor.") && rig.Sent(0x21, 'U').Count > 0);
+                Assert.Equal("C0 A8 01 32 C0 A8 01 01 0A 27 12", Hex(rig.Sent(0x21, 'U').Single()));
                 Assert.False(rig.Main.IsDisposed);
             }
         }
 
+        /// <summary>Over LAN the program closes its main form after the warning (Program.Main would then end).</summary>
         [Fact]
         public void NetworkApplyRefusesABadPortAndOverLanWarnsAndCloses()
         {
             using (var rig = new Rig())
             {
                 rig.Connect();
-                SetupTab(rig, "tabPageSetupNetwork");
+                Tab(rig, "NodeSetup", "TabControlSubSetup", "tabPageSetupNetwork");
                 var port = rig.Get<TextBox>("textBoxPortNumber");
                 Rig.WaitFor(() => port.Text == "10001");
                 port.Text = "70000";
-                rig.Get<Button>("buttonNetworkApply").PerformClick();
+                Click(rig, "buttonNetworkApply");
                 Rig.Pump(300);
                 Assert.Equal(new[] { "Port number is out of range." }, rig.Messages);
                 Assert.Empty(rig.Sent(0x21));
                 port.Text = "10001";
-                rig.Get<Button>("buttonNetworkApply").PerformClick();
+                Click(rig, "buttonNetworkApply");
                 Assert.Contains(rig.Messages, m => m.StartsWith("Network card will be disconnected"));
                 Assert.True(rig.Main.IsDisposed);
             }
@@ -101,22 +112,22 @@ namespace TORRALIN.Tests
             using (var rig = new Rig())
             {
                 rig.Connect();
-                SetupTab(rig, "tabPageSiteInformation");
+                Tab(rig, "NodeSetup", "TabControlSubSetup", "tabPageSiteInformation");
                 var password = rig.Get<TextBox>("textBoxRemotePassword");
-                Rig.WaitFor(() => password.Text == "123456");
+                Rig.WaitFor(() => password.Text == "123456" && rig.Get<TextBox>("textBoxLocationName").Text != "");
                 Assert.Equal("Plant A", rig.Get<TextBox>("textBoxLocationName").Text.TrimEnd());
                 Assert.Equal("String 4", rig.Get<TextBox>("textBoxString4Name").Text.TrimEnd());
                 rig.Get<TextBox>("textBoxLocationName").Text = "Plant B";
-                rig.Get<Button>("buttonUpdateSiteInformation").PerformClick();
-                Rig.WaitFor(() => rig.Messages.Contains("Site information has been sent to monitor."));
+                Click(rig, "buttonUpdateSiteInformation");
+                Rig.WaitFor(() => rig.Messages.Contains("Site information has been sent to monitor.") && rig.Sent(0x1D).Count > 0);
                 var site = rig.Sent(0x1D).Single();
                 Assert.Equal(231, site.Length);
                 Assert.Equal("Plant B".PadRight(20), new string(site.Take(20).Select(b => (char)b).ToArray()));
                 Assert.Equal(4, site[62]);
                 password.Text = "98";
-                rig.Get<Button>("buttonUpdateRemotePassword").PerformClick();
-                Rig.WaitFor(() => rig.Messages.Contains("Password has been sent to monitor."));
-                Assert.Equal(new byte[] { (byte)'9', (byte)'8', 0, 0, 0, 0 }, rig.Sent(0x1F).Single());
+                Click(rig, "buttonUpdateRemotePassword");
+                Rig.WaitFor(() => rig.Messages.Contains("Password has been sent to monitor.") && rig.Sent(0x1F).Count > 0);
+                Assert.Equal("39 38 00 00 00 00", Hex(rig.Sent(0x1F).Single()));
             }
         }
 
@@ -126,7 +137,7 @@ namespace TORRALIN.Tests
             using (var rig = new Rig("correlation = 1250, 1500, 2, 1000, 1000"))
             {
                 rig.Connect();
-                SetupTab(rig, "tabPageCorrelation");
+                Tab(rig, "NodeSetup", "TabControlSubSetup", "tabPageCorrelation");
                 Rig.WaitFor(() => rig.Get<Label>("labelDischargeFactor").Text == "Discharge Current Factor: 1.25");
                 Assert.Equal("Internal Resistance Factor: 1.5", rig.Get<Label>("labelInternalRFactor").Text);
                 Assert.Equal("Float Current Factor: 1", rig.Get<Label>("labelFloatFactor").Text);
@@ -142,14 +153,10 @@ namespace TORRALIN.Tests
                 rig.Get<TextBox>("textBoxInternalRCRT").Text = "528";
                 rig.Get<ComboBox>("comboBoxIntercellReference").SelectedIndex = 1;
                 foreach (var b in new[] { "buttonDischargeCorrelation", "buttonFloatCorrelation", "buttonRippleCorrelation", "buttonInternalRCorrelation", "buttonIntercellReference" })
-                {
-                    Idle(rig);
-                    rig.Get<Button>(b).PerformClick();
-                }
+                    Click(rig, b);
                 Assert.Equal("Discharge Current Factor: 2.000", rig.Get<Label>("labelDischargeFactor").Text);
                 Assert.Equal("Ripple Current Factor: 0.333", rig.Get<Label>("labelRippleFactor").Text);
-                var sent = rig.Sent(0x14).Select(p => string.Join(" ", p.Select(x => x.ToString("X2")))).ToList();
-                Assert.Equal(new[] { "0C 00 00 07 D0", "0F 00 00 09 C4", "10 00 00 01 4D", "0D 00 00 05 DC", "0E 01" }, sent);
+                Assert.Equal(new[] { "0C 00 00 07 D0", "0F 00 00 09 C4", "10 00 00 01 4D", "0D 00 00 05 DC", "0E 01" }, rig.Sent(0x14).Select(Hex));
                 Assert.Equal(new[] { "Discharge Current Correlation Factor is set to monitor.", "Float Current Correlation Factor is set to monitor.",
                     "Ripple Current Correlation Factor is set to monitor.", "Internal Resistance Correlation Factor is Set to Monitor.",
                     "Intercell Reference Number is Set to Monitor." }, rig.Messages);
@@ -162,15 +169,13 @@ namespace TORRALIN.Tests
             using (var rig = new Rig())
             {
                 rig.Connect();
-                Discharges(rig);
-                var grid = rig.Get<DataGridView>("DischargeDataGridView");
-                try { Rig.WaitFor(() => grid.Rows.Count == 1); }
-                catch { lock (rig.Device.Received) System.Console.WriteLine("DIAG " + string.Join(",", rig.Device.Received.Select(r => r[0].ToString("X2"))) + " msgs=" + string.Join(";", rig.Messages) + " status=" + rig.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text); throw; }
-                System.Console.WriteLine(string.Join("|", Row(grid, 0)));
-                Assert.Equal(new[] { "1", "08.800 Vdc", "12 Adc", "23 C" }, Row(grid, 0).Where((c, i) => i == 0 || i >= 3));
+                var grid = Discharges(rig);
+                Rig.WaitFor(() => grid.Rows.Count == 1);
+                Assert.Equal(new[] { "1", "12/02/2026 23:26:40", "12/03/2026 00:26:40", "08.800 Vdc", "12 Adc", "23 C" }, Row(grid, 0));
             }
         }
 
+        /// <summary>21 records: page 0 is full, page 1 holds one record and then the end marker.</summary>
         [Fact]
         public void DischargeDetailListsEveryPageUpToTheEndMarker()
         {
@@ -178,8 +183,7 @@ namespace TORRALIN.Tests
             using (var rig = new Rig(detail))
             {
                 rig.Connect();
-                Discharges(rig);
-                var grid = rig.Get<DataGridView>("DischargeDataGridView");
+                var grid = Discharges(rig);
                 Rig.WaitFor(() => grid.Rows.Count == 1);
                 string[][] rows = null;
                 rig.When<FormDischargeDetail>(f =>
@@ -188,14 +192,12 @@ namespace TORRALIN.Tests
                     rows = Enumerable.Range(0, g.Rows.Count).Select(i => Row(g, i)).ToArray();
                     f.Close();
                 });
-                Idle(rig);
-                rig.Get<Button>("buttonDischargeDetail").PerformClick();
+                Click(rig, "buttonDischargeDetail");
                 Assert.Equal(21, rows.Length);
-                System.Console.WriteLine(string.Join("|", rows[0]) + "\n" + string.Join("|", rows[1]) + "\n" + string.Join("|", rows[20]));
-                Assert.Equal(new[] { "Cell Voltage", "3", "2.100 V" }, rows[0].Where((c, i) => i == 0 || i == 2 || i == 4));
-                Assert.Equal(new[] { "Cell Temperature", "2", "24.5 C" }, rows[1].Where((c, i) => i == 0 || i == 2 || i == 4));
-                Assert.Equal(new[] { "Overall Voltage", "2", "", "8.80 V" }, rows[20].Where((c, i) => i != 3));
-                Assert.Equal(new[] { "0 0 0 0", "0 0 0 1" }, rig.Sent(0x27).Select(p => string.Join(" ", p)));
+                Assert.Equal(new[] { "Cell Voltage", "1", "3", "12/02/2026 23:26:40", "2.100 V" }, rows[0]);
+                Assert.Equal(new[] { "Cell Temperature", "1", "2", "12/02/2026 23:26:40", "24.5 C" }, rows[1]);
+                Assert.Equal(new[] { "Overall Voltage", "2", "", "12/02/2026 23:36:40", "8.80 V" }, rows[20]);
+                Assert.Equal(new[] { "00 00 00 00", "00 00 00 01" }, rig.Sent(0x27).Select(Hex));
             }
         }
 
@@ -205,14 +207,12 @@ namespace TORRALIN.Tests
             using (var rig = new Rig())
             {
                 rig.Connect();
-                Discharges(rig);
-                var grid = rig.Get<DataGridView>("DischargeDataGridView");
-                try { Rig.WaitFor(() => grid.Rows.Count == 1); }
-                catch { lock (rig.Device.Received) System.Console.WriteLine("DIAG " + string.Join(",", rig.Device.Received.Select(r => r[0].ToString("X2"))) + " msgs=" + string.Join(";", rig.Messages)); throw; }
-                rig.Get<Button>("ButtonClearDischarge").PerformClick();
+                var grid = Discharges(rig);
+                Rig.WaitFor(() => grid.Rows.Count == 1);
+                Click(rig, "ButtonClearDischarge");
                 Assert.StartsWith("Are you sure you want to delete all discharge data in monitor?", rig.Messages.Single());
                 Assert.Equal(0, grid.Rows.Count);
-                Rig.WaitFor(() => rig.Sent(0x0C).Any(p => p.SequenceEqual(new byte[] { 9 })));
+                Rig.WaitFor(() => rig.Sent(0x0C).Any(p => Hex(p) == "09"));
             }
         }
 
@@ -223,7 +223,7 @@ namespace TORRALIN.Tests
             {
                 rig.Connect();
                 Discharges(rig);
-                rig.Get<Button>("ButtonRefreshDischarge").PerformClick();
+                Click(rig, "ButtonRefreshDischarge");
                 Assert.Equal(new[] { "No Discharge record found in hardware!" }, rig.Messages);
                 Rig.Pump(300);
                 Assert.Empty(rig.Sent(0x18));
@@ -238,11 +238,11 @@ namespace TORRALIN.Tests
                 rig.Connect();
                 Discharges(rig);
                 Assert.Equal(" Discharge in progress", rig.Get<ToolStripStatusLabel>("StatusRunningMode").Text);
-                rig.Get<Button>("ButtonRefreshDischarge").PerformClick();
-                rig.Get<Button>("ButtonClearDischarge").PerformClick();
+                Click(rig, "ButtonRefreshDischarge");
+                Click(rig, "ButtonClearDischarge");
                 Assert.Equal(new[] { "Discharge cannot be refreshed during discharge.", "Discharge data cannot be deleted during discharge.\n\r" }, rig.Messages);
                 Rig.Pump(300);
-                Assert.DoesNotContain(rig.Sent(0x0C), p => p[0] == 9);
+                Assert.DoesNotContain(rig.Sent(0x0C), p => Hex(p) == "09");
             }
         }
 
@@ -252,7 +252,7 @@ namespace TORRALIN.Tests
             using (var rig = new Rig("revision = 0x32"))
             {
                 rig.Connect();
-                rig.Select("NodeTools");
+                Select(rig, "NodeTools");
                 Rig.WaitFor(() => rig.Get<Label>("LabelApplicationVersion").Text == "02.02.00");
                 Assert.Equal("01.00.02", rig.Get<Label>("LabelBootloaderVersion").Text);
                 Assert.Equal("SN-000123", rig.Get<Label>("labelSerialNumber").Text);
@@ -267,7 +267,7 @@ namespace TORRALIN.Tests
             using (var rig = new Rig("model = UXTM", "firmware = 01.07.00", "revision = 0x41", "capabilities = 0x10"))
             {
                 rig.Connect();
-                rig.Select("NodeTools");
+                Select(rig, "NodeTools");
                 Rig.WaitFor(() => rig.Get<Label>("LabelApplicationVersion").Text == "01.07.00");
                 Assert.Equal("A", rig.Get<Label>("LabelPCBRevision").Text);
             }
@@ -279,16 +279,15 @@ namespace TORRALIN.Tests
             using (var rig = new Rig("boot_log = 1, 533900000, 2, 533990000, 4, 533995000"))
             {
                 rig.Connect();
-                ToolsTab(rig, "TabPageToolBootLog");
+                Tab(rig, "NodeTools", "TabControlTools", "TabPageToolBootLog");
                 var grid = rig.Get<DataGridView>("dataGridViewBootLog");
                 Rig.WaitFor(() => grid.Rows.Count == 2);
-                Assert.Equal(new[] { "1", "Watchdog Reset" }, Row(grid, 0).Take(2));
-                Assert.Equal(new[] { "2", "Power Cycle" }, Row(grid, 1).Take(2));
-                Idle(rig);
-                rig.Get<Button>("buttonBootLogClear").PerformClick();
+                Assert.Equal(new[] { "1", "Watchdog Reset", "12/03/2026 10:33:20" }, Row(grid, 0));
+                Assert.Equal(new[] { "2", "Power Cycle", "12/03/2026 11:56:40" }, Row(grid, 1));
+                Click(rig, "buttonBootLogClear");
                 Assert.Equal(0, grid.Rows.Count);
-                Rig.WaitFor(() => rig.Sent(0x0C).Any(p => p.SequenceEqual(new byte[] { 0x0A })));
-                rig.Get<Button>("buttonBootLogRefresh").PerformClick();
+                Rig.WaitFor(() => rig.Sent(0x0C).Any(p => Hex(p) == "0A"));
+                Click(rig, "buttonBootLogRefresh");
                 Rig.WaitFor(() => rig.Messages.Contains("No boot log data."));
                 Assert.Equal(0, grid.Rows.Count);
             }

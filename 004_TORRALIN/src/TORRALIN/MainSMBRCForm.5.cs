@@ -29,11 +29,18 @@ namespace TORRALIN
         /// <summary>
         /// Builds a fresh threshold set from the form. Empty boxes keep the CMajorThreshold
         /// defaults, and non-numeric text throws. TORRALIN.majorThreshold is replaced only on the last
-        /// line, so a throw midway leaves the previous thresholds in place.
+        /// line, so a throw midway leaves the previous thresholds in place. The alarm config words
+        /// read from the monitor have no boxes here and are carried over unchanged.
         /// </summary>
         private void GetOldThresholdFromBox()
         {
             CMajorThreshold t = new CMajorThreshold();
+            t.highConfig = TORRALIN.majorThreshold.highConfig;
+            t.highLatch = TORRALIN.majorThreshold.highLatch;
+            t.lowConfig = TORRALIN.majorThreshold.lowConfig;
+            t.lowLatch = TORRALIN.majorThreshold.lowLatch;
+            t.highContact = TORRALIN.majorThreshold.highContact;
+            t.lowContact = TORRALIN.majorThreshold.lowContact;
             if (HighCellBox.Text != "")
             {
                 // Stored in thousandths of the entered value: 2.25 becomes 2250.

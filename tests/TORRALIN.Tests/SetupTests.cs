@@ -343,6 +343,7 @@ namespace TORRALIN.Tests
                 Assert.Equal(7, Word(t, 34));                                   // discharge trigger
                 Assert.Equal(new byte[] { 0, 9, 0, 80 }, t.Skip(36).Take(4));  // intertier 1: string, cell, high
                 Assert.Equal(0, t[58] & 1);                                     // charger cable measurement off
+                Idle(rig);
             }
         }
     }

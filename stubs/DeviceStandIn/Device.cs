@@ -181,7 +181,7 @@ namespace DeviceStandIn
 				lock (this) data = Monitor(f[1], payload);
 				if (data == null) continue;
 				var o = new Buf().W(2 + data.Length).B(f[1] == 9 && Model == "UXIM_BOOT" ? 1 : 0xFF).B(f[1]).Put(data);
-				o.B(-o.Sum(x => x)).Insert(0, 0xDB);
+				o.B(-o.Sum(x => x) + (L("garble").Any(x => (int)Num(x) == f[1]) ? 1 : 0)).Insert(0, 0xDB);   // garbled: bad checksum
 				o.Add(0xDE);
 				s.Write(o.ToArray(), 0, o.Count);
 			}

@@ -12,6 +12,8 @@ namespace TORRALIN
         public FormAddressBook()
         {
             InitializeComponent();
+            // Set again once the table exists: Mono drops a DataMember the data set lacks at design init.
+            this.bindingSourceAddressBook.DataMember = "Table1";
         }
 
         private void FormAddressBook_Load(object sender, EventArgs e)

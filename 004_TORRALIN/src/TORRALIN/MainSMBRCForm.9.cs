@@ -504,7 +504,7 @@ namespace TORRALIN
 
         /// <summary>
         /// The port is closed and the connected flag cleared before the command queue is emptied
-        /// and the UI reset. The status timer is stopped last.
+        /// and the UI reset. The timers are stopped last.
         /// </summary>
         private void disconnectMonitor()
         {
@@ -524,6 +524,8 @@ namespace TORRALIN
             t.ImageIndex = 4;
             t.SelectedImageIndex = 4;
             StatusTimer.Enabled = false;
+            RealtimeReadingTimer.Enabled = false;
+            RTestTimer.Enabled = false;
 
             StatusRunningMode.Text = " Monitor mode";
             StatusRunningMode.Image = global::TORRALIN.Properties.Resources.MonitorMode;

@@ -168,7 +168,6 @@ namespace TORRALIN.Tests
                 var timers = rig.Get<ToolStripStatusLabel>("StatusAlarmDisableTimer");
                 Rig.WaitFor(() => mode.Text == " Maintenance mode");
                 Assert.Equal(" Alarms partially disabled", timers.Text);
-                Assert.Equal("Switch to Monitor Mode", rig.Get<ToolStripButton>("btnMode").Text);
 
                 string shown = null;
                 rig.When<HardwareStatus>(f => { shown = Ui.Find<TextBox>(f, "textBoxStatus").Text; f.Close(); });
@@ -200,20 +199,23 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
-        public void ModeButtonSwitchesBetweenMonitorAndMaintenance()
+        public void ModeButtonFollowsTheMonitorAndSwitchesItsMode()
         {
-            using (var rig = new Rig("status = 0x01"))
+            using (var rig = new Rig("status = 0x21"))
             {
                 rig.Connect();
                 var btn = rig.Get<ToolStripButton>("btnMode");
-                Rig.WaitFor(() => btn.Text == "Switch to Maintenance Mode");
-                btn.PerformClick();
+                var mode = rig.Get<ToolStripStatusLabel>("StatusRunningMode");
+                Rig.WaitFor(() => mode.Text == " Maintenance mode");
                 Assert.Equal("Switch to Monitor Mode", btn.Text);
-                Rig.WaitFor(() => HW(rig, 7) && HW(rig, 0));
-                Rig.WaitFor(() => rig.Get<ToolStripStatusLabel>("StatusRunningMode").Text == " Maintenance mode");
                 btn.PerformClick();
                 Assert.Equal("Switch to Maintenance Mode", btn.Text);
                 Rig.WaitFor(() => HW(rig, 8) && HW(rig, 5));
+                Rig.WaitFor(() => mode.Text == " Monitor mode");
+                btn.PerformClick();
+                Assert.Equal("Switch to Monitor Mode", btn.Text);
+                Rig.WaitFor(() => HW(rig, 7) && HW(rig, 0));
+                Rig.WaitFor(() => mode.Text == " Maintenance mode");
             }
         }
 
@@ -228,7 +230,7 @@ namespace TORRALIN.Tests
                 Rig.Pump(300);
                 rig.Get<Button>("ButtonGetAlarm").PerformClick();
                 var grid = rig.Get<DataGridView>("AlarmDataGridView");
-                Rig.WaitFor(() => grid.Rows.Count > 0);
+                Rig.WaitFor(() => grid.Rows.Count == 2);
                 var node = rig.Get<TreeView>("treeView1").Nodes[0].Nodes["NodeAlarmStatus"];
                 node.ImageIndex = 4;
                 rig.Get<Button>("ButtonResetAlarm").PerformClick();

@@ -231,6 +231,8 @@ namespace TORRALIN.Tests
                 rig.Get<Button>("ButtonGetAlarm").PerformClick();
                 var grid = rig.Get<DataGridView>("AlarmDataGridView");
                 Rig.WaitFor(() => grid.Rows.Count == 2);
+                Rig.Pump(500);
+                Assert.Equal(2, grid.Rows.Count);
                 var node = rig.Get<TreeView>("treeView1").Nodes[0].Nodes["NodeAlarmStatus"];
                 node.ImageIndex = 4;
                 rig.Get<Button>("ButtonResetAlarm").PerformClick();

@@ -150,7 +150,7 @@ namespace TORRALIN.Tests
         public void Dispose()
         {
             dialogs.Stop();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) { try { f.Hide(); f.Dispose(); } catch { } }
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) { if (!f.InvokeRequired) try { f.Hide(); f.Dispose(); } catch { } }
             Device.Stop();
         }
     }

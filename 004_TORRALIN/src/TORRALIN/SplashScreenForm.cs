@@ -1,24 +1,28 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace TORRALIN
 {
     /// <summary>
-    /// Small status window shown on its own thread while the main form works. The static members
-    /// are called from the main form's thread; the splash polls them with its timer, so no call
-    /// crosses threads. Starts and closes are counted, so the n-th close ends the n-th splash even
-    /// when it comes before that splash's thread has run.
+    /// Small status window shown while the main form works. The thread the callers start only
+    /// posts the window to the thread of the form that created the last splash object, so all
+    /// windows stay on one UI thread. The splash polls the static members with its timer. Starts
+    /// and closes are counted, so the n-th close ends the n-th splash even when it comes before
+    /// that splash is shown.
     /// </summary>
     public partial class SplashScreenForm : Form
     {
         private static int shown = 0;
         private static int closed = 0;
         private static string statusText = "";
+        private static SynchronizationContext ui;
         private int number;
 
         public SplashScreenForm()
         {
             InitializeComponent();
+            ui = SynchronizationContext.Current ?? ui;
         }
 
         public static bool isSplashScreenOn
@@ -27,13 +31,12 @@ namespace TORRALIN
         }
 
         /// <summary>
-        /// ThreadStart: runs the splash until CloseSplashScreen.
+        /// ThreadStart: shows the splash until CloseSplashScreen.
         /// </summary>
         public static void ShowSplashScreen()
         {
-            SplashScreenForm f = new SplashScreenForm();
-            f.number = ++shown;
-            Application.Run(f);
+            int n = ++shown;
+            ui.Post(delegate { SplashScreenForm f = new SplashScreenForm(); f.number = n; f.Show(); }, null);
         }
 
         public static void CloseSplashScreen()

@@ -730,9 +730,9 @@ namespace INTEGRATED
                         sdlg.FileName = sdlg.FileName + ".xls";
                     }
                     saveRealtimeData2File(sdlg.FileName);
+                    startExcelFile(sdlg.FileName);
                 }
             }
-            startExcelFile(sdlg.FileName);
 
         }
         /// <summary>

@@ -129,6 +129,7 @@ namespace TORRALIN
                 DrawCellReadingBargraph(graphBaselineR, "Baseline Resistance (uohm) on " + allUpdateTime.TimeString, "Baseline Resistance (uohm)", resistanceValue,
                         (float) TORRALIN.majorThreshold.HighResistance,
                         (float) TORRALIN.majorThreshold.LowResistance, 2);
+                _loadBaselineData = true;
             }
             else{
                 toolStripStatusLabel1.Text = "Not responding!";

@@ -318,6 +318,7 @@ namespace TORRALIN
 
                      Document doc = createPdfReport(fileName);
                      doc.Close();
+                     reportStream.Close();
                     try
                     {
                         System.Diagnostics.Process.Start(fileName);
@@ -394,11 +395,14 @@ namespace TORRALIN
             doc.Add(new Paragraph(s, timesRegular));
         }
 
+        // The iTextSharp port's doc.Close() leaves the file open, so the caller closes it.
+        private FileStream reportStream;
+
         private Document createPdfReport(string fileName)
         {
             iTextSharp.text.Font f = new iTextSharp.text.Font(MainSMBRCForm.bfTimes, 24, 1, BaseColor.Black);
 
-            FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
+            FileStream fs = reportStream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
             Document doc = new Document(PageSize.A4, 50, 10, 100, 50);
             PdfWriter writer = PdfWriter.GetInstance(doc, fs);
             HeaderFooter head = new HeaderFooter();
@@ -569,7 +573,7 @@ namespace TORRALIN
             table.AddCell(new Phrase("Average Intercell Resistance"));
             cell.Phrase = new Phrase("N/A");
             table.AddCell(cell);
-            table.AddCell(new Phrase("" + avgInternalResistance + " uOhms"));
+            table.AddCell(new Phrase("" + avgIntercellResistance + " uOhms"));
             cell.Phrase = new Phrase("N/A");
             table.AddCell(cell);
             cell.Phrase = new Phrase("N/A");

@@ -38,7 +38,14 @@ namespace TORRALIN.Tests
         {
             string log = Path.Combine(rig.Dir, "excel.log");
             Rig.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == count);
+            SplashGone();
             return File.ReadAllLines(log);
+        }
+
+        /// <summary>The splash runs on its own thread; disposing the rig while it closes deadlocks Mono's X11 driver.</summary>
+        static void SplashGone()
+        {
+            Rig.WaitFor(() => !Application.OpenForms.OfType<SplashScreenForm>().Any());
         }
 
         static Rig Connected(params string[] readings)
@@ -47,6 +54,7 @@ namespace TORRALIN.Tests
             rig.Connect();
             Rig.WaitFor(() => rig.Sent(0x15).Count > 0);
             Rig.Pump(300);
+            SplashGone();
             return rig;
         }
 

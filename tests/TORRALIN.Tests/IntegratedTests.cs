@@ -10,10 +10,9 @@ namespace TORRALIN.Tests
     /// <summary>The ELSi screen of a UXIM_E with the ELS2 capability, reached through the monitor's Modbus pass-through.</summary>
     public class IntegratedTests
     {
-        // Each test passes alone; in one run the second or third screen opened often hangs or crashes the test host in
-        // libX11 (heap corruption: the screen's splash runs its own message loop on another thread while the UI thread
-        // and its Modbus worker run). Skipped until that is settled, so the suite does not hang.
-        const string Unstable = "ELSi splash thread under Mono/X11 hangs the test host across tests";
+        // These fail or hang the test host here: the screen reads Modbus on the UI thread while its command worker
+        // uses the same link of the main form, so replies interleave; kept for the open issue.
+        const string Unstable = "UI-thread Modbus reads race the screen's worker on the shared link";
 
         static T F<T>(Form f, string field)
         {
@@ -136,7 +135,7 @@ namespace TORRALIN.Tests
             }
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void RealtimeShowsTheSensorTemperaturesAndLevels()
         {
             using (var rig = new Rig("elsi_temps = 25.1, 25.4, 26.0", "elsi_levels = 0, 1, 2"))
@@ -203,7 +202,7 @@ namespace TORRALIN.Tests
             }
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void AlarmThresholdsWithTheHighCellBelowTheLowAreNotSent()
         {
             using (var rig = new Rig("elsi_alarm_threshold = 0x0003, 0, 4500, 500"))
@@ -222,7 +221,7 @@ namespace TORRALIN.Tests
             }
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void ToolsShowTheElsiDeviceAndSystemInformation()
         {
             using (var rig = new Rig())
@@ -274,7 +273,7 @@ namespace TORRALIN.Tests
             }
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void ExportWritesTheRealtimeReadingsToXlsAndOpensItOnlyWhenSaved()
         {
             using (var rig = new Rig("elsi_temps = 25, 30", "elsi_levels = 0, 1"))
@@ -303,7 +302,7 @@ namespace TORRALIN.Tests
             }
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void LoadReportFillsTheReportBoxesFromAPdf()
         {
             using (var rig = new Rig())
@@ -326,7 +325,7 @@ namespace TORRALIN.Tests
             }
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void AboutOpensTheAboutBox()
         {
             using (var rig = new Rig())

@@ -497,7 +497,7 @@ namespace DeviceStandIn
 						if (fn == 13) R["elsi_history_alarm_count"] = "0";
 					}
 					break;
-				case 0x05: b = Pack("elsi_boot_log", Rep("41", 10)); break;
+				case 0x05: b = Pack(L("elsi_boot_log").Concat(Enumerable.Range(0, 20).Select(i => i % 2 == 0 ? "0" : "255")).ToArray(), Rep("41", 10)); break;
 				case 0x06:
 					raw[0x107] = p;
 					if (p.Length >= 4) elsiDelta = (p[0] << 24 | p[1] << 16 | p[2] << 8 | p[3]) - Now;

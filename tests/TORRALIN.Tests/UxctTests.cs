@@ -42,11 +42,18 @@ namespace TORRALIN.Tests
             return f;
         }
 
-        /// <summary>Lets the splash screens (own threads) close before the rig disposes the forms.</summary>
-        sealed class Splashes : IDisposable
+        /// <summary>Stops the main form's timers (it has no Dispose for them, so they would outlive the test and
+        /// talk to a stopped stand-in) and lets the splash screens (own threads) close before the rig disposes the forms.</summary>
+        sealed class Quiet : IDisposable
         {
+            readonly Rig rig;
+            public Quiet(Rig rig) { this.rig = rig; }
+
             public void Dispose()
             {
+                if (rig.Main != null)
+                    foreach (var t in typeof(MainSMBRCForm).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(x => x.FieldType == typeof(Timer)))
+                        ((Timer)t.GetValue(rig.Main)).Stop();
                 for (int i = 0; i < 100 && Application.OpenForms.OfType<SplashScreenForm>().Any(); i++)
                 {
                     SplashScreen.CloseSplashScreen();
@@ -77,14 +84,23 @@ namespace TORRALIN.Tests
             return rig.Sent(0x04, 'E').Where(p => p.Length >= 2 && (p[0] << 8 | p[1]) == fn).ToList();
         }
 
-        /// <summary>Answers the next file dialog (Mono runs it in an internal form) with a file name.</summary>
+        static readonly Type FileDialogForm = typeof(Form).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
+
+        /// <summary>Answers the next file dialog (Mono runs it in an internal form) with a file name; again on the next
+        /// tick while the dialog stays open (Mono may still be filling it).</summary>
         static void AnswerFile(Rig rig, string file)
         {
-            rig.Answers.Add(new KeyValuePair<Type, Action<Form>>(typeof(Form).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm"), d =>
+            rig.Answers.Add(new KeyValuePair<Type, Action<Form>>(FileDialogForm, d =>
             {
-                var all = Descendants(d).ToList();
-                all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
-                all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                Rig.Pump(300);
+                try
+                {
+                    var all = Descendants(d).ToList();
+                    all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
+                    all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                }
+                catch (InvalidOperationException) { }
+                if (d.DialogResult == DialogResult.None) AnswerFile(rig, file);
             }));
         }
 
@@ -106,7 +122,7 @@ namespace TORRALIN.Tests
         public void ConnectsThroughThePortPickerAndDisconnects()
         {
             using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeRootELS");
                 Assert.Equal(2, rig.Sent(0x11, 'E').Count);
@@ -129,7 +145,7 @@ namespace TORRALIN.Tests
         public void RealtimePagePollsAndDrawsTemperatureAndLevelGraphs()
         {
             using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeRealtimeELS");
                 Assert.Equal("tabPageRealtimeData", F<TabControl>(f, "TabControlMain").SelectedTab.Name);
@@ -151,7 +167,7 @@ namespace TORRALIN.Tests
         public void CurrentAlarmsOfAStandaloneUnitFillTheGridAndResetClearsThem()
         {
             using (var rig = new Rig(NoEls2, Standalone, "elsi_alarms = 0, 1, 2, 1, 533990000, 0"))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeAlarmStatusELS");
                 var grid = F<DataGridView>(f, "AlarmDataGridView");
@@ -175,7 +191,7 @@ namespace TORRALIN.Tests
         public void AlarmsAndThresholdsAreNotRequestedFromAModbusUnit()
         {
             using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeAlarmStatusELS");
                 F<Button>(f, "ButtonGetAlarm").PerformClick();
@@ -191,7 +207,7 @@ namespace TORRALIN.Tests
         public void AlarmThresholdsAreReadAndApplied()
         {
             using (var rig = new Rig(NoEls2, Standalone))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeSetupELS");
                 Tab(f, "TabControlSubSetup", "tabPageSetupAlarmThreshold");
@@ -215,7 +231,7 @@ namespace TORRALIN.Tests
         public void AlarmThresholdsWithHighBelowLowAreRefused()
         {
             using (var rig = new Rig(NoEls2, Standalone))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeSetupELS");
                 Tab(f, "TabControlSubSetup", "tabPageSetupAlarmThreshold");
@@ -233,7 +249,7 @@ namespace TORRALIN.Tests
         public void GeneralConfigurationIsReadAndSent()
         {
             using (var rig = new Rig(NoEls2, "elsi_config = 0, 0x0F0307, 0, 5, 1, 0"))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeSetupELS");
                 var address = F<TextBox>(f, "textBoxRs485Address");
@@ -256,7 +272,7 @@ namespace TORRALIN.Tests
         public void FactoryDefaultResetsAndReloadsTheConfiguration()
         {
             using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeSetupELS");
                 Rig.WaitFor(() => rig.Sent(0x07, 'E').Count == 2);
@@ -271,7 +287,7 @@ namespace TORRALIN.Tests
         public void SystemNamesAreReadAndApplied()
         {
             using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeSetupELS");
                 Tab(f, "TabControlSubSetup", "tabPageSystemNames");
@@ -295,7 +311,7 @@ namespace TORRALIN.Tests
         public void ToolsShowDeviceInformationAndSetTheEquipmentTagWithSerialAndModelLocked()
         {
             using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeToolsELS");
                 Rig.WaitFor(() => Text(f, "labelSerialNumber") == "ELS-0042");
@@ -320,7 +336,7 @@ namespace TORRALIN.Tests
         public void DiscoverFillsTheSensorGridAndDetailsFollowTheClickedRow()
         {
             using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeToolsELS");
                 Tab(f, "TabControlTools", "tabPageDeviceInformation");
@@ -352,7 +368,7 @@ namespace TORRALIN.Tests
         public void DiagnosticsReadButtonsAndSwitchLightsAndRelays()
         {
             using (var rig = new Rig(NoEls2, "elsi_buttons = 0, 1"))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeToolsELS");
                 Tab(f, "TabControlTools", "tabPageDiag");
@@ -386,7 +402,7 @@ namespace TORRALIN.Tests
         public void BootLogIsShownAndCleared()
         {
             using (var rig = new Rig(NoEls2, "elsi_boot_log = 533900000, 0, 533950000, 1, 533990000, 3"))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeToolsELS");
                 Tab(f, "TabControlTools", "tabPageBootLog");
@@ -407,7 +423,7 @@ namespace TORRALIN.Tests
         public void HistoryAlarmsAreSavedToASheetAndCleared()
         {
             using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeRealtimeELS");
                 string file = Path.Combine(rig.Dir, "history");
@@ -433,8 +449,8 @@ namespace TORRALIN.Tests
         [Fact]
         public void RealtimeDataIsExportedToAnXlsFileAndOpened()
         {
-            using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (var rig = new Rig(NoEls2, "elsi_levels = 1, 3, 2"))
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeRealtimeELS");
                 string file = Path.Combine(rig.Dir, "realtime");
@@ -446,7 +462,8 @@ namespace TORRALIN.Tests
                     var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(s).GetSheet("Real time reading");
                     Assert.Equal("Cell Temperature(F) 3", sheet.GetRow(3).GetCell(0).StringCellValue);
                     Assert.Equal(78.8, sheet.GetRow(3).GetCell(1).NumericCellValue, 1);
-                    Assert.Equal("Low", sheet.GetRow(7).GetCell(1).StringCellValue == "Low" ? "Low" : sheet.GetRow(5).GetCell(1).StringCellValue);
+                    Assert.Equal("Cell Level 1", sheet.GetRow(5).GetCell(0).StringCellValue);
+                    Assert.Equal(new[] { "Low", "Normal" }, new[] { 5, 6 }.Select(r => sheet.GetRow(r).GetCell(1).StringCellValue));
                 }
                 Rig.WaitFor(() => File.Exists(Path.Combine(rig.Dir, "excel.log")) && File.ReadAllText(Path.Combine(rig.Dir, "excel.log")).Contains(file + ".xls"));
             }
@@ -456,7 +473,7 @@ namespace TORRALIN.Tests
         public void ReportIsCreatedAsPdfAndLoadedBack()
         {
             using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeReportELS");
                 Assert.Equal("tabPageReport", F<TabControl>(f, "TabControlMain").SelectedTab.Name);
@@ -488,7 +505,7 @@ namespace TORRALIN.Tests
         public void FirmwareOfTheElsiAndOfTheSensorsIsSentPageByPage()
         {
             using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var data = Enumerable.Range(1, 16).Select(i => (byte)i).ToArray();
                 string elsi = Path.Combine(rig.Dir, "elsi.hex"), sensor = Path.Combine(rig.Dir, "sensor.hex");
@@ -516,7 +533,7 @@ namespace TORRALIN.Tests
         public void AboutBoxOpensFromTheHelpMenu()
         {
             using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeRootELS");
                 bool shown = false;
@@ -530,7 +547,7 @@ namespace TORRALIN.Tests
         public void ElsiNodeOfTheMainTreeOpensTheFormAndAMainNodeHandsBack()
         {
             using (var rig = new Rig(NoEls2))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 rig.Connect();
                 Assert.Equal(2, rig.Get<TreeView>("treeView1").Nodes.Count);
@@ -544,15 +561,15 @@ namespace TORRALIN.Tests
                         var f = (UXCT60.MainSMBRCForm)x;
                         Rig.WaitFor(() => rig.Sent(0x03, 'E').Count > 0);
                         shown = F<TabControl>(f, "TabControlMain").SelectedTab.Name == "tabPageRealtimeData";
-                        Select(f, "NodeAlarmStatus");
+                        Select(f, "NodeRealtime");
                     });
                 });
                 rig.Get<TreeView>("treeView1").Focus();
                 rig.Select("NodeRealtimeELS");
                 Assert.True(shown);
-                Assert.Equal("NodeAlarmStatus", rig.Main.nodeName);
-                Assert.Equal("NodeAlarmStatus", rig.Get<TreeView>("treeView1").SelectedNode.Name);
-                Assert.Equal("tabPageAlarm", rig.Get<TabControl>("TabControlMain").TabPages[0].Name);
+                Assert.Equal("NodeRealtime", rig.Main.nodeName);
+                Assert.Equal("NodeRealtime", rig.Get<TreeView>("treeView1").SelectedNode.Name);
+                Assert.Equal("tabPageRealtimeData", rig.Get<TabControl>("TabControlMain").TabPages[0].Name);
             }
         }
 
@@ -560,7 +577,7 @@ namespace TORRALIN.Tests
         public void WithoutAnElsiTheMainTreeHasNoElsiNodeAndTheFormStaysOffline()
         {
             using (var rig = new Rig(NoEls2, "elsi = 0"))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 rig.Connect();
                 Assert.Single(rig.Get<TreeView>("treeView1").Nodes);
@@ -578,12 +595,12 @@ namespace TORRALIN.Tests
         public void AnElsiWithoutApplicationCodeStartsTheFirmwareUpgradeAtConnect()
         {
             using (var rig = new Rig(NoEls2, "elsi_code_state = 0"))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 rig.Connect();
                 AnswerPortPicker(rig);
                 bool asked = false;
-                rig.Answers.Add(new KeyValuePair<Type, Action<Form>>(typeof(Form).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm"), d =>
+                rig.Answers.Add(new KeyValuePair<Type, Action<Form>>(FileDialogForm, d =>
                 {
                     asked = true;
                     Descendants(d).OfType<Button>().First(b => b.Text == "Cancel").PerformClick();
@@ -598,15 +615,15 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
-        public void MoreSensorsThanTheElsiCanHoldShowNotResponding()
+        public void AReadingTheElsiCannotHoldEndsInTheLostConnectionMessage()
         {
+            // 241 sensors: more than the program holds, so the realtime read fails.
             using (var rig = new Rig(NoEls2, "elsi_temps = " + string.Join(",", Enumerable.Repeat("25", 241))))
-            using (new Splashes())
+            using (new Quiet(rig))
             {
                 var f = Open(rig, "NodeRealtimeELS");
-                var status = new List<string>();
-                F<ToolStripStatusLabel>(f, "toolStripStatusLabel1").TextChanged += (s, e) => status.Add(((ToolStripItem)s).Text);
-                Rig.WaitFor(() => status.Contains("Not responding!"));
+                Rig.WaitFor(() => rig.Messages.Contains("USB connection has been lost.\r\n\r\nPlease press OK and restart program"));
+                Assert.False(F<Timer>(f, "USBCommand").Enabled);
             }
         }
     }

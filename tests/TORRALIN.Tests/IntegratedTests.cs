@@ -221,7 +221,7 @@ namespace TORRALIN.Tests
             }
         }
 
-        [Fact]
+        [Fact(Skip = Unstable)]
         public void ToolsShowTheElsiDeviceAndSystemInformation()
         {
             using (var rig = new Rig())

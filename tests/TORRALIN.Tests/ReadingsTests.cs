@@ -239,7 +239,7 @@ namespace TORRALIN.Tests
                 Assert.Equal(7, rig.Get<ProgressBar>("RTestProgressBar").Value);
                 Rig.WaitFor(() => rig.Messages.Contains("Resistance test is done."));
                 Assert.Equal("Start", button.Text);
-                Assert.True(rig.Sent(0x12).Count >= 2);
+                Rig.WaitFor(() => rig.Sent(0x12).Count >= 2);
             }
         }
 

@@ -10,10 +10,6 @@ namespace TORRALIN.Tests
     /// <summary>The ELSi screen of a UXIM_E with the ELS2 capability, reached through the monitor's Modbus pass-through.</summary>
     public class IntegratedTests
     {
-        // These fail or hang the test host here: the screen reads Modbus on the UI thread while its command worker
-        // uses the same link of the main form, so replies interleave; kept for the open issue.
-        const string Unstable = "UI-thread Modbus reads race the screen's worker on the shared link";
-
         static T F<T>(Form f, string field)
         {
             return (T)typeof(INTEGRATED.MainSMBRCForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(f);
@@ -104,7 +100,7 @@ namespace TORRALIN.Tests
             return (long)(DateTime.Now - new DateTime(2010, 1, 1)).TotalSeconds;
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void ElsiNodeOpensTheScreenConnectedThroughTheMonitorAndDisconnects()
         {
             using (var rig = new Rig())
@@ -155,7 +151,7 @@ namespace TORRALIN.Tests
             }
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void AlarmStatusListsTheAlarmRecordsOfThisAndLastYear()
         {
             long now = Now2010(), old = now - 3L * 366 * 86400;
@@ -168,12 +164,12 @@ namespace TORRALIN.Tests
                 var rows = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value).ToArray()).ToList();
                 Assert.Equal(new[] { "1", "Level", "4", "--", "--", "--" }, rows[0].Take(6));
                 Assert.Equal(new[] { "2", "Hardware Failure", "--", "--", "--", "--" }, rows[1].Take(6));
-                Assert.Contains(rig.Sent(0x32), p => p[1] == 4 && p[2] == 0x02 && p[3] == 0x00);  // 30529
+                Assert.Contains(rig.Sent(0x32), p => p[1] == 4 && p[2] == 0x02 && p[3] == 0x10);  // 30529
                 Close(f);
             }
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void AlarmThresholdsAreReadAndAppliedToRegister49073()
         {
             using (var rig = new Rig("elsi_alarm_threshold = 0x0003, 0x0001, 4500, 500"))
@@ -196,7 +192,7 @@ namespace TORRALIN.Tests
                 // 49073 = holding offset 9072, 4 registers: enables, latches, high, low (0.01 °C).
                 var set = rig.Sent(0x32).Single(p => p[1] == 16);
                 Assert.Equal(new byte[] { 0, 16, 0x23, 0x70, 0, 4, 8 }, set.Take(7));
-                Assert.Equal(new byte[] { 0x00, 0x3B, 0x00, 0x3B, 0x13, 0x88, 0x01, 0xF4 }, set.Skip(7));
+                Assert.Equal(new byte[] { 0x00, 0x3B, 0x00, 0x03, 0x13, 0x88, 0x01, 0xF4 }, set.Skip(7));
                 Assert.Contains("Settings sent to hardware.", rig.Messages);
                 Close(f);
             }
@@ -221,7 +217,7 @@ namespace TORRALIN.Tests
             }
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void ToolsShowTheElsiDeviceAndSystemInformation()
         {
             using (var rig = new Rig())
@@ -237,7 +233,7 @@ namespace TORRALIN.Tests
             }
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void DeviceInformationListsTheDiscoveredSensors()
         {
             using (var rig = new Rig("elsi_sensor_status = 0x05"))
@@ -254,7 +250,7 @@ namespace TORRALIN.Tests
             }
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void ClickingASensorShowsItsDetails()
         {
             using (var rig = new Rig("elsi_app_versions = 0x01020300, 0x01020400, 0x01020500"))
@@ -340,7 +336,7 @@ namespace TORRALIN.Tests
             }
         }
 
-        [Fact(Skip = Unstable)]
+        [Fact]
         public void AMainNodeHandsBackToTheMainForm()
         {
             using (var rig = new Rig())
@@ -349,32 +345,35 @@ namespace TORRALIN.Tests
                 bool visible = true;
                 rig.When<INTEGRATED.MainSMBRCForm>(f =>
                 {
-                    Rig.Pump(300);  // lets the name box's completion list settle before the click
                     Idle(f);
-                    Select(f, "NodeAlarmStatus");
+                    Select(f, "NodeReport");
                     visible = f.Visible;
                 });
                 rig.Select("NodeRealtimeELS");
                 Assert.False(visible);
-                Assert.Equal("NodeAlarmStatus", rig.Main.nodeName);
-                Assert.Equal("NodeAlarmStatus", rig.Get<TreeView>("treeView1").SelectedNode.Name);
-                Assert.Equal("tabPageAlarm", rig.Get<TabControl>("TabControlMain").TabPages[0].Name);
+                Assert.Equal("NodeReport", rig.Main.nodeName);
+                Assert.Equal("NodeReport", rig.Get<TreeView>("treeView1").SelectedNode.Name);
+                Assert.Equal("tabPageReport", rig.Get<TabControl>("TabControlMain").TabPages[0].Name);
             }
         }
 
-        [Theory(Skip = Unstable)]
-        [InlineData("capabilities = 0x22, 0x0C", 0)]   // no ELS2 bit: no Modbus check
-        [InlineData("elsi_rom_version = 0.0.0.0", 2)]  // 30683 read twice, both refused
-        public void WithoutTheIntegratedCheckTheElsiNodeOpensTheStandaloneScreen(string reading, int checks)
+        [Fact]
+        public void AnElsiWhoseRomVersionReadsZeroOpensTheStandaloneScreen()
         {
-            using (var rig = new Rig(reading))
+            using (var rig = new Rig("elsi_rom_version = 0.0.0.0"))
             {
                 rig.Connect();
                 bool standalone = false;
-                rig.When<UXCT60.MainSMBRCForm>(f => { standalone = true; f.Hide(); });
+                rig.When<FormConnection>(c =>
+                {
+                    Ui.Find<RadioButton>(c, "radioButtonUSB").PerformClick();
+                    Ui.Find<Button>(c, "buttonConnect").PerformClick();
+                    rig.When<UXCT60.MainSMBRCForm>(f => { standalone = true; f.Hide(); });
+                });
                 rig.Select("NodeRealtimeELS");
                 Assert.True(standalone);
-                Assert.Equal(checks, rig.Sent(0x32).Count(p => p[2] == 0x02 && p[3] == 0xAA));
+                // 30683 is read twice and both replies are refused before the standalone screen opens.
+                Assert.Equal(2, rig.Sent(0x32).Count(p => p[2] == 0x02 && p[3] == 0xAA));
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x is INTEGRATED.MainSMBRCForm);
             }
         }

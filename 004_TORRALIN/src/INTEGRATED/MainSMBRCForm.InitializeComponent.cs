@@ -375,8 +375,8 @@ namespace INTEGRATED
             this.treeView1.ImageList = this.Icon16x16;
             this.treeView1.Name = "treeView1";
             this.treeView1.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            treeNode7,
-            treeNode13});
+            treeNode13,
+            treeNode7});
             this.treeView1.SelectedImageIndex = 0;
             this.treeView1.TabIndex = 0;
             this.treeView1.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);

@@ -412,7 +412,7 @@ namespace UXCT60
             treeNode12.Text = "Reports";
             treeNode13.Name = "NodeRootELS";
             treeNode13.Text = "Battery ELSi Module";
-            this.treeView1.Nodes.AddRange(new System.Windows.Forms.TreeNode[] { treeNode7, treeNode13 });
+            this.treeView1.Nodes.AddRange(new System.Windows.Forms.TreeNode[] { treeNode13, treeNode7 });
             this.treeView1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treeView1.HideSelection = false;
             this.treeView1.ImageIndex = 0;

@@ -150,6 +150,8 @@ namespace TORRALIN.Tests
         public void Dispose()
         {
             dialogs.Stop();
+            // Splash counts are static: a splash this test left open must not keep the next test's splash up.
+            while (SplashScreen.isSplashScreenOn) SplashScreen.CloseSplashScreen();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) { if (!f.InvokeRequired) try { f.Hide(); f.Dispose(); } catch { } }
             Device.Stop();
         }

@@ -293,18 +293,6 @@ namespace UXCT60
             }
         }
 
-        private string[] reportLabels = { "Customer:", "Location:", "Battery:", "String:", "Company Name:", "Site Contact(s):", "Address:",
-            "Phone Number:", "Email Address:", "Technician(s) name:", "Company Name:", "Ref/PO/Ticket:", "Site ID:", "Equipment Tag:", "Address:",
-            "Phone Number:", "Email Address:", "Manufacturer:", "Model:" };
-
-        private TextBox[] reportBoxes()
-        {
-            return new TextBox[] { textBoxReportCustomer, textBoxReportLocation, textBoxReportBattery, textBoxReportString,
-                textBoxReportOwnerCompanyName, textBoxReportSiteContact, textBoxReportOwnerAddress, textBoxReportOwnerPhone, textBoxReportOwnerEmail,
-                textBoxReportTechnicianName, textBoxReportAgentCompanyName, textBoxReportRef, textBoxReportSiteID, textBoxReportEquipmentTag,
-                textBoxReportAgentAddress, textBoxReportAgentPhone, textBoxReportAgentEmail, textBoxReportManufacture, textBoxReportModel };
-        }
-
         /// <summary>
         /// Reads back the text fields of a report made by createPdfReport, in the order they were written.
         /// </summary>
@@ -319,13 +307,19 @@ namespace UXCT60
             }
             reader.Close();
 
-            TextBox[] boxes = reportBoxes();
+            TextBox[] boxes = { textBoxReportCustomer, textBoxReportLocation, textBoxReportBattery, textBoxReportString,
+                textBoxReportOwnerCompanyName, textBoxReportSiteContact, textBoxReportOwnerAddress, textBoxReportOwnerPhone, textBoxReportOwnerEmail,
+                textBoxReportTechnicianName, textBoxReportAgentCompanyName, textBoxReportRef, textBoxReportSiteID, textBoxReportEquipmentTag,
+                textBoxReportAgentAddress, textBoxReportAgentPhone, textBoxReportAgentEmail, textBoxReportManufacture, textBoxReportModel };
+            string[] labels = { "Customer:", "Location:", "Battery:", "String:", "Company Name:", "Site Contact(s):", "Address:",
+                "Phone Number:", "Email Address:", "Technician(s) name:", "Company Name:", "Ref/PO/Ticket:", "Site ID:", "Equipment Tag:", "Address:",
+                "Phone Number:", "Email Address:", "Manufacturer:", "Model:" };
             int k = 0;
             foreach (string line in str.Split('\n'))
             {
-                if (k < boxes.Length && line.StartsWith(reportLabels[k]))
+                if (k < boxes.Length && line.StartsWith(labels[k]))
                 {
-                    boxes[k].Text = line.Substring(reportLabels[k].Length).Trim();
+                    boxes[k].Text = line.Substring(labels[k].Length).Trim();
                     k++;
                 }
             }
@@ -379,19 +373,32 @@ namespace UXCT60
             writer.PageEvent = new global::TORRALIN.HeaderFooter();
             doc.Open();
 
-            string[] sections = { "General", "Equipment Owner", "Commissioning Agent", "Battery Information" };
-            int[] firstOfSection = { 0, 4, 9, 17 };
-            TextBox[] boxes = reportBoxes();
-            for (int i = 0; i < boxes.Length; i++)
-            {
-                int n = Array.IndexOf(firstOfSection, i);
-                if (n >= 0)
-                {
-                    doc.Add(new Paragraph("        "));
-                    doc.Add(new Paragraph(sections[n], times));
-                }
-                addRegularParagraph(doc, reportLabels[i] + " " + boxes[i].Text);
-            }
+            doc.Add(new Paragraph("General", times));
+            addRegularParagraph(doc, "Customer: " + textBoxReportCustomer.Text);
+            addRegularParagraph(doc, "Location: " + textBoxReportLocation.Text);
+            addRegularParagraph(doc, "Battery: " + textBoxReportBattery.Text);
+            addRegularParagraph(doc, "String: " + textBoxReportString.Text);
+            doc.Add(new Paragraph("        "));
+            doc.Add(new Paragraph("Equipment Owner", times));
+            addRegularParagraph(doc, "Company Name: " + textBoxReportOwnerCompanyName.Text);
+            addRegularParagraph(doc, "Site Contact(s): " + textBoxReportSiteContact.Text);
+            addRegularParagraph(doc, "Address: " + textBoxReportOwnerAddress.Text);
+            addRegularParagraph(doc, "Phone Number: " + textBoxReportOwnerPhone.Text);
+            addRegularParagraph(doc, "Email Address: " + textBoxReportOwnerEmail.Text);
+            doc.Add(new Paragraph("        "));
+            doc.Add(new Paragraph("Commissioning Agent", times));
+            addRegularParagraph(doc, "Technician(s) name: " + textBoxReportTechnicianName.Text);
+            addRegularParagraph(doc, "Company Name: " + textBoxReportAgentCompanyName.Text);
+            addRegularParagraph(doc, "Ref/PO/Ticket: " + textBoxReportRef.Text);
+            addRegularParagraph(doc, "Site ID: " + textBoxReportSiteID.Text);
+            addRegularParagraph(doc, "Equipment Tag: " + textBoxReportEquipmentTag.Text);
+            addRegularParagraph(doc, "Address: " + textBoxReportAgentAddress.Text);
+            addRegularParagraph(doc, "Phone Number: " + textBoxReportAgentPhone.Text);
+            addRegularParagraph(doc, "Email Address: " + textBoxReportAgentEmail.Text);
+            doc.Add(new Paragraph("        "));
+            doc.Add(new Paragraph("Battery Information", times));
+            addRegularParagraph(doc, "Manufacturer: " + textBoxReportManufacture.Text);
+            addRegularParagraph(doc, "Model: " + textBoxReportModel.Text);
             doc.Add(new Paragraph("        "));
             doc.Add(new Paragraph("ELSi Information", times));
             addRegularParagraph(doc, "Serial Number: " + TORRALIN.systemNumber.SerialNumber);

@@ -8,17 +8,15 @@ namespace FTD2XX_NET
 {
 	public class FTDI
 	{
-		public enum FT_STATUS { FT_OK, FT_INVALID_HANDLE, FT_DEVICE_NOT_FOUND, FT_DEVICE_NOT_OPENED, FT_IO_ERROR, FT_INSUFFICIENT_RESOURCES, FT_INVALID_PARAMETER, FT_INVALID_BAUD_RATE, FT_DEVICE_NOT_OPENED_FOR_ERASE, FT_DEVICE_NOT_OPENED_FOR_WRITE, FT_FAILED_TO_WRITE_DEVICE, FT_EEPROM_READ_FAILED, FT_EEPROM_WRITE_FAILED, FT_EEPROM_ERASE_FAILED, FT_EEPROM_NOT_PRESENT, FT_EEPROM_NOT_PROGRAMMED, FT_INVALID_ARGS, FT_OTHER_ERROR }
-		public class FT_DATA_BITS { public const byte FT_BITS_7 = 7; public const byte FT_BITS_8 = 8; }
-		public class FT_STOP_BITS { public const byte FT_STOP_BITS_1 = 0; public const byte FT_STOP_BITS_2 = 2; }
-		public class FT_PARITY { public const byte FT_PARITY_NONE = 0; public const byte FT_PARITY_ODD = 1; public const byte FT_PARITY_EVEN = 2; }
-		public class FT_FLOW_CONTROL { public const ushort FT_FLOW_NONE = 0; public const ushort FT_FLOW_RTS_CTS = 0x100; public const ushort FT_FLOW_XON_XOFF = 0x400; }
-		public class FT_PURGE { public const byte FT_PURGE_RX = 1; public const byte FT_PURGE_TX = 2; }
+		public enum FT_STATUS { FT_OK, FT_DEVICE_NOT_FOUND, FT_DEVICE_NOT_OPENED, FT_IO_ERROR }
+		public class FT_DATA_BITS { public const byte FT_BITS_8 = 8; }
+		public class FT_STOP_BITS { public const byte FT_STOP_BITS_1 = 0; }
+		public class FT_PARITY { public const byte FT_PARITY_NONE = 0; }
+		public class FT_FLOW_CONTROL { public const ushort FT_FLOW_NONE = 0; }
+		public class FT_PURGE { public const byte FT_PURGE_RX = 1; }
 
 		TcpClient client;
 		uint readTimeout;
-
-		public bool IsOpen { get { return client != null; } }
 
 		public FT_STATUS OpenByDescription(string description)
 		{

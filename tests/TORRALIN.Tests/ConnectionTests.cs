@@ -113,7 +113,6 @@ namespace TORRALIN.Tests
             using (var rig = new Rig())
             {
                 string book = Utility.configuratorFilePath + "\\AddressBook.xml";
-                File.Delete(book);
                 rig.Open();
                 rig.When<FormAddressBook>(f =>
                 {
@@ -191,9 +190,11 @@ namespace TORRALIN.Tests
                 rig.Connect();
                 var timers = rig.Get<ToolStripStatusLabel>("StatusAlarmDisableTimer");
                 Rig.WaitFor(() => timers.Text == " Alarms partially disabled");
-                rig.When<AlarmDisableStatus>(f => Ui.Find<Button>(f, "buttonClose").PerformClick());
+                bool shown = false;
+                rig.When<AlarmDisableStatus>(f => { shown = true; Ui.Find<Button>(f, "buttonClose").PerformClick(); });
                 timers.PerformClick();
                 Rig.Pump(500);
+                Assert.True(shown);
                 Assert.False(HW(rig, 20));
             }
         }

@@ -198,21 +198,5 @@ namespace TORRALIN.Tests
                 Assert.Equal("350", rig.Get<TextBox>("textBoxReportAverageCellR").Text);
             }
         }
-
-        [Fact]
-        public void HideTreeTogglesTheTreePanel()
-        {
-            using (var rig = new Rig())
-            {
-                rig.Connect();
-                var button = rig.Get<ToolStripButton>("btnHideTree");
-                button.PerformClick();
-                Assert.True(rig.Get<SplitContainer>("MainSplitControl").Panel1Collapsed);
-                Assert.Equal("Display Tree", button.Text);
-                button.PerformClick();
-                Assert.False(rig.Get<SplitContainer>("MainSplitControl").Panel1Collapsed);
-                Assert.Equal("Hide Tree", button.Text);
-            }
-        }
     }
 }

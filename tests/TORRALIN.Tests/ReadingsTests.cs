@@ -229,7 +229,7 @@ namespace TORRALIN.Tests
             using (var rig = new Rig("status = 0x41, 0, 7, 0, 0x01"))
             {
                 Tab(rig, "TabInternalR");
-                Rig.Pump(300);
+                Rig.WaitFor(() => rig.Sent(0x12).Count > 0);
                 var button = rig.Get<Button>("ButtonRTest");
                 button.PerformClick();
                 Assert.Equal("Stop", button.Text);

@@ -9,8 +9,7 @@ namespace TORRALIN.Tests
     public class RecordsTests
     {
         /// <summary>
-        /// Waits until no queue exchange runs. Direct sends share the link with the queue's worker, and a command
-        /// queued while an empty-queue run is in flight has its reply handler run by that run, before its reply.
+        /// Waits until no queue exchange runs: direct sends share the link with the queue's worker.
         /// The busy flag drops only once the worker thread starts, so it is read again after a pause without pumping.
         /// </summary>
         static void Idle(Rig rig)

@@ -29,6 +29,8 @@ namespace TORRALIN.Tests
         public Rig(params string[] readings)
         {
             Directory.CreateDirectory(Dir);
+            // The program's network list and address book live here, not in the user's own folder.
+            Utility.configuratorFilePath = Path.Combine(Dir, "Configurator");
             string ini = Path.Combine(Dir, "readings.ini");
             File.WriteAllLines(ini, File.ReadAllLines(Path.Combine(Root, "stubs", "DeviceStandIn", "readings.ini")).Concat(readings));
             Device = new DeviceStandIn.Device(ini);

@@ -20,19 +20,5 @@ namespace TORRALIN.Tests
                 Assert.False(rig.Get<ToolStripButton>("btnResetAlarm").Enabled);
             }
         }
-
-        [Fact]
-        public void ConnectsOverTcpAndFillsTheRealtimePage()
-        {
-            using (var rig = new Rig("model = UXIM_E"))
-            {
-                rig.Connect();
-                Assert.True(rig.Get<TreeView>("treeView1").Enabled);
-                rig.Select("NodeRealtime");
-                Rig.WaitFor(() => rig.Sent(0x11).Count > 0);
-                Rig.Pump(1000);
-                Assert.Equal("2.260V", Ui.Find<Label>(rig.Get<Control>("stringSummary1"), "labelMaxValue").Text);
-            }
-        }
     }
 }

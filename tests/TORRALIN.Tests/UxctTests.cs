@@ -42,8 +42,8 @@ namespace TORRALIN.Tests
             return f;
         }
 
-        /// <summary>Stops the main form's timers (it has no Dispose for them, so they would outlive the test and
-        /// talk to a stopped stand-in) and lets the splash screens (own threads) close before the rig disposes the forms.</summary>
+        /// <summary>Stops the main form's timers while the ELSi screen is still open, so they do not talk to the stand-in
+        /// after the test, and lets the splash screens close before the rig disposes the forms.</summary>
         sealed class Quiet : IDisposable
         {
             readonly Rig rig;
@@ -584,7 +584,7 @@ namespace TORRALIN.Tests
                 AnswerPortPicker(rig);
                 var f = new UXCT60.MainSMBRCForm(rig.Main);
                 f.Show();
-                Rig.Pump(300);
+                Rig.WaitFor(() => rig.Messages.Count == 2);
                 Assert.Equal(new[] { "Please connect USB cable to the battery monitor", "   Please unplug and plug USB cable to continue." }, rig.Messages);
                 Assert.Equal("Connect to Monitor", F<ToolStripButton>(f, "toolStripButtonConnect").Text);
                 Assert.Empty(rig.Sent(0x11, 'E'));
@@ -607,8 +607,7 @@ namespace TORRALIN.Tests
                 }));
                 var f = new UXCT60.MainSMBRCForm(rig.Main);
                 f.Show();
-                Rig.Pump(1000);
-                Assert.True(asked);
+                Rig.WaitFor(() => asked);
                 Assert.Empty(rig.Sent(0x07, 'E'));
                 Assert.Empty(rig.Sent(0x0D, 'E'));
             }

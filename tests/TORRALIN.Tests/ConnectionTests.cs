@@ -96,6 +96,7 @@ namespace TORRALIN.Tests
                 rig.Connect();
                 rig.Select("NodeRealtime");
                 Rig.WaitFor(() => rig.Get<Timer>("RealtimeReadingTimer").Enabled);
+                Rig.WaitFor(() => rig.Get<TabControl>("TabControlCellReading").Focus()); // a click on the page; the toolbar takes no focus
                 rig.Get<ToolStripButton>("toolStripButtonConnect").PerformClick();
                 Assert.Equal("Offline", rig.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
                 Assert.Single(rig.Get<TabControl>("TabControlMain").TabPages);

@@ -264,6 +264,22 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
+        public void ToolbarStartsTheResistanceTestWhileABoxOnAPageHasTheFocus()
+        {
+            using (var rig = new Rig())
+            {
+                rig.Connect();
+                rig.Select("NodeSetup");
+                Rig.WaitFor(() => rig.Get<TextBox>("Rs485AddressBox").Focus());
+                rig.Get<ToolStripButton>("btnStartStopResistance").PerformClick();
+                Rig.WaitFor(() => rig.Sent(0x08).Count > 0);
+                Assert.Equal(new byte[] { 0xFF, 0xFF }, rig.Sent(0x08).Single());
+                Assert.Equal("TabInternalR", rig.Get<TabControl>("TabControlCellReading").SelectedTab.Name);
+                Assert.Equal("tabPageRealtimeData", rig.Get<TabControl>("TabControlMain").TabPages[0].Name);
+            }
+        }
+
+        [Fact]
         public void ResistanceTestIsRefusedDuringDischargeOrARunningTest()
         {
             foreach (var s in new[] { "0x45", "0x43" })

@@ -248,13 +248,14 @@ namespace TORRALIN.Tests
         [Fact]
         public void ToolsGeneralShowsVersionsAndSerial()
         {
-            using (var rig = new Rig("revision = 0x32"))
+            using (var rig = new Rig("revision = 0x32", "serial = SN-7A4B9C2D"))
             {
                 rig.Connect();
                 Select(rig, "NodeTools");
                 Rig.WaitFor(() => rig.Get<Label>("LabelApplicationVersion").Text == "02.02.00");
                 Assert.Equal("01.00.02", rig.Get<Label>("LabelBootloaderVersion").Text);
-                Assert.Equal("SN-000123", rig.Get<Label>("labelSerialNumber").Text);
+                Assert.Equal("SN-7A4B9C2D", rig.Get<Label>("labelSerialNumber").Text);
+                Assert.InRange(rig.Get<Label>("labelSerialNumber").Right, 0, rig.Get<GroupBox>("groupBox9").ClientSize.Width);
                 Assert.Equal("UXIM-E-62", rig.Get<Label>("labelModelNumber").Text);
                 Assert.Equal("2", rig.Get<Label>("LabelPCBRevision").Text);
             }

@@ -135,6 +135,7 @@ namespace TORRALIN.Tests
                 Rig.WaitFor(() => Box(rig, "atMajorCellThreshold").Text == "2.400" && rig.Get<Button>("buttonMajorApply").Enabled);
                 Assert.Equal("2.100", Box(rig, "atMajorCellThreshold", "textBoxLowThreshold").Text);
                 Assert.Equal("500", Box(rig, "atMajorResistanceThreshold").Text);
+                Assert.Equal(0, Ui.Find<Control>(rig.Get<Control>("atMajorHighString"), "tableLayoutPanel2").Left); // the row's title is not cut
                 Box(rig, "atMajorCellThreshold").Text = "2.450";
                 Box(rig, "atMajorResistanceThreshold").Text = "600";
                 rig.Get<Button>("buttonMajorApply").PerformClick();
@@ -259,9 +260,11 @@ namespace TORRALIN.Tests
                 Rig.WaitFor(() => rig.Get<Button>("buttonMajorApply").Enabled && Box(rig, "atMajorCellThreshold").Text == "2.400");
                 Idle(rig);
                 string shown = null;
+                bool fits = false;
                 rig.When<Form>(f =>
                 {
                     var g = f.Controls.OfType<DataGridView>().Single();
+                    fits = g.RowHeadersWidth + g.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width) <= g.ClientSize.Width;
                     shown = f.Text + ":" + g.Rows[1].Cells[2].Value;
                     g.Rows[1].Cells[2].Value = "777";
                     f.Controls.OfType<Button>().Single().PerformClick();
@@ -269,6 +272,7 @@ namespace TORRALIN.Tests
                 var row = rig.Get<Control>("atMajorResistanceThreshold");
                 Ui.Find<Button>(row, "btnHighIndivThreshold").PerformClick();
                 Assert.Equal("Major individual high resistance thresholds (uOhm):500", shown);
+                Assert.True(fits);
                 Rig.WaitFor(() => rig.Sent(0x3F).Count > 0);
                 byte[] p = Assert.Single(rig.Sent(0x3F));
                 Assert.Equal(new[] { 1, 500, 777, 500, 500 }, new[] { p[0], Word(p, 1), Word(p, 3), Word(p, 5), Word(p, 7) });

@@ -384,6 +384,7 @@ namespace TORRALIN
             DataGridView g = new DataGridView();
             g.Dock = DockStyle.Fill;
             g.AllowUserToAddRows = false;
+            g.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             g.Columns.Add("Cell", "Cell");
             g.Columns.Add("Baseline", "Baseline");
             g.Columns.Add("Threshold", "Threshold");
@@ -760,6 +761,8 @@ namespace TORRALIN
 
 
                 StatusTimer.Start();
+                // The tree takes the focus first, as a click on it does, so no page being removed holds it.
+                treeView1.Select();
                 TabControlMain.TabPages.Clear();
                 String name = nodeName;
                 switch (nodeName)

@@ -538,6 +538,8 @@ namespace TORRALIN
         /// </summary>
         private void enableOfflineMode()
         {
+            // The tree takes the focus first, so no page being removed holds it.
+            treeView1.Select();
             treeView1.Enabled = false;
             TabControlMain.TabPages.Clear();
             TabControlMain.TabPages.Add(tabPageRoot);

@@ -3246,7 +3246,7 @@ namespace TORRALIN
             this.groupBox9.Controls.Add(this.ButtonCalibration);
             this.groupBox9.Location = new System.Drawing.Point(8, 8);
             this.groupBox9.Name = "groupBox9";
-            this.groupBox9.Size = new System.Drawing.Size(204, 188);
+            this.groupBox9.Size = new System.Drawing.Size(300, 188);
             this.groupBox9.TabIndex = 0;
             this.groupBox9.TabStop = false;
             this.groupBox9.Text = "Monitor";

@@ -133,13 +133,14 @@ namespace TORRALIN.Tests
         [Fact]
         public void CorrelationFactorsAreShownAndEachSetIsSent()
         {
-            using (var rig = new Rig("correlation = 1250, 1500, 2, 1000, 1000"))
+            using (var rig = new Rig("correlation = 1250, 1500, 2, 1000, 1200"))
             {
                 rig.Connect();
                 Tab(rig, "NodeSetup", "TabControlSubSetup", "tabPageCorrelation");
                 Rig.WaitFor(() => rig.Get<Label>("labelDischargeFactor").Text == "Discharge Current Factor: 1.25");
                 Assert.Equal("Internal Resistance Factor: 1.5", rig.Get<Label>("labelInternalRFactor").Text);
                 Assert.Equal("Float Current Factor: 1", rig.Get<Label>("labelFloatFactor").Text);
+                Assert.Equal("Ripple Current Factor: 1.2", rig.Get<Label>("labelRippleFactor").Text);
                 Assert.Equal(2, rig.Get<ComboBox>("comboBoxIntercellReference").SelectedIndex);
                 Assert.Equal("352", rig.Get<TextBox>("textBoxInternalRMeasured").Text);
                 Rig.WaitFor(() => rig.Get<Label>("labelDischargeMeasuredValue").Text == "0.012");

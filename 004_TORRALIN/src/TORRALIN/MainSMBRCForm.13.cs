@@ -289,6 +289,7 @@ namespace TORRALIN
             // The monitor holds each factor scaled by 1000, so a stored 1250 is shown as 1.25.
             labelDischargeFactor.Text = "Discharge Current Factor: " + ((double)TORRALIN.getDischargeFactor() / 1000.0).ToString();
             labelFloatFactor.Text = "Float Current Factor: " + ((double)TORRALIN.getFloatFactor() / 1000.0).ToString();
+            labelRippleFactor.Text = "Ripple Current Factor: " + ((double)TORRALIN.getRippleFactor() / 1000.0).ToString();
             textBoxInternalRMeasured.Text = avgCorrelationInternalR().ToString();
             labelInternalRFactor.Text = "Internal Resistance Factor: " + ((double)TORRALIN.getInternalRFactor() / 1000.0).ToString();
 

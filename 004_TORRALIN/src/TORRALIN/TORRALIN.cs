@@ -889,6 +889,7 @@ namespace TORRALIN
         #region Correlation Factors
         public UInt32 getDischargeFactor() { return Correlation.dischargeFactor; }
         public UInt32 getFloatFactor() { return Correlation.floatFactor; }
+        public UInt32 getRippleFactor() { return Correlation.rippleFactor; }
         public UInt32 getInternalRFactor() { return Correlation.internalRFactor; }
         public byte getIntercellReference() { return Correlation.intercellReference; }
         public void setDischargeFactor2Monitor(UInt32 Factor) { Correlation.dischargeFactor = Factor; Correlation.setDischargeFactor(port); }

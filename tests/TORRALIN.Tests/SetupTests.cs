@@ -55,6 +55,27 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
+        public void AScheduleChangeNotSentGivesWayToTheMonitorsOnReturnAndTheQueueGoesOn()
+        {
+            using (var rig = new Rig())
+            {
+                rig.Connect();
+                rig.Select("NodeSetup");
+                Rig.WaitFor(() => rig.Get<TextBox>("txtAutoRTestTime").Text == "02:00");
+                rig.Get<RadioButton>("radioButtonAutoRTestWeekDay").Checked = true;   // day names, not sent
+                Idle(rig);
+                int n = rig.Sent(0x02).Count;
+                Page(rig, "tabPageSiteInformation");
+                Page(rig, "TabPageSetupGeneral");
+                Rig.WaitFor(() => rig.Sent(0x02).Count > n && rig.Get<Control>("tableLayoutPanelSetupGeneral").Enabled);
+                Assert.True(rig.Get<RadioButton>("radioButtonAutoRTestDayInterval").Checked);
+                Assert.Equal("30", rig.Get<ComboBox>("comboBoxAutoRTestValue").Text);
+                int s = rig.Sent(0x15).Count;
+                Rig.WaitFor(() => rig.Sent(0x15).Count > s);
+            }
+        }
+
+        [Fact]
         public void SendsTheConfigurationAndClockWithTheValuesTypedAndRefusesBadOnes()
         {
             using (var rig = new Rig())

@@ -532,9 +532,10 @@ namespace TORRALIN
                     day = 7;
                 }
                 InstallDatePicker.Value = new DateTime(year + 2000, month, day);
+                populateAutoRTest();
                 // In custom auto-test mode with the interval box disabled, the combo value
-                // overrides the device's interval before it is shown. The combo text must be a
-                // number from 0 to 255 or Convert.ToByte throws.
+                // overrides the device's interval before it is shown. populateAutoRTest has just
+                // filled the combo from the monitor's mode, so in day-interval mode it holds a number.
                 if (this.ResistanceTestIntervalBox.Enabled == false && this.comboBoxAutoRTestValue.Text != "" && TORRALIN.configuration.autoRTestControlMode == (byte)EAutoResistanceTestControlMode.CONFIG_AUTO_R_TEST_DAY_INTERVAL)
                     TORRALIN.configuration.ResistanceTestDayInterval = Convert.ToByte(comboBoxAutoRTestValue.Text);
                 ResistanceTestIntervalBox.Text = TORRALIN.configuration.ResistanceTestDayInterval.ToString();
@@ -597,7 +598,6 @@ namespace TORRALIN
                 {
                     comboBoxModbusMap.SelectedIndex = (int)TORRALIN.configuration.modbusMap;
                 }
-                populateAutoRTest();
             }
             else
             {

@@ -176,6 +176,8 @@ namespace TORRALIN.Tests
             {
                 rig.Select("NodeRealtime");
                 Rig.WaitFor(() => rig.Get<bool>("_loadCellReading"));
+                rig.Get<TabControl>("TabControlCellReading").SelectedTab = rig.Get<TabPage>("TabInternalR");   // the report does not await its R reading
+                Rig.WaitFor(() => rig.Get<bool>("_loadInternalResistance"));
                 rig.Get<TreeView>("treeView1").Focus(); // as a click on the tree does
                 rig.Select("NodeReport");
                 rig.Get<TextBox>("textBoxReportCustomer").Text = "ACME Power";
@@ -189,6 +191,8 @@ namespace TORRALIN.Tests
                 Assert.Contains("\nCustomer: ACME Power\n", text);
                 Assert.Contains("\nSerial Number: SN-000123\n", text);
                 Assert.Contains("\nCell Voltage 1 2.251 V\n", text);
+                Assert.Contains("\nAverage N/A 352 uOhms N/A N/A\nInternal\n", text);   // the live R reading's averages, not the last graph's
+                Assert.Contains("\nAverage N/A 40.5 uOhms N/A N/A\nIntercell\n", text);
 
                 rig.Get<TextBox>("textBoxReportCustomer").Text = "";
                 rig.Get<TextBox>("textBoxReportAverageCellR").Text = "";

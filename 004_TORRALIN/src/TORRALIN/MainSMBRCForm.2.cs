@@ -51,8 +51,6 @@ namespace TORRALIN
         private uint MaxCell = 0;
         private uint MinCell = 0;
         private float avg = 0f;
-        public float avgInternalResistance = 0f;
-        public float avgIntercellResistance = 0f;
         private string[] RTestResultText = new string[]
         {
             "R test OK",

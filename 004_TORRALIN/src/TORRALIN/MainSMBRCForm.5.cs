@@ -984,7 +984,7 @@ namespace TORRALIN
 
         /// <summary>
         /// String indexes outside 0-3 fall back to stringSummary1. The Max/Min/avg fields must be
-        /// filled before the call. Types 2 and 3 also keep avg for later use.
+        /// filled before the call.
         /// </summary>
         private void displayStringSummary(byte type, int String)
         {
@@ -1011,12 +1011,10 @@ namespace TORRALIN
             else if (type == 2)
             {
                 displayInternalRStringSummary(String, ss, (byte)MaxCell, (float)Max, (byte)MinCell, (float)Min, avg, TORRALIN.resistance.chargerCablePositive, TORRALIN.resistance.chargerCableNegtive);
-                avgInternalResistance = avg;
             }
             else if (type == 3)
             {
                 displayIntercellRStringSummary(String, ss, (byte)MaxCell, (float)Max, (byte)MinCell, (float)Min, avg);
-                avgIntercellResistance = avg;
             }
         }
     }

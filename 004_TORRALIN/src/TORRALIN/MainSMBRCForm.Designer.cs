@@ -561,10 +561,18 @@ namespace TORRALIN
             cell.Phrase = new Phrase("N/A");
             table.AddCell(cell);
 
+            // Both averages come from the live R reading, not from whichever graph was drawn last.
+            double[] internalR = new double[TORRALIN.configuration.TotalCell];
+            double[] intercellR = new double[TORRALIN.configuration.TotalCell];
+            for (int i = 0; i < internalR.Length; i++)
+            {
+                internalR[i] = TORRALIN.resistance.GetInternal(i);
+                intercellR[i] = TORRALIN.resistance.GetIntercell(i);
+            }
             table.AddCell(new Phrase("Average Internal Resistance"));
             cell.Phrase = new Phrase("N/A");
             table.AddCell(cell);
-            table.AddCell(new Phrase("" + avgInternalResistance + " uOhms"));
+            table.AddCell(new Phrase("" + (float)getCalnorixAverageReading(TORRALIN.configuration.TotalCell, internalR) + " uOhms"));
             cell.Phrase = new Phrase("N/A");
             table.AddCell(cell);
             cell.Phrase = new Phrase("N/A");
@@ -573,7 +581,7 @@ namespace TORRALIN
             table.AddCell(new Phrase("Average Intercell Resistance"));
             cell.Phrase = new Phrase("N/A");
             table.AddCell(cell);
-            table.AddCell(new Phrase("" + avgIntercellResistance + " uOhms"));
+            table.AddCell(new Phrase("" + (float)getCalnorixAverageReading(TORRALIN.configuration.TotalCell, intercellR) + " uOhms"));
             cell.Phrase = new Phrase("N/A");
             table.AddCell(cell);
             cell.Phrase = new Phrase("N/A");

@@ -55,7 +55,7 @@ namespace TORRALIN.Tests
                 Assert.Equal("2.500V", Summary(rig, "labelMaxValue"));
                 Assert.Equal("2.000V", Summary(rig, "labelMinValue"));
                 Assert.Equal("2.248V", Summary(rig, "labelAvgValue"));
-                Assert.StartsWith("9.00V", Summary(rig, "labelRowValues"));
+                Assert.StartsWith("9.00V\n-12A\n", Summary(rig, "labelRowValues"));
                 Assert.Equal("74.3 F", Text(rig, "LabelAmbient1Value"));
                 Assert.Equal("73.4 F", Text(rig, "LabelAmbient2Value"));
                 Assert.True(rig.Get<Control>("LabelAmbient2Value").Enabled);

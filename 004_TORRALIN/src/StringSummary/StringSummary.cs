@@ -75,10 +75,10 @@ namespace StringSummary
             set { setRow(0, "OV:", value.ToString("0.00") + "V"); }
         }
 
-        // Raw reading, as the float current label shows it.
+        // Raw reading; the monitor sends it in amps, as the report and the history export show it.
         public float stringCurrent
         {
-            set { setRow(1, "Current:", value.ToString("0") + "mA"); }
+            set { setRow(1, "Current:", value.ToString("0") + "A"); }
         }
 
         // 65535 means no reading, and the row stays empty.

@@ -132,6 +132,28 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
+        public void ClosingWithTheFocusOnAPageLeavesTheScreenOffline()
+        {
+            using (var rig = new Rig())
+            {
+                rig.Connect();
+                Form screen = null;
+                rig.When<INTEGRATED.MainSMBRCForm>(f =>
+                {
+                    screen = f;
+                    Idle(f);
+                    Select(f, "NodeSetupELS");
+                    var send = F<Button>(f, "buttonSendConfig");
+                    send.Focus();
+                    Rig.WaitFor(() => send.Focused);
+                    f.Close();
+                });
+                rig.Select("NodeRealtimeELS");
+                Assert.Equal(new[] { "tabPageRoot" }, F<TabControl>(screen, "TabControlMain").TabPages.Cast<TabPage>().Select(p => p.Name));
+            }
+        }
+
+        [Fact]
         public void RealtimeShowsTheSensorTemperaturesAndLevels()
         {
             using (var rig = new Rig("elsi_temps = 25.1, 25.4, 26.0", "elsi_levels = 0, 1, 2"))

@@ -142,6 +142,22 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
+        public void DisconnectWithTheFocusOnAPageGoesOffline()
+        {
+            using (var rig = new Rig(NoEls2))
+            using (new Quiet(rig))
+            {
+                var f = Open(rig, "NodeSetupELS");
+                var send = F<Button>(f, "buttonSendConfig");
+                send.Focus();
+                Rig.WaitFor(() => send.Focused);
+                F<ToolStripButton>(f, "toolStripButtonConnect").PerformClick();
+                Assert.Equal("tabPageRoot", F<TabControl>(f, "TabControlMain").TabPages[0].Name);
+                Assert.Equal("Connect to Monitor", F<ToolStripButton>(f, "toolStripButtonConnect").Text);
+            }
+        }
+
+        [Fact]
         public void RealtimePagePollsAndDrawsTemperatureAndLevelGraphs()
         {
             using (var rig = new Rig(NoEls2))

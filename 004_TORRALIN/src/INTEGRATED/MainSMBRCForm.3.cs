@@ -572,6 +572,8 @@ namespace INTEGRATED
         }
         private void enableOfflineMode()
         {
+            // The tree takes the focus first, so no control on a removed page holds it.
+            treeView1.Focus();
             treeView1.Enabled = false;
             // In offline mode only the root page remains, and the main tabs are disabled.
             TabControlMain.TabPages.Clear();

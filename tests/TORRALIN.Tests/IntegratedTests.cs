@@ -376,6 +376,25 @@ namespace TORRALIN.Tests
                 Assert.Equal("NodeReport", rig.Main.nodeName);
                 Assert.Equal("NodeReport", rig.Get<TreeView>("treeView1").SelectedNode.Name);
                 Assert.Equal("tabPageReport", rig.Get<TabControl>("TabControlMain").TabPages[0].Name);
+                Assert.True(rig.Main.Enabled);
+            }
+        }
+
+        [Fact]
+        public void ExitOnTheScreenEndsTheProgram()
+        {
+            using (var rig = new Rig())
+            {
+                rig.Connect();
+                Form screen = null;
+                rig.When<INTEGRATED.MainSMBRCForm>(f =>
+                {
+                    screen = f;
+                    Idle(f);
+                    F<ToolStripMenuItem>(f, "exitToolStripMenuItem").PerformClick();
+                });
+                Assert.True(rig.Run("NodeRealtimeELS"));
+                Rig.WaitFor(() => F<bool>(screen, "bBackGroundWorkDone"));
             }
         }
 

@@ -81,6 +81,25 @@ namespace TORRALIN.Tests
             return Main;
         }
 
+        /// <summary>Runs the main form's message loop as Program.Main does and selects a node in it, as a click does; true
+        /// when the loop ends by itself (the program ends) within the time, else it is ended here.</summary>
+        public bool Run(string node, int seconds = 20)
+        {
+            var tree = Get<TreeView>("treeView1");
+            var run = new ApplicationContext(Main);
+            bool ended = true;
+            var start = new System.Windows.Forms.Timer { Interval = 1 };
+            var stop = new System.Windows.Forms.Timer { Interval = seconds * 1000 };
+            start.Tick += (s, e) => { start.Stop(); tree.SelectedNode = tree.Nodes.Find(node, true)[0]; };
+            // Without a main form the quit goes to Mono's own window, which the loop always receives.
+            stop.Tick += (s, e) => { stop.Stop(); ended = false; run.MainForm = null; run.ExitThread(); };
+            start.Start();
+            stop.Start();
+            Application.Run(run);
+            stop.Stop();
+            return ended;
+        }
+
         public void When<T>(Action<Form> answer) where T : Form
         {
             Answers.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), answer));

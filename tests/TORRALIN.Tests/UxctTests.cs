@@ -586,6 +586,28 @@ namespace TORRALIN.Tests
                 Assert.Equal("NodeRealtime", rig.Main.nodeName);
                 Assert.Equal("NodeRealtime", rig.Get<TreeView>("treeView1").SelectedNode.Name);
                 Assert.Equal("tabPageRealtimeData", rig.Get<TabControl>("TabControlMain").TabPages[0].Name);
+                Assert.True(rig.Main.Enabled);
+            }
+        }
+
+        [Fact]
+        public void ExitOnTheScreenEndsTheProgram()
+        {
+            using (var rig = new Rig(NoEls2))
+            using (new Quiet(rig))
+            {
+                rig.Connect();
+                rig.When<FormConnection>(c =>
+                {
+                    Ui.Find<RadioButton>(c, "radioButtonUSB").PerformClick();
+                    Ui.Find<Button>(c, "buttonConnect").PerformClick();
+                    rig.When<UXCT60.MainSMBRCForm>(f =>
+                    {
+                        Rig.WaitFor(() => rig.Sent(0x03, 'E').Count > 0);
+                        F<ToolStripMenuItem>(f, "exitToolStripMenuItem").PerformClick();
+                    });
+                });
+                Assert.True(rig.Run("NodeRealtimeELS"));
             }
         }
 
@@ -630,14 +652,22 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
-        public void AReadingTheElsiCannotHoldEndsInTheLostConnectionMessage()
+        public void AReadingTheElsiCannotHoldEndsTheProgramAfterTheLostConnectionMessage()
         {
             // 241 sensors: more than the program holds, so the realtime read fails.
             using (var rig = new Rig(NoEls2, "elsi_temps = " + string.Join(",", Enumerable.Repeat("25", 241))))
             using (new Quiet(rig))
             {
-                var f = Open(rig, "NodeRealtimeELS");
-                Rig.WaitFor(() => rig.Messages.Contains("USB connection has been lost.\r\n\r\nPlease press OK and restart program"));
+                rig.Connect();
+                Form f = null;
+                rig.When<FormConnection>(c =>
+                {
+                    Ui.Find<RadioButton>(c, "radioButtonUSB").PerformClick();
+                    Ui.Find<Button>(c, "buttonConnect").PerformClick();
+                    rig.When<UXCT60.MainSMBRCForm>(x => f = x);
+                });
+                Assert.True(rig.Run("NodeRealtimeELS"));
+                Assert.Contains("USB connection has been lost.\r\n\r\nPlease press OK and restart program", rig.Messages);
                 Assert.False(F<Timer>(f, "USBCommand").Enabled);
             }
         }

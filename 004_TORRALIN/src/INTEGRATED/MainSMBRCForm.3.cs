@@ -348,7 +348,8 @@ namespace INTEGRATED
         #region menu event
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            // Abort closes this screen and the main form ends the program once its modal loop is over.
+            DialogResult = DialogResult.Abort;
         }
      
         #endregion

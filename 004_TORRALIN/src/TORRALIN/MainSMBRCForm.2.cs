@@ -862,8 +862,10 @@ namespace TORRALIN
                                 ELS_INTEGRATED = new INTEGRATED.MainSMBRCForm(this, Capability_FirmwareUpdate_ELS2);
                             }
                             ELS_INTEGRATED.nodeName = nodeName;
-                            // ShowDialog blocks here until the module screen closes.
-                            ELS_INTEGRATED.ShowDialog();
+                            // ShowDialog blocks here until the module screen closes. Exit on the screen
+                            // closes it with Abort, and the program ends here, outside its modal loop.
+                            if (ELS_INTEGRATED.ShowDialog() == DialogResult.Abort)
+                                Application.Exit();
 
                         }
                         else
@@ -874,8 +876,12 @@ namespace TORRALIN
                                 ELS = new UXCT60.MainSMBRCForm(this);
                             }
                             ELS.nodeName = nodeName;
-                            ELS.ShowDialog();
+                            if (ELS.ShowDialog() == DialogResult.Abort)
+                                Application.Exit();
                         }
+                        // A screen that hides itself to hand a node back does not enable this form
+                        // again under Mono.
+                        Enabled = true;
                         break;
                 }
             }

@@ -347,14 +347,17 @@ namespace UXCT60
                     USBCommand.Enabled = false;
                     StopSplashScreen();
                     MessageBox.Show("USB connection has been lost.\r\n\r\nPlease press OK and restart program", "USB Connection Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Application.Exit();
+                    DialogResult = DialogResult.Abort;
                 }
             }
         }
 
+        /// <summary>
+        /// Abort closes this screen and the main form ends the program once its modal loop is over.
+        /// </summary>
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            DialogResult = DialogResult.Abort;
         }
 
         private void calnorixOnlineToolStripMenuItem_Click(object sender, EventArgs e)

@@ -369,7 +369,11 @@ namespace TORRALIN.Tests
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
                 Rig.WaitFor(() => Text(f, "labelELSID") == "2");
                 Assert.Equal("28:FF:64:1E:82:16:04:55", Text(f, "labelELSMacAddress"));
+                // The next poll asks for the details again.
+                int details = rig.Sent(0x08, 'E').Count;
+                Rig.WaitFor(() => rig.Sent(0x08, 'E').Count > details);
                 Assert.Equal(new byte[] { 0, 1 }, rig.Sent(0x08, 'E').Last());
+                Assert.Equal("2", Text(f, "labelELSID"));
 
                 int configs = rig.Sent(0x07, 'E').Count;
                 F<Button>(f, "buttonRefreshSensorStatus").PerformClick();

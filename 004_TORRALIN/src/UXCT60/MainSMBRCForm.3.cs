@@ -37,9 +37,9 @@ namespace UXCT60
                             "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
 
+                    // The details follow the sensor last clicked; the tab starts them at the first.
                     if (dataGridViewSensorInformation.Rows.Count > 0)
                     {
-                        currentCellSensorSelected = 0;
                         getCellSensorInformation();
                     }
 

@@ -285,7 +285,7 @@ namespace TORRALIN.Tests
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
                 Rig.WaitFor(() => F<Label>(f, "labelELSID").Text == "2");
                 Assert.Equal("1.2.4.0", F<Label>(f, "labelELSApplicationVersion").Text);
-                Assert.Equal("28:FF:64:1E:82:16:04:3C", F<Label>(f, "labelELSMacAddress").Text);
+                Assert.Equal("28:FF:64:1E:82:16:04:55", F<Label>(f, "labelELSMacAddress").Text);
                 Assert.Equal("No presence response", F<Label>(f, "labelELSStatus").Text);  // 39031 first byte (elsi_device_status 1)
                 Close(f);
             }

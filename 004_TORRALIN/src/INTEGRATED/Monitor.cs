@@ -538,9 +538,10 @@ namespace INTEGRATED
             if (mParent.loadModbusData(mParent.port, 35376, out str, out value, out longValue))
             {
 
+                // The register holds eight bytes per sensor.
                 for (i = 0; i < 8; i++)
                 {
-                    _Address[i] = (byte)value[i];
+                    _Address[i] = (byte)value[sensorID * 8 + i];
                 }
                 _reportSerialNumber[sensorID] = getSensorSerialNumber();
             }

@@ -344,6 +344,34 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
+        public void CreateReportWritesTheSensorsAndLoadReportReadsItBack()
+        {
+            using (var rig = new Rig("elsi_app_versions = 0x01020300, 0x01020400, 0x01020500"))
+            {
+                var f = Open(rig, "NodeReportELS");
+                F<TextBox>(f, "textBoxReportCustomer").Text = "ACME";
+                F<TextBox>(f, "textBoxReportModel").Text = "M-7";
+                string pdf = Path.Combine(rig.Dir, "report");
+                FileDialog(rig, pdf, "Save");
+                F<Button>(f, "buttonCreateReport").PerformClick();
+                var reader = new iTextSharp.text.pdf.PdfReader(pdf + ".pdf");
+                string text = string.Join("\n", Enumerable.Range(1, reader.NumberOfPages).Select(p => iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(reader, p, new iTextSharp.text.pdf.parser.LocationTextExtractionStrategy())));
+                reader.Close();
+                Assert.Contains("Total Sensors: 3", text);
+                Assert.Contains("1.2.4.0", text);
+
+                F<TextBox>(f, "textBoxReportCustomer").Text = "";
+                F<TextBox>(f, "textBoxReportModel").Text = "";
+                FileDialog(rig, pdf + ".pdf", "Open");
+                F<Button>(f, "buttonLoadReport").PerformClick();
+                Rig.WaitFor(() => F<TextBox>(f, "textBoxReportModel").Text != "");
+                Assert.Equal("ACME", F<TextBox>(f, "textBoxReportCustomer").Text);
+                Assert.Equal("M-7", F<TextBox>(f, "textBoxReportModel").Text);
+                Close(f);
+            }
+        }
+
+        [Fact]
         public void AboutOpensTheAboutBox()
         {
             using (var rig = new Rig())

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
+using iTextSharp.text;
 using iTextSharp.text.pdf;
 
 namespace INTEGRATED
@@ -83,6 +84,61 @@ namespace INTEGRATED
             string sy = str[str.Length - 1];
             return sy.Substring(1);
         }//get the text after the last colon, to input in report
+
+        /// <summary>
+        /// The main form writes the monitor's report from this screen's boxes; the ELSi and its
+        /// sensors, read from the ELSi first, follow as in the standalone screen's report.
+        /// </summary>
+        private void buttonCreateReport_Click(object sender, EventArgs e)
+        {
+            if (saveFileDialogReport.ShowDialog() == DialogResult.OK)
+            {
+                string fileName = saveFileDialogReport.FileName;
+                if (!fileName.Contains(".pdf"))
+                {
+                    fileName = fileName + ".pdf";
+                }
+                TORRALIN.clearCommand();
+                TORRALIN.downloadSystemNumber();
+                for (byte i = 0; i < TORRALIN.realtimeData.totalCellSensor; i++)
+                {
+                    TORRALIN.loadSensorInformation(i);
+                }
+
+                mParent.ELSReportTitle = "ELSi Report";
+                Document doc = mParent.CreatePdfReportELS(fileName, textBoxReportCustomer.Text, textBoxReportLocation.Text,
+                    textBoxReportBattery.Text, textBoxReportString.Text, textBoxReportOwnerCompanyName.Text, textBoxReportSiteContact.Text,
+                    textBoxReportOwnerAddress.Text, textBoxReportOwnerPhone.Text, textBoxReportOwnerEmail.Text, textBoxReportTechnicianName.Text,
+                    textBoxReportAgentCompanyName.Text, textBoxReportRef.Text, textBoxReportSiteID.Text, textBoxReportEquipmentTag.Text,
+                    textBoxReportAgentAddress.Text, textBoxReportAgentPhone.Text, textBoxReportAgentEmail.Text, textBoxReportManufacture.Text,
+                    textBoxReportModel.Text, "");
+                doc.Add(new Paragraph("        "));
+                doc.Add(new Paragraph("ELSi Information", times));
+                doc.Add(new Paragraph("Serial Number: " + TORRALIN.systemNumber.SerialNumber, timesRegular));
+                doc.Add(new Paragraph("Model Number: " + TORRALIN.systemNumber.ModelNumber, timesRegular));
+                doc.Add(new Paragraph("Software Version: " + Application.ProductVersion, timesRegular));
+                doc.Add(new Paragraph("Firmware Version: " + TORRALIN.systemNumber.flashVersion, timesRegular));
+                doc.Add(new Paragraph("Total Sensors: " + TORRALIN.realtimeData.totalCellSensor.ToString(), timesRegular));
+                doc.Add(new Paragraph("        "));
+
+                PdfPTable table = new PdfPTable(new float[] { 40f, 120f, 80f, 80f });
+                foreach (string s in new string[] { "Sensor", "Serial Number", "Application Version", "Bootloader Version" })
+                {
+                    table.AddCell(new Phrase(s, timesTabulate));
+                }
+                for (uint i = 0; i < TORRALIN.realtimeData.totalCellSensor; i++)
+                {
+                    table.AddCell(new Phrase((i + 1).ToString(), timesRegular));
+                    table.AddCell(new Phrase(TORRALIN.elsInformation.getSensorReportSerialNumber(i), timesRegular));
+                    table.AddCell(new Phrase(TORRALIN.elsInformation.getSensorReportAppVersion(i), timesRegular));
+                    table.AddCell(new Phrase(TORRALIN.elsInformation.getSensorReportBootVersion(i), timesRegular));
+                }
+                doc.Add(table);
+                doc.Close();
+                mParent.reportStream.Close();
+                mParent.ELSReportTitle = "";
+            }
+        }
 
         //called after choosing the file in buttonLoadReport_Click
         private void populatePdfReport(string fileName)

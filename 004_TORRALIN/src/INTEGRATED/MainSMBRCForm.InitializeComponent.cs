@@ -260,6 +260,7 @@ namespace INTEGRATED
             this.textBoxReportManufacture = new System.Windows.Forms.TextBox();
             this.label86 = new System.Windows.Forms.Label();
             this.textBoxReportModel = new System.Windows.Forms.TextBox();
+            this.buttonCreateReport = new System.Windows.Forms.Button();
             this.buttonLoadReport = new System.Windows.Forms.Button();
             this.RealtimeReadingTimer = new System.Windows.Forms.Timer(this.components);
             this.USBCommand = new System.Windows.Forms.Timer(this.components);
@@ -267,6 +268,7 @@ namespace INTEGRATED
             this.backgroundWorkerFirmwareUpgrade = new System.ComponentModel.BackgroundWorker();
             this.helpProvider1 = new System.Windows.Forms.HelpProvider();
             this.openFileDialogReport = new System.Windows.Forms.OpenFileDialog();
+            this.saveFileDialogReport = new System.Windows.Forms.SaveFileDialog();
             this.Icon16x16 = new System.Windows.Forms.ImageList(this.components);
             this.Icon24x24 = new System.Windows.Forms.ImageList(this.components);
             this.TabPageButtonImage = new System.Windows.Forms.ImageList(this.components);
@@ -1501,6 +1503,7 @@ namespace INTEGRATED
             this.tabPageReport.Controls.Add(this.groupBox35);
             this.tabPageReport.Controls.Add(this.groupBox15);
             this.tabPageReport.Controls.Add(this.buttonLoadReport);
+            this.tabPageReport.Controls.Add(this.buttonCreateReport);
             this.tabPageReport.AutoScroll = true;
             this.tabPageReport.Name = "tabPageReport";
             this.tabPageReport.Padding = new System.Windows.Forms.Padding(3);
@@ -1807,6 +1810,14 @@ namespace INTEGRATED
             this.buttonLoadReport.Text = "Load Report";
             this.buttonLoadReport.UseVisualStyleBackColor = true;
             this.buttonLoadReport.Click += new System.EventHandler(this.buttonLoadReport_Click);
+            // buttonCreateReport
+            this.buttonCreateReport.Location = new System.Drawing.Point(126, 638);
+            this.buttonCreateReport.Name = "buttonCreateReport";
+            this.buttonCreateReport.Size = new System.Drawing.Size(110, 28);
+            this.buttonCreateReport.TabIndex = 5;
+            this.buttonCreateReport.Text = "Create Report";
+            this.buttonCreateReport.UseVisualStyleBackColor = true;
+            this.buttonCreateReport.Click += new System.EventHandler(this.buttonCreateReport_Click);
             // fileToolStripMenuItem
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.connectionToolStripMenuItem,
@@ -2000,6 +2011,8 @@ namespace INTEGRATED
             this.backgroundWorkerFirmwareUpgrade.WorkerSupportsCancellation = true;
             // helpProvider1
             // openFileDialogReport
+            // saveFileDialogReport
+            this.saveFileDialogReport.Filter = "PDF Files (*.pdf)|*.pdf";
             // Icon16x16
             this.Icon16x16.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             this.Icon16x16.ImageSize = new System.Drawing.Size(16, 16);

@@ -396,7 +396,7 @@ namespace TORRALIN
         }
 
         // The iTextSharp port's doc.Close() leaves the file open, so the caller closes it.
-        private FileStream reportStream;
+        public FileStream reportStream;
 
         private Document createPdfReport(string fileName)
         {

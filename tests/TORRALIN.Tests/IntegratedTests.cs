@@ -205,6 +205,9 @@ namespace TORRALIN.Tests
                 Assert.Equal(41, low.alarmThreshold);
                 Assert.True(high.alarmEnable && high.alarmLatch && low.alarmEnable && !low.alarmLatch);
                 Assert.Equal("High Cell Temperature (F)", high.alarmTitle);
+                // The row's title starts inside the row, not cut off on the left.
+                var title = Ui.Find<Label>(F<AlarnThreshold.AlarmThreshold>(f, "alarmThresholdLevel"), "Title");
+                Assert.True(title.Parent.Left + title.Left >= 0);
 
                 Idle(f);
                 Ui.Find<TextBox>(high, "textBoxThreshold").Text = "122";

@@ -234,6 +234,9 @@ namespace TORRALIN.Tests
                 Assert.True(high.alarmLatch);
                 Assert.Equal(0.5f, F<AlarnThreshold.AlarmThreshold>(f, "alarmThresholdLowCell").alarmThreshold);
                 Assert.True(F<AlarnThreshold.AlarmThreshold>(f, "alarmThresholdLevel").alarmEnable);
+                // The row's title starts inside the row, not cut off on the left.
+                var title = Ui.Find<Label>(F<AlarnThreshold.AlarmThreshold>(f, "alarmThresholdLevel"), "Title");
+                Assert.True(title.Parent.Left + title.Left >= 0);
 
                 high.alarmThreshold = 5.5f;
                 F<Button>(f, "buttonApplyAlarmThreshold").PerformClick();

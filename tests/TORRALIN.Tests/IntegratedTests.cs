@@ -132,6 +132,28 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
+        public void ClosingWithTheFocusOnAPageLeavesTheScreenOffline()
+        {
+            using (var rig = new Rig())
+            {
+                rig.Connect();
+                Form screen = null;
+                rig.When<INTEGRATED.MainSMBRCForm>(f =>
+                {
+                    screen = f;
+                    Idle(f);
+                    Select(f, "NodeSetupELS");
+                    var send = F<Button>(f, "buttonSendConfig");
+                    send.Focus();
+                    Rig.WaitFor(() => send.Focused);
+                    f.Close();
+                });
+                rig.Select("NodeRealtimeELS");
+                Assert.Equal(new[] { "tabPageRoot" }, F<TabControl>(screen, "TabControlMain").TabPages.Cast<TabPage>().Select(p => p.Name));
+            }
+        }
+
+        [Fact]
         public void RealtimeShowsTheSensorTemperaturesAndLevels()
         {
             using (var rig = new Rig("elsi_temps = 25.1, 25.4, 26.0", "elsi_levels = 0, 1, 2"))
@@ -183,6 +205,9 @@ namespace TORRALIN.Tests
                 Assert.Equal(41, low.alarmThreshold);
                 Assert.True(high.alarmEnable && high.alarmLatch && low.alarmEnable && !low.alarmLatch);
                 Assert.Equal("High Cell Temperature (F)", high.alarmTitle);
+                // The row's title starts inside the row, not cut off on the left.
+                var title = Ui.Find<Label>(F<AlarnThreshold.AlarmThreshold>(f, "alarmThresholdLevel"), "Title");
+                Assert.True(title.Parent.Left + title.Left >= 0);
 
                 Idle(f);
                 Ui.Find<TextBox>(high, "textBoxThreshold").Text = "122";
@@ -263,7 +288,7 @@ namespace TORRALIN.Tests
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
                 Rig.WaitFor(() => F<Label>(f, "labelELSID").Text == "2");
                 Assert.Equal("1.2.4.0", F<Label>(f, "labelELSApplicationVersion").Text);
-                Assert.Equal("28:FF:64:1E:82:16:04:3C", F<Label>(f, "labelELSMacAddress").Text);
+                Assert.Equal("28:FF:64:1E:82:16:04:55", F<Label>(f, "labelELSMacAddress").Text);
                 Assert.Equal("No presence response", F<Label>(f, "labelELSStatus").Text);  // 39031 first byte (elsi_device_status 1)
                 Close(f);
             }
@@ -322,6 +347,34 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
+        public void CreateReportWritesTheSensorsAndLoadReportReadsItBack()
+        {
+            using (var rig = new Rig("elsi_app_versions = 0x01020300, 0x01020400, 0x01020500"))
+            {
+                var f = Open(rig, "NodeReportELS");
+                F<TextBox>(f, "textBoxReportCustomer").Text = "ACME";
+                F<TextBox>(f, "textBoxReportModel").Text = "M-7";
+                string pdf = Path.Combine(rig.Dir, "report");
+                FileDialog(rig, pdf, "Save");
+                F<Button>(f, "buttonCreateReport").PerformClick();
+                var reader = new iTextSharp.text.pdf.PdfReader(pdf + ".pdf");
+                string text = string.Join("\n", Enumerable.Range(1, reader.NumberOfPages).Select(p => iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(reader, p, new iTextSharp.text.pdf.parser.LocationTextExtractionStrategy())));
+                reader.Close();
+                Assert.Contains("Total Sensors: 3", text);
+                Assert.Contains("1.2.4.0", text);
+
+                F<TextBox>(f, "textBoxReportCustomer").Text = "";
+                F<TextBox>(f, "textBoxReportModel").Text = "";
+                FileDialog(rig, pdf + ".pdf", "Open");
+                F<Button>(f, "buttonLoadReport").PerformClick();
+                Rig.WaitFor(() => F<TextBox>(f, "textBoxReportModel").Text != "");
+                Assert.Equal("ACME", F<TextBox>(f, "textBoxReportCustomer").Text);
+                Assert.Equal("M-7", F<TextBox>(f, "textBoxReportModel").Text);
+                Close(f);
+            }
+        }
+
+        [Fact]
         public void AboutOpensTheAboutBox()
         {
             using (var rig = new Rig())
@@ -354,6 +407,25 @@ namespace TORRALIN.Tests
                 Assert.Equal("NodeReport", rig.Main.nodeName);
                 Assert.Equal("NodeReport", rig.Get<TreeView>("treeView1").SelectedNode.Name);
                 Assert.Equal("tabPageReport", rig.Get<TabControl>("TabControlMain").TabPages[0].Name);
+                Assert.True(rig.Main.Enabled);
+            }
+        }
+
+        [Fact]
+        public void ExitOnTheScreenEndsTheProgram()
+        {
+            using (var rig = new Rig())
+            {
+                rig.Connect();
+                Form screen = null;
+                rig.When<INTEGRATED.MainSMBRCForm>(f =>
+                {
+                    screen = f;
+                    Idle(f);
+                    F<ToolStripMenuItem>(f, "exitToolStripMenuItem").PerformClick();
+                });
+                Assert.True(rig.Run("NodeRealtimeELS"));
+                Rig.WaitFor(() => F<bool>(screen, "bBackGroundWorkDone"));
             }
         }
 

@@ -142,6 +142,22 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
+        public void DisconnectWithTheFocusOnAPageGoesOffline()
+        {
+            using (var rig = new Rig(NoEls2))
+            using (new Quiet(rig))
+            {
+                var f = Open(rig, "NodeSetupELS");
+                var send = F<Button>(f, "buttonSendConfig");
+                send.Focus();
+                Rig.WaitFor(() => send.Focused);
+                F<ToolStripButton>(f, "toolStripButtonConnect").PerformClick();
+                Assert.Equal("tabPageRoot", F<TabControl>(f, "TabControlMain").TabPages[0].Name);
+                Assert.Equal("Connect to Monitor", F<ToolStripButton>(f, "toolStripButtonConnect").Text);
+            }
+        }
+
+        [Fact]
         public void RealtimePagePollsAndDrawsTemperatureAndLevelGraphs()
         {
             using (var rig = new Rig(NoEls2))
@@ -218,6 +234,9 @@ namespace TORRALIN.Tests
                 Assert.True(high.alarmLatch);
                 Assert.Equal(0.5f, F<AlarnThreshold.AlarmThreshold>(f, "alarmThresholdLowCell").alarmThreshold);
                 Assert.True(F<AlarnThreshold.AlarmThreshold>(f, "alarmThresholdLevel").alarmEnable);
+                // The row's title starts inside the row, not cut off on the left.
+                var title = Ui.Find<Label>(F<AlarnThreshold.AlarmThreshold>(f, "alarmThresholdLevel"), "Title");
+                Assert.True(title.Parent.Left + title.Left >= 0);
 
                 high.alarmThreshold = 5.5f;
                 F<Button>(f, "buttonApplyAlarmThreshold").PerformClick();
@@ -353,7 +372,11 @@ namespace TORRALIN.Tests
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
                 Rig.WaitFor(() => Text(f, "labelELSID") == "2");
                 Assert.Equal("28:FF:64:1E:82:16:04:55", Text(f, "labelELSMacAddress"));
+                // The next poll asks for the details again.
+                int details = rig.Sent(0x08, 'E').Count;
+                Rig.WaitFor(() => rig.Sent(0x08, 'E').Count > details);
                 Assert.Equal(new byte[] { 0, 1 }, rig.Sent(0x08, 'E').Last());
+                Assert.Equal("2", Text(f, "labelELSID"));
 
                 int configs = rig.Sent(0x07, 'E').Count;
                 F<Button>(f, "buttonRefreshSensorStatus").PerformClick();
@@ -570,6 +593,28 @@ namespace TORRALIN.Tests
                 Assert.Equal("NodeRealtime", rig.Main.nodeName);
                 Assert.Equal("NodeRealtime", rig.Get<TreeView>("treeView1").SelectedNode.Name);
                 Assert.Equal("tabPageRealtimeData", rig.Get<TabControl>("TabControlMain").TabPages[0].Name);
+                Assert.True(rig.Main.Enabled);
+            }
+        }
+
+        [Fact]
+        public void ExitOnTheScreenEndsTheProgram()
+        {
+            using (var rig = new Rig(NoEls2))
+            using (new Quiet(rig))
+            {
+                rig.Connect();
+                rig.When<FormConnection>(c =>
+                {
+                    Ui.Find<RadioButton>(c, "radioButtonUSB").PerformClick();
+                    Ui.Find<Button>(c, "buttonConnect").PerformClick();
+                    rig.When<UXCT60.MainSMBRCForm>(f =>
+                    {
+                        Rig.WaitFor(() => rig.Sent(0x03, 'E').Count > 0);
+                        F<ToolStripMenuItem>(f, "exitToolStripMenuItem").PerformClick();
+                    });
+                });
+                Assert.True(rig.Run("NodeRealtimeELS"));
             }
         }
 
@@ -614,14 +659,22 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
-        public void AReadingTheElsiCannotHoldEndsInTheLostConnectionMessage()
+        public void AReadingTheElsiCannotHoldEndsTheProgramAfterTheLostConnectionMessage()
         {
             // 241 sensors: more than the program holds, so the realtime read fails.
             using (var rig = new Rig(NoEls2, "elsi_temps = " + string.Join(",", Enumerable.Repeat("25", 241))))
             using (new Quiet(rig))
             {
-                var f = Open(rig, "NodeRealtimeELS");
-                Rig.WaitFor(() => rig.Messages.Contains("USB connection has been lost.\r\n\r\nPlease press OK and restart program"));
+                rig.Connect();
+                Form f = null;
+                rig.When<FormConnection>(c =>
+                {
+                    Ui.Find<RadioButton>(c, "radioButtonUSB").PerformClick();
+                    Ui.Find<Button>(c, "buttonConnect").PerformClick();
+                    rig.When<UXCT60.MainSMBRCForm>(x => f = x);
+                });
+                Assert.True(rig.Run("NodeRealtimeELS"));
+                Assert.Contains("USB connection has been lost.\r\n\r\nPlease press OK and restart program", rig.Messages);
                 Assert.False(F<Timer>(f, "USBCommand").Enabled);
             }
         }

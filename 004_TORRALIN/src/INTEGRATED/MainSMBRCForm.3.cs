@@ -348,7 +348,8 @@ namespace INTEGRATED
         #region menu event
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            // Abort closes this screen and the main form ends the program once its modal loop is over.
+            DialogResult = DialogResult.Abort;
         }
      
         #endregion
@@ -572,6 +573,8 @@ namespace INTEGRATED
         }
         private void enableOfflineMode()
         {
+            // The tree takes the focus first, so no control on a removed page holds it.
+            treeView1.Focus();
             treeView1.Enabled = false;
             // In offline mode only the root page remains, and the main tabs are disabled.
             TabControlMain.TabPages.Clear();

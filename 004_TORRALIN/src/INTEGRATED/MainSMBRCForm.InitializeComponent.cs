@@ -260,6 +260,7 @@ namespace INTEGRATED
             this.textBoxReportManufacture = new System.Windows.Forms.TextBox();
             this.label86 = new System.Windows.Forms.Label();
             this.textBoxReportModel = new System.Windows.Forms.TextBox();
+            this.buttonCreateReport = new System.Windows.Forms.Button();
             this.buttonLoadReport = new System.Windows.Forms.Button();
             this.RealtimeReadingTimer = new System.Windows.Forms.Timer(this.components);
             this.USBCommand = new System.Windows.Forms.Timer(this.components);
@@ -267,6 +268,7 @@ namespace INTEGRATED
             this.backgroundWorkerFirmwareUpgrade = new System.ComponentModel.BackgroundWorker();
             this.helpProvider1 = new System.Windows.Forms.HelpProvider();
             this.openFileDialogReport = new System.Windows.Forms.OpenFileDialog();
+            this.saveFileDialogReport = new System.Windows.Forms.SaveFileDialog();
             this.Icon16x16 = new System.Windows.Forms.ImageList(this.components);
             this.Icon24x24 = new System.Windows.Forms.ImageList(this.components);
             this.TabPageButtonImage = new System.Windows.Forms.ImageList(this.components);
@@ -757,14 +759,14 @@ namespace INTEGRATED
             this.groupBoxAlarmThreshold.Controls.Add(this.alarmThresholdSensorFallingOff);
             this.groupBoxAlarmThreshold.Controls.Add(this.alarmThresholdSensorCritical);
             this.groupBoxAlarmThreshold.Name = "groupBoxAlarmThreshold";
-            this.groupBoxAlarmThreshold.Size = new System.Drawing.Size(450, 220);
+            this.groupBoxAlarmThreshold.Size = new System.Drawing.Size(520, 220);
             this.groupBoxAlarmThreshold.TabIndex = 0;
             this.groupBoxAlarmThreshold.TabStop = false;
             this.groupBoxAlarmThreshold.Text = "Alarm Thresholds";
             // alarmThresholdHighCell
             this.alarmThresholdHighCell.Location = new System.Drawing.Point(12, 20);
             this.alarmThresholdHighCell.Name = "alarmThresholdHighCell";
-            this.alarmThresholdHighCell.Size = new System.Drawing.Size(425, 31);
+            this.alarmThresholdHighCell.Size = new System.Drawing.Size(495, 31);
             this.alarmThresholdHighCell.TabIndex = 0;
             this.alarmThresholdHighCell.alarmDecimal = ((byte)(1));
             this.alarmThresholdHighCell.alarmTitle = "High Cell Temperature (F)";
@@ -773,7 +775,7 @@ namespace INTEGRATED
             // alarmThresholdLowCell
             this.alarmThresholdLowCell.Location = new System.Drawing.Point(12, 52);
             this.alarmThresholdLowCell.Name = "alarmThresholdLowCell";
-            this.alarmThresholdLowCell.Size = new System.Drawing.Size(425, 31);
+            this.alarmThresholdLowCell.Size = new System.Drawing.Size(495, 31);
             this.alarmThresholdLowCell.TabIndex = 1;
             this.alarmThresholdLowCell.alarmDecimal = ((byte)(1));
             this.alarmThresholdLowCell.alarmTitle = "Low Cell Temperature (F)";
@@ -782,7 +784,7 @@ namespace INTEGRATED
             // alarmThresholdLevel
             this.alarmThresholdLevel.Location = new System.Drawing.Point(12, 84);
             this.alarmThresholdLevel.Name = "alarmThresholdLevel";
-            this.alarmThresholdLevel.Size = new System.Drawing.Size(425, 31);
+            this.alarmThresholdLevel.Size = new System.Drawing.Size(495, 31);
             this.alarmThresholdLevel.TabIndex = 2;
             this.alarmThresholdLevel.alarmDecimal = ((byte)(1));
             this.alarmThresholdLevel.alarmTitle = "Level";
@@ -791,7 +793,7 @@ namespace INTEGRATED
             // alarmThresholdHardwareFailure
             this.alarmThresholdHardwareFailure.Location = new System.Drawing.Point(12, 116);
             this.alarmThresholdHardwareFailure.Name = "alarmThresholdHardwareFailure";
-            this.alarmThresholdHardwareFailure.Size = new System.Drawing.Size(425, 31);
+            this.alarmThresholdHardwareFailure.Size = new System.Drawing.Size(495, 31);
             this.alarmThresholdHardwareFailure.TabIndex = 3;
             this.alarmThresholdHardwareFailure.alarmDecimal = ((byte)(1));
             this.alarmThresholdHardwareFailure.alarmTitle = "Hardware Failure";
@@ -801,7 +803,7 @@ namespace INTEGRATED
             // alarmThresholdSensorFallingOff
             this.alarmThresholdSensorFallingOff.Location = new System.Drawing.Point(12, 148);
             this.alarmThresholdSensorFallingOff.Name = "alarmThresholdSensorFallingOff";
-            this.alarmThresholdSensorFallingOff.Size = new System.Drawing.Size(425, 31);
+            this.alarmThresholdSensorFallingOff.Size = new System.Drawing.Size(495, 31);
             this.alarmThresholdSensorFallingOff.TabIndex = 4;
             this.alarmThresholdSensorFallingOff.alarmDecimal = ((byte)(1));
             this.alarmThresholdSensorFallingOff.alarmTitle = "Sensor Detached";
@@ -811,7 +813,7 @@ namespace INTEGRATED
             // alarmThresholdSensorCritical
             this.alarmThresholdSensorCritical.Location = new System.Drawing.Point(12, 180);
             this.alarmThresholdSensorCritical.Name = "alarmThresholdSensorCritical";
-            this.alarmThresholdSensorCritical.Size = new System.Drawing.Size(425, 31);
+            this.alarmThresholdSensorCritical.Size = new System.Drawing.Size(495, 31);
             this.alarmThresholdSensorCritical.TabIndex = 5;
             this.alarmThresholdSensorCritical.alarmDecimal = ((byte)(1));
             this.alarmThresholdSensorCritical.alarmTitle = "Critical";
@@ -1501,6 +1503,7 @@ namespace INTEGRATED
             this.tabPageReport.Controls.Add(this.groupBox35);
             this.tabPageReport.Controls.Add(this.groupBox15);
             this.tabPageReport.Controls.Add(this.buttonLoadReport);
+            this.tabPageReport.Controls.Add(this.buttonCreateReport);
             this.tabPageReport.AutoScroll = true;
             this.tabPageReport.Name = "tabPageReport";
             this.tabPageReport.Padding = new System.Windows.Forms.Padding(3);
@@ -1807,6 +1810,14 @@ namespace INTEGRATED
             this.buttonLoadReport.Text = "Load Report";
             this.buttonLoadReport.UseVisualStyleBackColor = true;
             this.buttonLoadReport.Click += new System.EventHandler(this.buttonLoadReport_Click);
+            // buttonCreateReport
+            this.buttonCreateReport.Location = new System.Drawing.Point(126, 638);
+            this.buttonCreateReport.Name = "buttonCreateReport";
+            this.buttonCreateReport.Size = new System.Drawing.Size(110, 28);
+            this.buttonCreateReport.TabIndex = 5;
+            this.buttonCreateReport.Text = "Create Report";
+            this.buttonCreateReport.UseVisualStyleBackColor = true;
+            this.buttonCreateReport.Click += new System.EventHandler(this.buttonCreateReport_Click);
             // fileToolStripMenuItem
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.connectionToolStripMenuItem,
@@ -2000,6 +2011,8 @@ namespace INTEGRATED
             this.backgroundWorkerFirmwareUpgrade.WorkerSupportsCancellation = true;
             // helpProvider1
             // openFileDialogReport
+            // saveFileDialogReport
+            this.saveFileDialogReport.Filter = "PDF Files (*.pdf)|*.pdf";
             // Icon16x16
             this.Icon16x16.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             this.Icon16x16.ImageSize = new System.Drawing.Size(16, 16);

@@ -149,6 +149,30 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
+        public void IntertierOnAMultiStringMonitorDrawsEachLinkAtItsSlotAndInItsStringsSummary()
+        {
+            // 4 strings of 6 cells; links (zero-based) at string 1 cell 3 (high 80) and string 2 cell 4 (high 100).
+            using (var rig = new Rig("model = UXTM", "config = 24, 1, 0x0A0C0E, 30, 0, 0x02, 0, 0, 228, 30, 2, 0, 3, 0, 8",
+                "intercell_r = 40, 40, 40, 30, 40, 40, 40, 40, 40, 88, 40, 40, 40, 40, 40, 40, 95",
+                "major_thresholds = 2400, 2100, 500, 0, 40, 5, 100, 0, 40, 5, 1000, 800, 100, 10, 500, 0, 15, 5, 1, 3, 80, 2, 4, 100, 255, 0, 0, 255, 0, 0"))
+            {
+                Tab(rig, "TabInternalR");
+                Rig.WaitFor(() => rig.Sent(0x12).Count == 1 && Title(rig, "InternalRGraph").StartsWith("Cell"));
+                Tab(rig, "TabIntercellR");
+                rig.Get<RadioButton>("radioButtonIntertierScale").PerformClick();
+                Assert.StartsWith("Cell Intertier on ", Title(rig, "IntercellRGraph"));
+                var bars = Bars(rig, "IntercellRGraph", 27);
+                Assert.Equal(new double[] { 88, 95 }, new[] { bars[10], bars[18] });
+                Assert.Equal(2, bars.Count(y => y != 0));
+                var points = rig.Get<ZedGraphControl>("IntercellRGraph").GraphPane.CurveList[0].Points;
+                Assert.Equal(new double[] { 3, 2 }, new[] { points[10].Z, points[18].Z });   // 88 > 80 red, 95 < 100 green
+                string It(string ss) => Ui.Find<Control>(rig.Get<Control>(ss), "labelRows").Text + " " + Ui.Find<Control>(rig.Get<Control>(ss), "labelRowValues").Text;
+                Assert.Equal("IT (4): 88µΩ", It("stringSummary2"));
+                Assert.Equal("IT (5): 95µΩ", It("stringSummary3"));
+            }
+        }
+
+        [Fact]
         public void BaselineTabsRequestAndDrawTheBaseline()
         {
             using (var rig = new Rig())

@@ -171,8 +171,8 @@ namespace TORRALIN
             SIntertier intertierSetup = new SIntertier();
             int intertier;
             int totalCell;
-            // A UXTM monitor has 24 cells and every other model has 62. Both arrays are sized to
-            // match.
+            // A UXTM monitor has 24 cells and every other model has 62. The readings are sized to
+            // match; the thresholds have a slot per cell plus the gaps between strings, as graphed.
             if (CMonitor.Name == "UXTM"){
                 totalCell = 24;
             }
@@ -180,7 +180,7 @@ namespace TORRALIN
                 totalCell = 62;
             }
             double[] intercell = new double[totalCell];
-            float[] intertierResistanceThresholds = new float[totalCell];
+            float[] intertierResistanceThresholds = new float[totalCell + TORRALIN.configuration.TotalString - 1];
             // Intercell view: every cell's reading is taken as is.
             if (type == 0){
                 for (i = 0; i < totalCell; i++) {
@@ -197,31 +197,33 @@ namespace TORRALIN
                 for (i = 0; i < totalCell; i++) {             
                     for (int j = 0; j < 8; j++) {
                         intertierSetup = TORRALIN.majorThreshold.getIntertierSetup(j);
-                        // A jump link's slot is its string index times the cells per string, plus
-                        // its cell index. Only the eight configured links are checked. A slot that
-                        // matches none of them keeps intercell 0. Its threshold also stays 0
-                        // unless a later link's ramp fills it.
+                        // A jump link's reading is at its string index times the cells per string,
+                        // plus its cell index; its graph slot is one further per string before it.
+                        // Only the eight configured links are checked. A slot that matches none of
+                        // them keeps intercell 0. Its threshold also stays 0 unless a later link's
+                        // ramp fills it.
                         intertier = intertierSetup.String * TORRALIN.configuration.TotalStringCell + intertierSetup.Cell; //cell number (jump links)
                         if (intertier == i){
                             intercell[i] = TORRALIN.resistance.GetIntercell(i);
                             if (TORRALIN.majorThreshold.enableIntertier) {
-                                intertierResistanceThresholds[i] = TORRALIN.majorThreshold.getIntertierHigh(j);
-                                // Slots prevPos..i-1 are filled with a straight ramp from
-                                // prevValue up to this jump link's threshold. Slot i keeps the
-                                // exact threshold. Example: prevPos 0, prevValue 0, i = 3,
+                                int slot = i + intertierSetup.String;
+                                intertierResistanceThresholds[slot] = TORRALIN.majorThreshold.getIntertierHigh(j);
+                                // Slots prevPos..slot-1 are filled with a straight ramp from
+                                // prevValue up to this jump link's threshold. The link's slot keeps
+                                // the exact threshold. Example: prevPos 0, prevValue 0, slot 3,
                                 // threshold 400 gives all = 4, slots 0..2 = 100, 200, 300, and
-                                // slot 3 = 400. The next link at i = 7 with threshold 600 gives
+                                // slot 3 = 400. The next link at slot 7 with threshold 600 gives
                                 // all = 4 and slots 4..6 = 450, 500, 550.
-                                for (int ci = prevPos + 1; ci < i + 1; ci++) {
-                                    int all = i + 1 - prevPos;
-                                    intertierResistanceThresholds[ci - 1] = prevValue + ((intertierResistanceThresholds[i] - prevValue) /
+                                for (int ci = prevPos + 1; ci < slot + 1; ci++) {
+                                    int all = slot + 1 - prevPos;
+                                    intertierResistanceThresholds[ci - 1] = prevValue + ((intertierResistanceThresholds[slot] - prevValue) /
                                                                                         all * (ci - prevPos));
                                 }
                                 // These are advanced only when intertier thresholds are enabled.
                                 // With them disabled the threshold array stays all zeros, and the
                                 // plain bar graph further down is drawn instead.
-                                prevValue = intertierResistanceThresholds[i];
-                                prevPos = i + 1;
+                                prevValue = intertierResistanceThresholds[slot];
+                                prevPos = slot + 1;
                             }
                             // The first matching setup wins. Leaving the inner loop here stops
                             // later non-matching entries from overwriting the reading with 0.

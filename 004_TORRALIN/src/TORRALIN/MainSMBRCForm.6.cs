@@ -613,7 +613,7 @@ namespace TORRALIN
                 if (tier.String == String)
                 {
                     // The intercell reading is cast to ushort, dropping any fraction.
-                    ss.setIntertier((byte)c, tier.Cell, (ushort)TORRALIN.resistance.GetIntercell(tier.Cell));
+                    ss.setIntertier((byte)c, tier.Cell, (ushort)TORRALIN.resistance.GetIntercell(tier.String * TORRALIN.configuration.TotalStringCell + tier.Cell));
                     c++;
                 }
 

@@ -229,9 +229,11 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
-        public void MinorApplySendsTheMinorThresholdsAndAlarmConfig()
+        public void MinorApplySendsTheMinorThresholdsAlarmConfigAndTheLinksAsRead()
         {
-            using (var rig = new Rig())
+            // Links (string, cell) 1: 0, 9; 2: 0, 4; 5: 0, 2; the others unused; the System tab is not opened.
+            using (var rig = new Rig("major_thresholds = 2400, 2100, 500, 0, 40, 5, 100, 0, 40, 5, 1000, 800, 100, 10, 500, 0, 15, 5, 0, 9, 80, 0, 4, 70, 255, 0, 0, 255, 0, 0, 0, 0, 0, 1, 10, 10, 50, 50, 0, 2, 60, 255, 0, 0, 255, 0, 0, 255, 0, 0",
+                "minor_thresholds = 2350, 2150, 450, 0, 35, 10, 90, 0, 35, 10, 950, 850, 90, 8, 450, 0, 12, 0, 0, 9, 70, 0, 4, 60, 255, 0, 0, 255, 0, 0, 0, 0, 0, 1, 10, 10, 50, 50, 0, 2, 50, 255, 0, 0, 255, 0, 0, 255, 0, 0"))
             {
                 rig.Connect();
                 rig.Select("NodeSetup");
@@ -243,6 +245,7 @@ namespace TORRALIN.Tests
                 Applied(rig, 0, 0x2C);
                 byte[] t = Assert.Single(rig.Sent(0x2C));
                 Assert.Equal(new[] { 2300, 2150, 450 }, new[] { Word(t, 0), Word(t, 2), Word(t, 4) });
+                Assert.Equal(new byte[] { 0, 9, 0, 4, 255, 0, 255, 0, 0, 2, 255, 0, 255, 0, 255, 0 }, new[] { 36, 40, 44, 48, 67, 71, 75, 79 }.SelectMany(i => t.Skip(i).Take(2)));
                 byte[] c = Assert.Single(rig.Sent(0x14));
                 Assert.Equal(new byte[] { 0x0B, 0x00, 0xFF }, c.Take(3));
             }

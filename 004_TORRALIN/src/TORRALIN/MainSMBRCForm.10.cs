@@ -103,8 +103,7 @@ namespace TORRALIN
                 atMajorPositiveGroundFault.alarmThreshold = (float)TORRALIN.majorThreshold.positiveGroundFault;
                 atMajorNegativeGroundFault.alarmThreshold = (float)TORRALIN.majorThreshold.negativeGroundFault;
 
-                // The eight intertier high limits use indices 0 to 7, while only four link setups
-                // are shown.
+                // The eight intertier high limits use indices 0 to 7, as the eight link setups do.
                 majorIntertierThreshold.highThreshold1 = TORRALIN.majorThreshold.getIntertierHigh(0);
                 majorIntertierThreshold.highThreshold2 = TORRALIN.majorThreshold.getIntertierHigh(1);
                 majorIntertierThreshold.highThreshold3 = TORRALIN.majorThreshold.getIntertierHigh(2);
@@ -249,13 +248,14 @@ namespace TORRALIN
         }
 
         /// <summary>
-        /// There are four intertier link setups, indices 0 to 3, each drawn into it1Enable to
-        /// it4Enable.
+        /// There are eight intertier link setups, indices 0 to 7, each drawn into it1Enable to
+        /// it8Enable once their lists hold the strings and cells.
         /// </summary>
         private void populateMajorIntertierSetup()
         {
             SIntertier t = new SIntertier();
-            for (int i = 0; i < 4; i++)
+            initMajorMinorThresholdSetup(TORRALIN.configuration.TotalString, TORRALIN.configuration.TotalStringCell);
+            for (int i = 0; i < 8; i++)
             {
                 t = TORRALIN.majorThreshold.getIntertierSetup(i);
                 displayMajorIntertierSetup(i, t);
@@ -372,6 +372,8 @@ namespace TORRALIN
             minorIntertierThreshold.highThreshold6 = TORRALIN.minorThreshold.getIntertierHigh(5);
             minorIntertierThreshold.highThreshold7 = TORRALIN.minorThreshold.getIntertierHigh(6);
             minorIntertierThreshold.highThreshold8 = TORRALIN.minorThreshold.getIntertierHigh(7);
+            // The minor apply sends the links from it1Enable to it8Enable, as the major apply does.
+            populateMajorIntertierSetup();
 
             // The minor load wait ends only on this path, after all values are in place.
             doneWait4LoadMinorAlarmThreshold();
@@ -483,7 +485,7 @@ namespace TORRALIN
                 drawCell = 0;
             }
 
-            // Only slots 0 to 3 have a control, so any other index is ignored.
+            // Slots 0 to 7 have a control each; any other index is ignored.
             switch (i)
             {
                 case 0:
@@ -501,6 +503,22 @@ namespace TORRALIN
                 case 3:
                     it4Enable.itString = drawString;
                     it4Enable.itCell = drawCell;
+                    break;
+                case 4:
+                    it5Enable.itString = drawString;
+                    it5Enable.itCell = drawCell;
+                    break;
+                case 5:
+                    it6Enable.itString = drawString;
+                    it6Enable.itCell = drawCell;
+                    break;
+                case 6:
+                    it7Enable.itString = drawString;
+                    it7Enable.itCell = drawCell;
+                    break;
+                case 7:
+                    it8Enable.itString = drawString;
+                    it8Enable.itCell = drawCell;
                     break;
             }
         }

@@ -573,8 +573,8 @@ namespace INTEGRATED
         }
         private void enableOfflineMode()
         {
-            // The tree takes the focus first, so no control on a removed page holds it.
-            treeView1.Focus();
+            // The tab control takes the focus first, so no control on a removed page holds it.
+            TabControlMain.Select();
             treeView1.Enabled = false;
             // In offline mode only the root page remains, and the main tabs are disabled.
             TabControlMain.TabPages.Clear();

@@ -759,14 +759,14 @@ namespace INTEGRATED
             this.groupBoxAlarmThreshold.Controls.Add(this.alarmThresholdSensorFallingOff);
             this.groupBoxAlarmThreshold.Controls.Add(this.alarmThresholdSensorCritical);
             this.groupBoxAlarmThreshold.Name = "groupBoxAlarmThreshold";
-            this.groupBoxAlarmThreshold.Size = new System.Drawing.Size(520, 220);
+            this.groupBoxAlarmThreshold.Size = new System.Drawing.Size(450, 220);
             this.groupBoxAlarmThreshold.TabIndex = 0;
             this.groupBoxAlarmThreshold.TabStop = false;
             this.groupBoxAlarmThreshold.Text = "Alarm Thresholds";
             // alarmThresholdHighCell
             this.alarmThresholdHighCell.Location = new System.Drawing.Point(12, 20);
             this.alarmThresholdHighCell.Name = "alarmThresholdHighCell";
-            this.alarmThresholdHighCell.Size = new System.Drawing.Size(495, 31);
+            this.alarmThresholdHighCell.Size = new System.Drawing.Size(425, 31);
             this.alarmThresholdHighCell.TabIndex = 0;
             this.alarmThresholdHighCell.alarmDecimal = ((byte)(1));
             this.alarmThresholdHighCell.alarmTitle = "High Cell Temperature (F)";
@@ -775,7 +775,7 @@ namespace INTEGRATED
             // alarmThresholdLowCell
             this.alarmThresholdLowCell.Location = new System.Drawing.Point(12, 52);
             this.alarmThresholdLowCell.Name = "alarmThresholdLowCell";
-            this.alarmThresholdLowCell.Size = new System.Drawing.Size(495, 31);
+            this.alarmThresholdLowCell.Size = new System.Drawing.Size(425, 31);
             this.alarmThresholdLowCell.TabIndex = 1;
             this.alarmThresholdLowCell.alarmDecimal = ((byte)(1));
             this.alarmThresholdLowCell.alarmTitle = "Low Cell Temperature (F)";
@@ -784,7 +784,7 @@ namespace INTEGRATED
             // alarmThresholdLevel
             this.alarmThresholdLevel.Location = new System.Drawing.Point(12, 84);
             this.alarmThresholdLevel.Name = "alarmThresholdLevel";
-            this.alarmThresholdLevel.Size = new System.Drawing.Size(495, 31);
+            this.alarmThresholdLevel.Size = new System.Drawing.Size(425, 31);
             this.alarmThresholdLevel.TabIndex = 2;
             this.alarmThresholdLevel.alarmDecimal = ((byte)(1));
             this.alarmThresholdLevel.alarmTitle = "Level";
@@ -793,7 +793,7 @@ namespace INTEGRATED
             // alarmThresholdHardwareFailure
             this.alarmThresholdHardwareFailure.Location = new System.Drawing.Point(12, 116);
             this.alarmThresholdHardwareFailure.Name = "alarmThresholdHardwareFailure";
-            this.alarmThresholdHardwareFailure.Size = new System.Drawing.Size(495, 31);
+            this.alarmThresholdHardwareFailure.Size = new System.Drawing.Size(425, 31);
             this.alarmThresholdHardwareFailure.TabIndex = 3;
             this.alarmThresholdHardwareFailure.alarmDecimal = ((byte)(1));
             this.alarmThresholdHardwareFailure.alarmTitle = "Hardware Failure";
@@ -803,7 +803,7 @@ namespace INTEGRATED
             // alarmThresholdSensorFallingOff
             this.alarmThresholdSensorFallingOff.Location = new System.Drawing.Point(12, 148);
             this.alarmThresholdSensorFallingOff.Name = "alarmThresholdSensorFallingOff";
-            this.alarmThresholdSensorFallingOff.Size = new System.Drawing.Size(495, 31);
+            this.alarmThresholdSensorFallingOff.Size = new System.Drawing.Size(425, 31);
             this.alarmThresholdSensorFallingOff.TabIndex = 4;
             this.alarmThresholdSensorFallingOff.alarmDecimal = ((byte)(1));
             this.alarmThresholdSensorFallingOff.alarmTitle = "Sensor Detached";
@@ -813,7 +813,7 @@ namespace INTEGRATED
             // alarmThresholdSensorCritical
             this.alarmThresholdSensorCritical.Location = new System.Drawing.Point(12, 180);
             this.alarmThresholdSensorCritical.Name = "alarmThresholdSensorCritical";
-            this.alarmThresholdSensorCritical.Size = new System.Drawing.Size(495, 31);
+            this.alarmThresholdSensorCritical.Size = new System.Drawing.Size(425, 31);
             this.alarmThresholdSensorCritical.TabIndex = 5;
             this.alarmThresholdSensorCritical.alarmDecimal = ((byte)(1));
             this.alarmThresholdSensorCritical.alarmTitle = "Critical";

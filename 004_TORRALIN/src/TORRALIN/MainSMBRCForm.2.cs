@@ -759,8 +759,8 @@ namespace TORRALIN
 
 
                 StatusTimer.Start();
-                // The tree takes the focus first, as a click on it does, so no page being removed holds it.
-                treeView1.Select();
+                // The tab control takes the focus first, so no control on a removed page holds it.
+                TabControlMain.Select();
                 TabControlMain.TabPages.Clear();
                 String name = nodeName;
                 switch (nodeName)

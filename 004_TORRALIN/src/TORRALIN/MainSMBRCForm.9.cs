@@ -538,8 +538,8 @@ namespace TORRALIN
         /// </summary>
         private void enableOfflineMode()
         {
-            // The tree takes the focus first, so no page being removed holds it.
-            treeView1.Select();
+            // The tab control takes the focus first, so no control on a removed page holds it.
+            TabControlMain.Select();
             treeView1.Enabled = false;
             TabControlMain.TabPages.Clear();
             TabControlMain.TabPages.Add(tabPageRoot);

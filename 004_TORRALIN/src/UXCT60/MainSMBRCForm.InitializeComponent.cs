@@ -823,7 +823,7 @@ namespace UXCT60
             this.tableLayoutPanel49.RowCount = 6;
             // alarmThresholdSensorCritical
             this.alarmThresholdSensorCritical.Name = "alarmThresholdSensorCritical";
-            this.alarmThresholdSensorCritical.Size = new System.Drawing.Size(495, 31);
+            this.alarmThresholdSensorCritical.Size = new System.Drawing.Size(425, 31);
             this.alarmThresholdSensorCritical.alarmDecimal = ((byte)(1));
             this.alarmThresholdSensorCritical.alarmTitle = "Sensor Critical";
             this.alarmThresholdSensorCritical.alwaysEnable = true;
@@ -833,7 +833,7 @@ namespace UXCT60
             this.alarmThresholdSensorCritical.useThreshold = false;
             // alarmThresholdSensorFallingOff
             this.alarmThresholdSensorFallingOff.Name = "alarmThresholdSensorFallingOff";
-            this.alarmThresholdSensorFallingOff.Size = new System.Drawing.Size(495, 31);
+            this.alarmThresholdSensorFallingOff.Size = new System.Drawing.Size(425, 31);
             this.alarmThresholdSensorFallingOff.alarmDecimal = ((byte)(1));
             this.alarmThresholdSensorFallingOff.alarmTitle = "Sensor Falling Off";
             this.alarmThresholdSensorFallingOff.alwaysEnable = true;
@@ -843,7 +843,7 @@ namespace UXCT60
             this.alarmThresholdSensorFallingOff.useThreshold = false;
             // alarmThresholdHardwareFailure
             this.alarmThresholdHardwareFailure.Name = "alarmThresholdHardwareFailure";
-            this.alarmThresholdHardwareFailure.Size = new System.Drawing.Size(495, 31);
+            this.alarmThresholdHardwareFailure.Size = new System.Drawing.Size(425, 31);
             this.alarmThresholdHardwareFailure.alarmDecimal = ((byte)(1));
             this.alarmThresholdHardwareFailure.alarmTitle = "Hardware Failure";
             this.alarmThresholdHardwareFailure.alwaysEnable = true;
@@ -853,7 +853,7 @@ namespace UXCT60
             this.alarmThresholdHardwareFailure.useThreshold = false;
             // alarmThresholdLevel
             this.alarmThresholdLevel.Name = "alarmThresholdLevel";
-            this.alarmThresholdLevel.Size = new System.Drawing.Size(495, 31);
+            this.alarmThresholdLevel.Size = new System.Drawing.Size(425, 31);
             this.alarmThresholdLevel.alarmDecimal = ((byte)(1));
             this.alarmThresholdLevel.alarmTitle = "Low Level";
             this.alarmThresholdLevel.maxValue = 65535F;
@@ -862,7 +862,7 @@ namespace UXCT60
             this.alarmThresholdLevel.useThreshold = false;
             // alarmThresholdLowCell
             this.alarmThresholdLowCell.Name = "alarmThresholdLowCell";
-            this.alarmThresholdLowCell.Size = new System.Drawing.Size(495, 31);
+            this.alarmThresholdLowCell.Size = new System.Drawing.Size(425, 31);
             this.alarmThresholdLowCell.alarmDecimal = ((byte)(1));
             this.alarmThresholdLowCell.alarmTitle = "Low Cell Temperature (C)";
             this.alarmThresholdLowCell.maxValue = 65535F;
@@ -871,7 +871,7 @@ namespace UXCT60
             this.alarmThresholdLowCell.useThreshold = true;
             // alarmThresholdHighCell
             this.alarmThresholdHighCell.Name = "alarmThresholdHighCell";
-            this.alarmThresholdHighCell.Size = new System.Drawing.Size(495, 31);
+            this.alarmThresholdHighCell.Size = new System.Drawing.Size(425, 31);
             this.alarmThresholdHighCell.alarmDecimal = ((byte)(1));
             this.alarmThresholdHighCell.alarmTitle = "High Cell Temperature (C)";
             this.alarmThresholdHighCell.maxValue = 65535F;

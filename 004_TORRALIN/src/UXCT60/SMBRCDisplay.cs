@@ -626,8 +626,8 @@ namespace UXCT60
         /// </summary>
         private void enableOfflineMode()
         {
-            // The tree takes the focus first, so no control on a removed page holds it.
-            treeView1.Focus();
+            // The tab control takes the focus first, so no control on a removed page holds it.
+            TabControlMain.Select();
             treeView1.Enabled = false;
             TabControlMain.TabPages.Clear();
             TabControlMain.TabPages.Add(tabPageRoot);

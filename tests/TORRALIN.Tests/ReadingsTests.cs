@@ -173,6 +173,22 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
+        public void PerCellThresholdsOnAMultiStringMonitorHoldEachCellToItsOwn()
+        {
+            // 4 strings of 6 cells, per-cell major thresholds active: string 2's first cell (7) reads 400 against its own 300.
+            using (var rig = new Rig("model = UXTM", "config = 24, 1, 0x0A0C0E, 30, 0, 0x02, 0, 0, 228, 30, 2, 0, 3, 1, 8",
+                "internal_r = 350, 350, 350, 350, 350, 350, 400", "major_r_thresholds = 500, 500, 500, 500, 500, 500, 300, 500"))
+            {
+                Tab(rig, "TabInternalR");
+                Rig.WaitFor(() => rig.Sent(0x12).Count == 1 && Title(rig, "InternalRGraph").StartsWith("Cell Internal Resistance on "));
+                var points = rig.Get<ZedGraphControl>("InternalRGraph").GraphPane.CurveList[0].Points;
+                Assert.Equal(400, points[7].Y);
+                Assert.Equal(3, points[7].Z);
+                Assert.Equal(2, points[5].Z);
+            }
+        }
+
+        [Fact]
         public void BaselineTabsRequestAndDrawTheBaseline()
         {
             using (var rig = new Rig())

@@ -37,17 +37,17 @@ namespace TORRALIN
                     }
                 }
 
-                // Always sized for 62 cells, even when only 24 readings are drawn. The major
-                // high-resistance thresholds take precedence over the minor ones. If neither is
-                // active the array stays all zeros, but it is then not used, because the
-                // uniform-threshold graph is drawn instead.
-                float[] highResistanceThresholds = new float[62];
+                // One threshold per graph slot: each string's cells, then the gap slot before the
+                // next string. The major high-resistance thresholds take precedence over the minor
+                // ones. If neither is active the array stays all zeros, but it is then not used,
+                // because the uniform-threshold graph is drawn instead.
+                float[] highResistanceThresholds = new float[62 + TORRALIN.configuration.TotalString];
                 if (TORRALIN.configuration.majorAlarmThresholdActive_HighResistance) {
-                    for(int i=0;i<62;i++)
-                        highResistanceThresholds[i] = (float) majorHighResistanceThresholds[i];
+                    for(int i=0;i<TORRALIN.configuration.TotalCell;i++)
+                        highResistanceThresholds[i + i / TORRALIN.configuration.TotalStringCell] = (float) majorHighResistanceThresholds[i];
                 } else if (TORRALIN.configuration.minorAlarmThresholdActive_HighResistance) {
-                    for (int i = 0; i < 62; i++)
-                        highResistanceThresholds[i] = (float) minorHighResistanceThresholds[i];
+                    for (int i = 0; i < TORRALIN.configuration.TotalCell; i++)
+                        highResistanceThresholds[i + i / TORRALIN.configuration.TotalStringCell] = (float) minorHighResistanceThresholds[i];
                 }
 
                 // StartTime carries three states: uint.MaxValue is shown as a test in progress, 0

@@ -14,25 +14,6 @@ namespace TORRALIN.Tests
     /// <summary>History (.xls), exports (.txt) and PDF reports: the files the program writes and hands to excel.exe.</summary>
     public class FilesTests
     {
-        static readonly BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        /// <summary>Answers the next file dialog (Mono shows it as CommonDialog's internal form) with this file name.</summary>
-        static void AnswerFile(Rig rig, string file)
-        {
-            Type form = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
-            rig.Answers.Add(new KeyValuePair<Type, Action<Form>>(form, f =>
-            {
-                var dialog = form.GetField("owner", Any).GetValue(f);
-                // Mono's thumbnail thread (the folder may hold a .jpg) deadlocks with a close from here; stop it first
-                var view = typeof(FileDialog).GetField("mwfFileView", Any).GetValue(dialog);
-                var thumbs = view.GetType().GetField("thumbCreator", Any).GetValue(view);
-                if (thumbs != null) thumbs.GetType().GetField("stopped", Any).SetValue(thumbs, true);
-                Rig.Pump(100);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = file;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
-            }));
-        }
-
         /// <summary>The files the excel.exe stand-in was started with.</summary>
         static string[] Opened(Rig rig, int count = 1)
         {
@@ -69,7 +50,7 @@ namespace TORRALIN.Tests
             using (var rig = Connected())
             {
                 string file = Path.Combine(rig.Dir, "history");
-                AnswerFile(rig, file);
+                rig.AnswerFile(file);
                 rig.Get<ToolStripMenuItem>("toolStripMenuItemLoadHistoryReadings").PerformClick();
                 Assert.Equal(new[] { file + ".xls" }, Opened(rig));
                 Assert.Equal(new[] { 3, 2, 1 }, new byte[] { 0x34, 0x35, 0x36 }.Select(c => rig.Sent(c).Count));
@@ -92,7 +73,7 @@ namespace TORRALIN.Tests
             using (var rig = Connected("status = 0x41, 0, 0, 0, 0x01, 0, 0, 0, 0, 0, 1, 0"))
             {
                 string file = Path.Combine(rig.Dir, "empty.xls");
-                AnswerFile(rig, file);
+                rig.AnswerFile(file);
                 rig.Get<ToolStripMenuItem>("toolStripMenuItemLoadHistoryReadings").PerformClick();
                 Assert.Equal(new[] { file }, Opened(rig));
                 var book = Book(file);
@@ -134,7 +115,7 @@ namespace TORRALIN.Tests
                 rig.Select("NodeRealtime");
                 Rig.WaitFor(() => rig.Get<bool>("_loadCellReading"));
                 string file = Path.Combine(rig.Dir, "volts");
-                AnswerFile(rig, file);
+                rig.AnswerFile(file);
                 rig.Get<ToolStripMenuItem>("toolStripMenuItemCellVoltageExport").PerformClick();
                 Assert.Equal(new[] { file + ".txt" }, Opened(rig));
                 var lines = File.ReadAllLines(file + ".txt");
@@ -153,7 +134,7 @@ namespace TORRALIN.Tests
                 tabs.SelectedTab = rig.Get<TabPage>("TabInternalR");
                 Rig.WaitFor(() => rig.Get<bool>("_loadInternalResistance"));
                 string file = Path.Combine(rig.Dir, "r.txt");
-                AnswerFile(rig, file);
+                rig.AnswerFile(file);
                 rig.Get<ToolStripMenuItem>("toolStripMenuItemRExport").PerformClick();
                 Opened(rig);
                 Assert.Equal(new[] { "Internal (uohms)\tIntercell/Intertier (uohms)", "350\t40", "362\t42" }, File.ReadAllLines(file).Take(3));
@@ -162,7 +143,7 @@ namespace TORRALIN.Tests
                 Rig.WaitFor(() => rig.Sent(0x2F).Count > 0);
                 Rig.Pump(500);
                 file = Path.Combine(rig.Dir, "baseline.txt");
-                AnswerFile(rig, file);
+                rig.AnswerFile(file);
                 rig.Get<ToolStripMenuItem>("baselineResistanceToolStripMenuItem").PerformClick();
                 Assert.Equal(file, Opened(rig, 2)[1]);
                 Assert.Equal(new[] { "Baseline Internal (uohms)\tBaseline Intercell/Intertier (uohms)", "340\t40", "350\t41" }, File.ReadAllLines(file).Take(3));
@@ -183,7 +164,7 @@ namespace TORRALIN.Tests
                 rig.Get<TextBox>("textBoxReportCustomer").Text = "ACME Power";
                 rig.Get<TextBox>("textBoxReportAverageCellR").Text = "350";
                 string file = Path.Combine(rig.Dir, "report");
-                AnswerFile(rig, file);
+                rig.AnswerFile(file);
                 rig.Get<Button>("buttonCreateReport").PerformClick();
                 var reader = new PdfReader(file + ".pdf");
                 string text = PdfTextExtractor.GetTextFromPage(reader, 1, new LocationTextExtractionStrategy()) + "\n" + PdfTextExtractor.GetTextFromPage(reader, 2, new LocationTextExtractionStrategy());
@@ -196,7 +177,7 @@ namespace TORRALIN.Tests
 
                 rig.Get<TextBox>("textBoxReportCustomer").Text = "";
                 rig.Get<TextBox>("textBoxReportAverageCellR").Text = "";
-                AnswerFile(rig, file + ".pdf");
+                rig.AnswerFile(file + ".pdf");
                 rig.Get<Button>("buttonLoadReport").PerformClick();
                 Assert.Equal("ACME Power", rig.Get<TextBox>("textBoxReportCustomer").Text);
                 Assert.Equal("350", rig.Get<TextBox>("textBoxReportAverageCellR").Text);

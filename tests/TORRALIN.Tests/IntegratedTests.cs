@@ -64,31 +64,6 @@ namespace TORRALIN.Tests
         }
 
         /// <summary>Answers the next file dialog with a path and its button (Open/Save), or Cancel.</summary>
-        static void FileDialog(Rig rig, string path, string button)
-        {
-            Action<Form> answer = d =>
-            {
-                var all = Descendants(d).ToList();
-                if (path != null)
-                {
-                    all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
-                    Rig.Pump(300);  // lets Mono's completion list for the name box settle before the click
-                }
-                all.OfType<Button>().First(b => b.Text == button).PerformClick();
-            };
-            var dialog = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
-            typeof(Rig).GetMethod("When").MakeGenericMethod(dialog).Invoke(rig, new object[] { answer });
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
-        {
-            foreach (Control x in c.Controls)
-            {
-                yield return x;
-                foreach (var y in Descendants(x)) yield return y;
-            }
-        }
-
         static double[] Bars(ZedGraph.ZedGraphControl g)
         {
             var c = g.GraphPane.CurveList;
@@ -304,12 +279,12 @@ namespace TORRALIN.Tests
                 Select(f, "NodeRootELS");
                 Idle(f);
                 string log = Path.Combine(rig.Dir, "excel.log"), file = Path.Combine(rig.Dir, "elsi");
-                FileDialog(rig, null, "Cancel");
+                rig.AnswerFile(null);
                 F<ToolStripMenuItem>(f, "toolStripMenuItemExport2File").PerformClick();
                 Rig.Pump(500);
                 Assert.False(File.Exists(log));
 
-                FileDialog(rig, file, "Save");
+                rig.AnswerFile(file);
                 F<ToolStripMenuItem>(f, "toolStripMenuItemExport2File").PerformClick();
                 Rig.WaitFor(() => File.Exists(log));
                 Assert.Equal(file + ".xls", File.ReadAllText(log).Trim());
@@ -336,7 +311,7 @@ namespace TORRALIN.Tests
                 doc.Close();
                 var f = Open(rig, "NodeReportELS");
                 Idle(f);
-                FileDialog(rig, pdf, "Open");
+                rig.AnswerFile(pdf);
                 F<Button>(f, "buttonLoadReport").PerformClick();
                 Rig.WaitFor(() => F<TextBox>(f, "textBoxReportModel").Text != "");
                 Assert.Equal("value 3", F<TextBox>(f, "textBoxReportCustomer").Text);
@@ -355,7 +330,7 @@ namespace TORRALIN.Tests
                 F<TextBox>(f, "textBoxReportCustomer").Text = "ACME";
                 F<TextBox>(f, "textBoxReportModel").Text = "M-7";
                 string pdf = Path.Combine(rig.Dir, "report");
-                FileDialog(rig, pdf, "Save");
+                rig.AnswerFile(pdf);
                 F<Button>(f, "buttonCreateReport").PerformClick();
                 var reader = new iTextSharp.text.pdf.PdfReader(pdf + ".pdf");
                 string text = string.Join("\n", Enumerable.Range(1, reader.NumberOfPages).Select(p => iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(reader, p, new iTextSharp.text.pdf.parser.LocationTextExtractionStrategy())));
@@ -365,7 +340,7 @@ namespace TORRALIN.Tests
 
                 F<TextBox>(f, "textBoxReportCustomer").Text = "";
                 F<TextBox>(f, "textBoxReportModel").Text = "";
-                FileDialog(rig, pdf + ".pdf", "Open");
+                rig.AnswerFile(pdf + ".pdf");
                 F<Button>(f, "buttonLoadReport").PerformClick();
                 Rig.WaitFor(() => F<TextBox>(f, "textBoxReportModel").Text != "");
                 Assert.Equal("ACME", F<TextBox>(f, "textBoxReportCustomer").Text);

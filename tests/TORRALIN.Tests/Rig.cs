@@ -18,6 +18,7 @@ namespace TORRALIN.Tests
     sealed class Rig : IDisposable
     {
         public static readonly string Root = FindRoot();
+        static readonly BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
         public readonly DeviceStandIn.Device Device;
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "torralin-" + Guid.NewGuid().ToString("N"));
         public readonly List<string> Messages = new List<string>();
@@ -98,6 +99,28 @@ namespace TORRALIN.Tests
             Application.Run(run);
             stop.Stop();
             return ended;
+        }
+
+        /// <summary>Answers the next file dialog (Mono shows it as CommonDialog's internal form) with this file name and
+        /// Open or Save, or with Cancel for none; again on the next tick while the dialog stays open.</summary>
+        public void AnswerFile(string file)
+        {
+            Answers.Add(new KeyValuePair<Type, Action<Form>>(typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic), d =>
+            {
+                var dialog = d.GetType().GetField("owner", Any).GetValue(d);
+                var view = typeof(FileDialog).GetField("mwfFileView", Any).GetValue(dialog);
+                var thumbs = view.GetType().GetField("thumbCreator", Any);
+                // Mono lists the folder on a thread, then makes thumbnails of its images (the program's logo lies in the
+                // test's folder) on another, which deadlocks with the dialog's close: await the list, stop and drop it.
+                try { WaitFor(() => thumbs.GetValue(view) != null, 5); } catch (TimeoutException) { }
+                var t = thumbs.GetValue(view);
+                if (t != null) { t.GetType().GetField("stopped", Any).SetValue(t, true); thumbs.SetValue(view, null); }
+                Pump(100);
+                if (file != null) ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = file;
+                Pump(300);  // lets Mono's completion list for the name box settle before the click
+                ((Button)typeof(FileDialog).GetField(file == null ? "cancelButton" : "openSaveButton", Any).GetValue(dialog)).PerformClick();
+                if (d.DialogResult == DialogResult.None) AnswerFile(file);
+            }));
         }
 
         public void When<T>(Action<Form> answer) where T : Form

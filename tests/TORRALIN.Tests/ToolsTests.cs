@@ -38,12 +38,7 @@ namespace TORRALIN.Tests
                 File.WriteAllLines(hex, new[] { Record(0, 4, 0x00, 0x10), Record(0x2000, 0, Bytes(1, 16)), Record(0x20F8, 0, Bytes(0x41, 16)), Record(0, 1) });
                 rig.Connect();
                 OpenTab(rig, "TabToolsFirmwareUpload");
-                rig.When<Form>(f =>
-                {
-                    var all = Descendants(f).ToList();
-                    all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = hex;
-                    all.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-                });
+                rig.AnswerFile(hex);
                 rig.Get<Button>("FileBrowserButton").PerformClick();
                 Assert.Equal(hex, rig.Get<TextBox>("FileNameBox").Text);
 
@@ -62,15 +57,6 @@ namespace TORRALIN.Tests
                 Assert.Equal(Bytes(0x49, 8), pages[1].Skip(4).Take(8));
                 Assert.Equal(100, rig.Get<ProgressBar>("FirmwareUpgradeStatusProgressBar").Value);
                 Assert.True(rig.Get<Button>("UpgradeButton").Enabled);
-            }
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
-        {
-            foreach (Control x in c.Controls)
-            {
-                yield return x;
-                foreach (var y in Descendants(x)) yield return y;
             }
         }
 

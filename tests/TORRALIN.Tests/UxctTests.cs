@@ -84,35 +84,6 @@ namespace TORRALIN.Tests
             return rig.Sent(0x04, 'E').Where(p => p.Length >= 2 && (p[0] << 8 | p[1]) == fn).ToList();
         }
 
-        static readonly Type FileDialogForm = typeof(Form).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
-
-        /// <summary>Answers the next file dialog (Mono runs it in an internal form) with a file name; again on the next
-        /// tick while the dialog stays open (Mono may still be filling it).</summary>
-        static void AnswerFile(Rig rig, string file)
-        {
-            rig.Answers.Add(new KeyValuePair<Type, Action<Form>>(FileDialogForm, d =>
-            {
-                Rig.Pump(300);
-                try
-                {
-                    var all = Descendants(d).ToList();
-                    all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
-                    all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-                }
-                catch (InvalidOperationException) { }
-                if (d.DialogResult == DialogResult.None) AnswerFile(rig, file);
-            }));
-        }
-
-        static IEnumerable<Control> Descendants(Control c)
-        {
-            foreach (Control x in c.Controls)
-            {
-                yield return x;
-                foreach (var y in Descendants(x)) yield return y;
-            }
-        }
-
         static string Text(UXCT60.MainSMBRCForm f, string field)
         {
             return F<Control>(f, field).Text.TrimEnd('\0');
@@ -450,7 +421,7 @@ namespace TORRALIN.Tests
             {
                 var f = Open(rig, "NodeRealtimeELS");
                 string file = Path.Combine(rig.Dir, "history");
-                AnswerFile(rig, file);
+                rig.AnswerFile(file);
                 F<ToolStripMenuItem>(f, "retrieveHistoryAlarmToolStripMenuItem").PerformClick();
                 Rig.WaitFor(() => File.Exists(file + ".xls"));
                 Assert.Equal(new byte[] { 0, 0 }, rig.Sent(0x0F, 'E').Single());
@@ -477,7 +448,7 @@ namespace TORRALIN.Tests
             {
                 var f = Open(rig, "NodeRealtimeELS");
                 string file = Path.Combine(rig.Dir, "realtime");
-                AnswerFile(rig, file);
+                rig.AnswerFile(file);
                 F<ToolStripMenuItem>(f, "toolStripMenuItemExport2File").PerformClick();
                 Rig.WaitFor(() => File.Exists(file + ".xls"));
                 using (var s = File.OpenRead(file + ".xls"))
@@ -503,7 +474,7 @@ namespace TORRALIN.Tests
                 F<TextBox>(f, "textBoxReportCustomer").Text = "ACME";
                 F<TextBox>(f, "textBoxReportModel").Text = "M-7";
                 string file = Path.Combine(rig.Dir, "report");
-                AnswerFile(rig, file);
+                rig.AnswerFile(file);
                 F<Button>(f, "buttonCreateReport").PerformClick();
                 Rig.WaitFor(() => File.Exists(file + ".pdf"));
                 Rig.Pump(300);
@@ -511,7 +482,7 @@ namespace TORRALIN.Tests
 
                 F<TextBox>(f, "textBoxReportCustomer").Text = "";
                 F<TextBox>(f, "textBoxReportModel").Text = "";
-                AnswerFile(rig, file + ".pdf");
+                rig.AnswerFile(file + ".pdf");
                 F<Button>(f, "buttonLoadReport").PerformClick();
                 Rig.WaitFor(() => F<TextBox>(f, "textBoxReportCustomer").Text == "ACME");
                 Assert.Equal("M-7", F<TextBox>(f, "textBoxReportModel").Text);
@@ -536,14 +507,14 @@ namespace TORRALIN.Tests
                 File.WriteAllLines(sensor, new[] { Record(0, 0, data), Record(0x100, 0, data), Record(0, 1) });
                 var f = Open(rig, "NodeRootELS");
 
-                AnswerFile(rig, elsi);
+                rig.AnswerFile(elsi);
                 F<ToolStripMenuItem>(f, "eLSiToolStripMenuItem").PerformClick();
                 Rig.WaitFor(() => rig.Messages.Contains("Firmware upgrade completed."));
                 var page = rig.Sent(0x0D, 'E').Single();
                 Assert.Equal(4 + 256, page.Length);
                 Assert.Equal(new byte[] { 0, 0, 0, 0 }.Concat(data), page.Take(20));
 
-                AnswerFile(rig, sensor);
+                rig.AnswerFile(sensor);
                 F<ToolStripMenuItem>(f, "eLSSensorsToolStripMenuItem").PerformClick();
                 Rig.WaitFor(() => rig.Messages.Count(m => m == "Firmware upgrade completed.") == 2);
                 var pages = rig.Sent(0x12, 'E');
@@ -644,15 +615,10 @@ namespace TORRALIN.Tests
             {
                 rig.Connect();
                 AnswerPortPicker(rig);
-                bool asked = false;
-                rig.Answers.Add(new KeyValuePair<Type, Action<Form>>(FileDialogForm, d =>
-                {
-                    asked = true;
-                    Descendants(d).OfType<Button>().First(b => b.Text == "Cancel").PerformClick();
-                }));
+                rig.AnswerFile(null);
                 var f = new UXCT60.MainSMBRCForm(rig.Main);
                 f.Show();
-                Rig.WaitFor(() => asked);
+                Rig.WaitFor(() => rig.Answers.Count == 0);   // the file dialog was shown and cancelled
                 Assert.Empty(rig.Sent(0x07, 'E'));
                 Assert.Empty(rig.Sent(0x0D, 'E'));
             }

@@ -151,7 +151,7 @@ namespace TORRALIN.Tests
         [Fact]
         public void CreatesAPdfReportAndLoadsItBack()
         {
-            using (var rig = Connected())
+            using (var rig = Connected("config = 5, 1, 0x0A0C0E, 30, 0, 0x02, 0, 0, 228, 30, 2, 0, 3, 0, 8", "intercell_r = 51, 47, 55, 49, 53, 46, 58, 50, 48, 52"))
             {
                 rig.Select("NodeRealtime");
                 Rig.WaitFor(() => rig.Get<bool>("_loadCellReading"));
@@ -171,7 +171,7 @@ namespace TORRALIN.Tests
                 Assert.Contains("\nSerial Number: SN-000123\n", text);
                 Assert.Contains("\nCell Voltage 1 2.251 V\n", text);
                 Assert.Contains("\nAverage N/A 352 uOhms N/A N/A\nInternal\n", text);   // the live R reading's averages, not the last graph's
-                Assert.Contains("\nAverage N/A 40.5 uOhms N/A N/A\nIntercell\n", text);
+                Assert.Contains("\nAverage N/A 50.77778 N/A N/A\nIntercell uOhms\n", text);   // the 9 links of 10 cells, as the Intercell tab
 
                 rig.Get<TextBox>("textBoxReportCustomer").Text = "";
                 rig.Get<TextBox>("textBoxReportAverageCellR").Text = "";

@@ -109,6 +109,29 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
+        public void OnAUximApplySendsTheMonitorsOwnMapAndTheMonitorIsStillPolled()
+        {
+            using (var rig = new Rig("model = UXIM", "firmware = 01.04.00"))
+            {
+                rig.Connect();
+                rig.Select("NodeSetup");
+                Rig.WaitFor(() => rig.Get<TextBox>("Rs485AddressBox").Text == "1" && rig.Get<Control>("tableLayoutPanelSetupGeneral").Enabled);
+                int n = rig.Sent(0x03).Count;
+                rig.Get<TextBox>("Rs485AddressBox").Text = "7";
+                rig.Get<Button>("buttonSendConfig").PerformClick();
+                Rig.WaitFor(() => rig.Sent(0x03).Count > n);
+                Assert.Equal(0, rig.Sent(0x03).Last()[13]);   // the map (none on this model) as loaded, not "no selection"
+                Page(rig, "tabPageSiteInformation");
+                rig.Select("NodeRealtime");
+                int c = rig.Sent(0x02).Count;
+                rig.Select("NodeSetup");   // from another page the node and the General tab each read the configuration
+                Rig.WaitFor(() => rig.Sent(0x02).Count > c + 1 && rig.Get<TextBox>("Rs485AddressBox").Text == "7");
+                int s = rig.Sent(0x15).Count;
+                Rig.WaitFor(() => rig.Sent(0x15).Count > s);
+            }
+        }
+
+        [Fact]
         public void FactoryDefaultAsksThenResetsTheMonitorAndReadsItBack()
         {
             using (var rig = new Rig())

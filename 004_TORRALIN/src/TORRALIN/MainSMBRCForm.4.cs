@@ -746,7 +746,9 @@ namespace TORRALIN
             TORRALIN.configuration.ambientTemperatureConfig = (byte)comboBoxAmbientTemperature.SelectedIndex;
             TORRALIN.configuration.textFixtureEnable = checkBoxtestFixture.Checked;
             TORRALIN.configuration.mostNegativeCell = checkBoxMostNegativeCell.Checked;
-            TORRALIN.configuration.modbusMap = (byte)comboBoxModbusMap.SelectedIndex;
+            // Only UXIM_E fills the map list; with none selected the map as loaded is sent back.
+            if (comboBoxModbusMap.SelectedIndex >= 0)
+                TORRALIN.configuration.modbusMap = (byte)comboBoxModbusMap.SelectedIndex;
             if (Capability_MaintenanceModeAutoRevert)
                 TORRALIN.configuration.MaintenanceModeAutoRevertHours = (byte)comboBoxMaintenanceModeAutoRevertHours.SelectedIndex;
             return true;

@@ -562,12 +562,15 @@ namespace TORRALIN
             table.AddCell(cell);
 
             // Both averages come from the live R reading, not from whichever graph was drawn last.
+            // The last intercell entry of each string is no link and stays 0, which the average
+            // leaves out, as the Intercell tab does.
             double[] internalR = new double[TORRALIN.configuration.TotalCell];
             double[] intercellR = new double[TORRALIN.configuration.TotalCell];
             for (int i = 0; i < internalR.Length; i++)
             {
                 internalR[i] = TORRALIN.resistance.GetInternal(i);
-                intercellR[i] = TORRALIN.resistance.GetIntercell(i);
+                if ((i + 1) % TORRALIN.configuration.TotalStringCell != 0)
+                    intercellR[i] = TORRALIN.resistance.GetIntercell(i);
             }
             table.AddCell(new Phrase("Average Internal Resistance"));
             cell.Phrase = new Phrase("N/A");

@@ -10,6 +10,7 @@ namespace AlarnThreshold
         public AlarmThreshold()
         {
             InitializeComponent();
+            textBoxThreshold.Leave += textBoxThreshold_Leave;
             // The defaults allow 0..65535, the range the bound setters accept.
             _maxValue = 65535;
             _minValue = 0;
@@ -310,7 +311,7 @@ namespace AlarnThreshold
         /// Any text change is checked here. Text that fails to parse, including empty text, is
         /// replaced by minValue. So is a number outside minValue..maxValue. Writing the replacement
         /// raises TextChanged again, and that pass turns the box white. Parsing uses the current
-        /// culture.
+        /// culture. While the box has focus, the replacement waits until focus leaves it.
         /// </summary>
         private void textBoxThreshold_TextChanged(object sender, EventArgs e)
         {
@@ -321,14 +322,14 @@ namespace AlarnThreshold
  
             }catch(Exception){
 
-                alarmThreshold=_minValue;
+                if (!textBoxThreshold.Focused || _thresholdLeaving) alarmThreshold=_minValue;
 
             }
 
             // 範囲外の数値なら
             if ( threshold < _minValue || threshold > _maxValue )
             {
-                alarmThreshold = _minValue;
+                if (!textBoxThreshold.Focused || _thresholdLeaving) alarmThreshold = _minValue;
             }
             else
             {
@@ -336,6 +337,15 @@ namespace AlarnThreshold
             }
         }
 
+
+        private bool _thresholdLeaving = false;
+
+        private void textBoxThreshold_Leave(object sender, EventArgs e)
+        {
+            _thresholdLeaving = true;
+            textBoxThreshold_TextChanged(sender, e);
+            _thresholdLeaving = false;
+        }
 
         // ↑Threshold欄の入力で、入力範囲が超えた時に処理
         

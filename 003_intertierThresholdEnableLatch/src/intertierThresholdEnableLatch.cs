@@ -70,10 +70,16 @@ namespace intertierThresholdEnableLatch
                 _useExtendedIntertier = value;
                 if (_useExtendedIntertier)
                 {
-                    // Intertier 5 to 8 are enabled here without looking at the mask or the Enable
-                    // checkbox. A later enableDisableThresholds call narrows them to the mask
-                    // again.
+                    // Intertier 5 to 8 are enabled here, then narrowed to the mask and the Enable
+                    // checkbox.
                     enableExtendedIntertier();
+                    for (byte j = 4; j < 8; ++j)
+                    {
+                        if (!checkBoxEnable.Checked || (_setupMask & (1 << j)) == 0)
+                        {
+                            disableThreshold(j);
+                        }
+                    }
                 } else
                 {
                     // Disabling hides nothing, so the boxes keep their text and highThreshold5 to

@@ -140,9 +140,10 @@ namespace INTEGRATED
             int[] error;
             byte i = 0;
 
-            if (mParent.loadModbusData(mParent.port, BeltarixV2Modbus.AlarmRecord, out name, out data, out error) == true)
+            _currentAlatmIndex = 0;
+            ret = mParent.loadModbusData(mParent.port, BeltarixV2Modbus.AlarmRecord, out name, out data, out error);
+            if (ret == true)
             {
-                _currentAlatmIndex = 0;
                 for (i = 0; i < 32; i++)
                 {
                     // The Modbus block is 32 records of 6 words each. Word 0 is the ID and word 5

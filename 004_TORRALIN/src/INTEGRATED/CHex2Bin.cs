@@ -123,9 +123,10 @@ namespace INTEGRATED
                                     }
                                     else return false;
                                     PageNumber = getAt91Sam256PageNumber(BaseAddress);
+                                    Array.Clear(PageData, 0, PageData.Length);
                                 }
-                                // PageData is not cleared between pages, so bytes not written in a
-                                // new page keep whatever the previous page left there.
+                                // PageData is cleared when the page changes, so bytes not written in
+                                // a new page stay zero.
                                 PageData[BaseAddress & 0xFF] = LineData.Data[j];
                                 BaseAddress++;
 

@@ -219,6 +219,12 @@ namespace INTEGRATED
 
         private void buttonSendConfig_Click(object sender, EventArgs e)
         {
+            byte rs485Address;
+            if (!Byte.TryParse(textBoxRs485Address.Text, out rs485Address))
+            {
+                MessageBox.Show("RS485 address must be a number from 0 to 255.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             CDateTime cdt = new CDateTime();
             cdt.Second = (byte)DateTime.Now.Second;
             cdt.Minute = (byte)DateTime.Now.Minute;
@@ -239,7 +245,7 @@ namespace INTEGRATED
             installDateTime |= (uint)InstallDatePicker.Value.Day;
             TORRALIN.configuration.installDateTime = installDateTime;
             TORRALIN.configuration.rs485Protocol = (byte)comboBoxRs485Protocol.SelectedIndex;
-            TORRALIN.configuration.rs485Address = Convert.ToByte(textBoxRs485Address.Text);
+            TORRALIN.configuration.rs485Address = rs485Address;
             TORRALIN.configuration.bTemperatureUnitF = radioButtonTemperatureF.Checked;
             TORRALIN.configuration.levelNormalMode = radioButtonLevelNormal.Checked;
             TORRALIN.setSystemConfiguration();

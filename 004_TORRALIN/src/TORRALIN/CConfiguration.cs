@@ -62,7 +62,7 @@ namespace TORRALIN
             new SBatteryString(4,	4,	16),// 	32	    0x04	        =16			264	265	266     267	    268			269     270			271
             new SBatteryString(1,	3,	3),// 	33	    0x03	        =3			272	273	274     275	    276			277     278			279
             new SBatteryString(2,	3,	6),// 	34	    0x03	        =6			280	281	282     283	    284			285     286			287
-            new SBatteryString(3,	3,	3),// 	35	    0x03	        =3			288	289	290     291	    292			293     294			295
+            new SBatteryString(3,	3,	9),// 	35	    0x03	        =9			288	289	290     291	    292			293     294			295
             new SBatteryString(4,	3,	12),// 	36	    0x03	        =12			296	297	298     299	    300			301     302			303
             new SBatteryString(1,	7,	7),// 	37	    0x07	        =7			304	305	306     307	    308			309     310			311
             new SBatteryString(2,	7,	14),// 	38	    0x07	        =14			312	313	314     315	    316			317     318			319

@@ -76,9 +76,9 @@ namespace TORRALIN
 				// The difference is taken as int before Abs, so samples below the average give a
 				// positive value.
 				temp = (UInt16)Math.Abs((t[i] - avg));
-				// temp*temp is computed as int, and 65535 squared overflows it; only differences
-				// below 46341 give the right square.
-				sum += (UInt64)(temp * temp);
+				// temp*temp is computed in 64 bits, so every difference up to 65535 gives the
+				// right square.
+				sum += (UInt64)temp * temp;
 			}
 			return Math.Sqrt(sum/(double)1024);
 		}		

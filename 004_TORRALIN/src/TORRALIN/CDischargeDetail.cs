@@ -56,8 +56,8 @@ namespace TORRALIN
         /// <summary>
         /// Fetches the log in pages numbered j, each reply holding 20 records of 8 bytes: 20*8 =
         /// 160 bytes. The request asks for 167. The loop stops at the first record of type 0xFF or
-        /// 0xFE and returns true. If a page fails, the next page is tried anyway, so a page can be
-        /// skipped. The loop only ends once the 12000 cap is reached.
+        /// 0xFE and returns true. If a page fails, loading stops and false is returned. Otherwise
+        /// the loop ends once the 12000 cap is reached.
         /// </summary>
         public bool loadMonitor(UInt16 dischargeNumber, CPort port)
         {
@@ -94,6 +94,8 @@ namespace TORRALIN
 
                     }
                 }
+                else
+                    break;
                 j++;
             }
 

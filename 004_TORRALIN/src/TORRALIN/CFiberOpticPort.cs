@@ -274,6 +274,10 @@ namespace TORRALIN
                     }
                     ptrFront++;
                 } while (ptrFront < _rxIn);
+                if (ptrFront >= _rxIn)
+                {
+                    return false;
+                }
                 // data is after control header
                 _cmdOut = ptrFront + 7;
                 ptrFront += 5;

@@ -89,10 +89,10 @@ namespace TORRALIN
                 {
                     // SelectedRows[0] throws when no row is selected. The catch then leaves
                     // _bPortReady false, so the status shows "Not Ready".
-                    int i = this.dataGridViewAvaliableUXTM.SelectedRows[0].Index;
+                    DataRowView rowView = (DataRowView)this.dataGridViewAvaliableUXTM.SelectedRows[0].DataBoundItem;
                     _bPortReady = mParent.openPort("Network",
-                             (string)this.dataSetUXTMLocal.Tables[0].Rows[i]["IP"],
-                             (string)this.dataSetUXTMLocal.Tables[0].Rows[i]["PortNumber"]);
+                             (string)rowView["IP"],
+                             (string)rowView["PortNumber"]);
                 }
                 catch { }
             }
@@ -137,6 +137,10 @@ namespace TORRALIN
 
         private void buttonFindUXTM_Click(object sender, EventArgs e)
         {
+            if (this.backgroundWorker1.IsBusy)
+            {
+                return;
+            }
             this.dataSetUXTMLocal.Clear();
             this.dataGridViewAvaliableUXTM.Invalidate();
             this.toolStripStatusLabelConnectStatus.Text = "Searching monitor...";
@@ -272,7 +276,7 @@ namespace TORRALIN
         {
             uint port;
             byte j = 0;
-            this.dataSetUXTMLocal.Tables[0].Rows.Clear();
+            this.Invoke((MethodInvoker)delegate { this.dataSetUXTMLocal.Tables[0].Rows.Clear(); });
             
             
             for (uint i = 0; i < totalXPort; i++)
@@ -305,14 +309,14 @@ namespace TORRALIN
                     // two lines up.
                     dataRow["serialNumber"] = this.serialNumber;
                     dataRow["modelNumber"] = this.modelNumber;
-                    this.dataSetUXTMLocal.Tables[0].Rows.Add(dataRow);
+                    this.Invoke((MethodInvoker)delegate { this.dataSetUXTMLocal.Tables[0].Rows.Add(dataRow); });
                     j++;
                 }
             }
 
             // This overwrites LocalUXTMs.xml with the monitors just found. The Network tab reloads
             // the list from this file.
-            this.saveUXTMsLocal();
+            this.Invoke((MethodInvoker)this.saveUXTMsLocal);
         }
 
         
@@ -351,7 +355,7 @@ namespace TORRALIN
                 this._NcStream.Write(reply, 0, 7);
 
                 // Up to 500 read attempts. Each Read can wait up to the 5000 ms ReadTimeout, and
-                // read errors are swallowed so the loop keeps trying.
+                // a read error or timeout ends the attempts.
                 UInt32 count = 500;
                 UInt32 pointer = 0;
                 while ((!valid) && (count != 0))
@@ -368,7 +372,7 @@ namespace TORRALIN
                             pointer++;
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception) { break; }
                     // The frame is checked as 73 bytes: bytes 1 to 72 must sum to zero in the low
                     // 8 bits. Byte 0 is left out of the sum.
                     length = 74;

@@ -35,10 +35,10 @@ namespace TORRALIN
         DateTime PrintTime = DateTime.Now;
         private string _header;
         /// <summary>
-        /// Loaded when the helper is constructed, from the working directory rather than the
-        /// executable's folder.
+        /// Loaded when the helper is constructed, from the application's base folder rather than
+        /// the working directory.
         /// </summary>
-        iTextSharp.text.Image calnorixLogo = iTextSharp.text.Image.GetInstance(Environment.CurrentDirectory + "\\CalnorixStandard.jpg");
+        iTextSharp.text.Image calnorixLogo = iTextSharp.text.Image.GetInstance(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CalnorixStandard.jpg"));
 
         
         public string Header
@@ -249,7 +249,7 @@ namespace TORRALIN
                 try
                 {
                     // attempt to write a small text file to the directory
-                    string filename = "__TESTFILE__.txt";
+                    string filename = System.IO.Path.Combine(appPath, "__TESTFILE__.txt");
                     System.IO.TextWriter Tex = new System.IO.StreamWriter(filename, true);
                     Tex.WriteLine(filename);
                     Tex.Close();

@@ -386,7 +386,7 @@ namespace TORRALIN
 
         private void createLogo(Document doc)
         {
-            iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(Environment.CurrentDirectory + "\\CalnorixStandard.jpg");
+            iTextSharp.text.Image gif = iTextSharp.text.Image.GetInstance(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CalnorixStandard.jpg"));
             doc.Add(gif);
         }
 

@@ -264,7 +264,7 @@ namespace TORRALIN
 
         /// <summary>
         /// Fills the minor limits and their flags only while the monitor is answering. Otherwise it
-        /// does nothing, shows no message and leaves the controls as they were.
+        /// shows an error, ends the load wait and leaves the controls as they were.
         /// </summary>
         private void populateMinorConfigAndThreshold2Box()
         {
@@ -275,6 +275,11 @@ namespace TORRALIN
                 // Flags are applied after the thresholds, so the intertier enabling at the end of
                 // populateMinorAlarmConfig sees the new limits.
                 populateMinorAlarmConfig();
+            }
+            else
+            {
+                displayComErrorMessage("Alarm thresholds", "Monitor is not responding!");
+                doneWait4LoadMinorAlarmThreshold();
             }
         }
 
@@ -375,7 +380,7 @@ namespace TORRALIN
             // The minor apply sends the links from it1Enable to it8Enable, as the major apply does.
             populateMajorIntertierSetup();
 
-            // The minor load wait ends only on this path, after all values are in place.
+            // On this path the minor load wait ends after all values are in place.
             doneWait4LoadMinorAlarmThreshold();
         }
 

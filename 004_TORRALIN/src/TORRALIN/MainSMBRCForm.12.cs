@@ -398,9 +398,9 @@ namespace TORRALIN
                 TORRALIN.majorThreshold.enableChargerCableMeasurement = checkBoxChargerCableEnable.Checked;
                 TORRALIN.majorThreshold.enablePNGroundFaultMeasurement = checkBoxPNGroundFaultEnable.Checked;
 
-                // Parsed with the current culture. Invalid text throws here, after the digital
-                // input config and names have already been sent.
-                TORRALIN.majorThreshold.DischargeTrigger = Convert.ToSingle(textBoxmajorDischargeTrigger.Text);
+                // Parsed with the invariant culture after passing through globalString. Invalid
+                // text throws here, after the digital input config and names have already been sent.
+                TORRALIN.majorThreshold.DischargeTrigger = Convert.ToSingle(globalString(textBoxmajorDischargeTrigger.Text), System.Globalization.CultureInfo.InvariantCulture);
                 // One SIntertier is reused for every slot. String, Cell and High are all
                 // reassigned before each setIntertierSetup call.
                 SIntertier SIT = new SIntertier();

@@ -45,7 +45,15 @@ namespace TORRALIN
                         // "a.txt.old" gets no extension added.
                         if (!sfdSaveAs.FileName.Contains(".txt"))
                             sfdSaveAs.FileName = sfdSaveAs.FileName + ".txt";
-                        saveCellVoltage2File(sfdSaveAs.FileName);
+                        try
+                        {
+                            saveCellVoltage2File(sfdSaveAs.FileName);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message);
+                            return;
+                        }
                         startExcelFile(sfdSaveAs.FileName);
                     }
                 }
@@ -70,8 +78,7 @@ namespace TORRALIN
 
         /// <summary>
         /// Writes a one-line header followed by one voltage per cell, overwriting any existing
-        /// file. Any exception is swallowed, so the caller goes on to open the file whether or not
-        /// it was fully written.
+        /// file. Any exception is passed on to the caller, which shows it and opens no file.
         /// </summary>
         private void saveCellVoltage2File(string fileName)
         {
@@ -91,8 +98,6 @@ namespace TORRALIN
                 }
                 sw.Close();
             }
-            catch (Exception)
-            { }
             finally
             { }
         }
@@ -110,7 +115,15 @@ namespace TORRALIN
                     {
                         if (!sfdSaveAs.FileName.Contains(".txt"))
                             sfdSaveAs.FileName = sfdSaveAs.FileName + ".txt";
-                        saveCellResistance2File(sfdSaveAs.FileName);
+                        try
+                        {
+                            saveCellResistance2File(sfdSaveAs.FileName);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message);
+                            return;
+                        }
                         startExcelFile(sfdSaveAs.FileName);
                     }
                 }
@@ -145,8 +158,6 @@ namespace TORRALIN
                 }
                 sw.Close();
             }
-            catch (Exception)
-            { }
             finally
             { }
         }
@@ -164,7 +175,15 @@ namespace TORRALIN
                     {
                         if (!sfdSaveAs.FileName.Contains(".txt"))
                             sfdSaveAs.FileName = sfdSaveAs.FileName + ".txt";
-                        saveBaselineResistance2File(sfdSaveAs.FileName);
+                        try
+                        {
+                            saveBaselineResistance2File(sfdSaveAs.FileName);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message);
+                            return;
+                        }
                         startExcelFile(sfdSaveAs.FileName);
                     }
                 }
@@ -197,8 +216,6 @@ namespace TORRALIN
                 }
                 sw.Close();
             }
-            catch (Exception)
-            { }
             finally
             { }
         }
@@ -297,7 +314,15 @@ namespace TORRALIN
 
         private void buttonDischargeCorrelation_Click(object sender, EventArgs e)
         {
-            double Factor = Convert.ToDouble(textBoxDischargeActual.Text) / Convert.ToDouble(labelDischargeMeasuredValue.Text);
+            double DischargeActualValue, DischargeMeasureValue;
+            if (!double.TryParse(textBoxDischargeActual.Text, out DischargeActualValue) ||
+                !double.TryParse(labelDischargeMeasuredValue.Text, out DischargeMeasureValue) ||
+                DischargeMeasureValue == 0)
+            {
+                displayComErrorMessage("Error", "Invalid discharge current value!");
+                return;
+            }
+            double Factor = DischargeActualValue / DischargeMeasureValue;
             labelDischargeFactor.Text = "Discharge Current Factor: " + Factor.ToString("0.000");
             TORRALIN.setDischargeFactor2Monitor((UInt32)(Factor * 1000));
             System.Windows.Forms.MessageBox.Show("Discharge Current Correlation Factor is set to monitor.",
@@ -319,7 +344,15 @@ namespace TORRALIN
 
         private void buttonFloatCorrelation_Click(object sender, EventArgs e)
         {
-            double Factor = Convert.ToDouble(textBoxFloatActual.Text) / Convert.ToDouble(labelFloatMeasuredValue.Text);
+            double FloatActualValue, FloatMeasureValue;
+            if (!double.TryParse(textBoxFloatActual.Text, out FloatActualValue) ||
+                !double.TryParse(labelFloatMeasuredValue.Text, out FloatMeasureValue) ||
+                FloatMeasureValue == 0)
+            {
+                displayComErrorMessage("Error", "Invalid float current value!");
+                return;
+            }
+            double Factor = FloatActualValue / FloatMeasureValue;
             labelFloatFactor.Text = "Float Current Factor: " + Factor.ToString("0.000");
             TORRALIN.setFloatFactor2Monitor((UInt32)(Factor * 1000));
             System.Windows.Forms.MessageBox.Show("Float Current Correlation Factor is set to monitor.",
@@ -364,7 +397,13 @@ namespace TORRALIN
 
         private void buttonInternalRCorrelation_Click(object sender, EventArgs e)
         {
-            double Factor = Convert.ToDouble(textBoxInternalRCRT.Text) / Convert.ToDouble(textBoxInternalRMeasured.Text);
+            double InternalRMeasureValue = Convert.ToDouble(textBoxInternalRMeasured.Text);
+            if (InternalRMeasureValue == 0)
+            {
+                displayComErrorMessage("Error", "No measured internal resistance value!");
+                return;
+            }
+            double Factor = Convert.ToDouble(textBoxInternalRCRT.Text) / InternalRMeasureValue;
             labelInternalRFactor.Text = "Internal Resistance Factor: " + Factor.ToString("0.000");
             TORRALIN.setInternalRFactor2Monitor((UInt32)(Factor * 1000));
             System.Windows.Forms.MessageBox.Show("Internal Resistance Correlation Factor is Set to Monitor.",

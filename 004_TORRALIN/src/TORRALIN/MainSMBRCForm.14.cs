@@ -567,11 +567,13 @@ namespace TORRALIN
                 generateExcelFile4HistoryReading(fileName);
                 StopSplashScreen();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any exception ends the download without writing the file and shows no message.
+                // Any exception ends the download without writing the file and shows a message.
                 // The splash screen is still closed.
                 StopSplashScreen();
+                MessageBox.Show("The history data file was not created.\n\r\n\r" + ex.Message,
+                                "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

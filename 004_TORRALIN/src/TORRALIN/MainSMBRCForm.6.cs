@@ -55,6 +55,7 @@ namespace TORRALIN
             double v;
             uint c1 = 0;
             uint c2 = 0;
+            double allMax = 0, allMin = 100000;
 
             for (s = 0; s < totalString; s++)
             {
@@ -164,6 +165,10 @@ namespace TORRALIN
                     avg = 0;
                 }
 
+                if (Max > allMax)
+                    allMax = Max;
+                if (Min < allMin)
+                    allMin = Min;
                 // Min still at the sentinel means the string had no non-zero reading, so its
                 // summary shows zeros.
                 if (Min == 100000)
@@ -209,8 +214,10 @@ namespace TORRALIN
             MyPane.XAxis.Scale.TextLabels = xLabels;
             MyPane.XAxis.Type = AxisType.Text;
 
-            // After the loop, Max and Min hold only the last string's extremes. Widening them to
+            // Max and Min are set to the extremes across all strings. Widening them to
             // the thresholds puts both alarm lines inside the padded scale.
+            this.Max = allMax;
+            this.Min = (allMin == 100000) ? 0 : allMin;
             if (High > this.Max)
                 this.Max = High;
 
@@ -294,6 +301,7 @@ namespace TORRALIN
             double v;
             uint c1 = 0;
             uint c2 = 0;
+            double allMax = 0, allMin = 100000;
 
             for (s = 0; s < totalString; s++)
             {
@@ -388,6 +396,10 @@ namespace TORRALIN
                     avg = 0;
                 }
 
+                if (Max > allMax)
+                    allMax = Max;
+                if (Min < allMin)
+                    allMin = Min;
                 if (Min == 100000)
                 {
                     Max = Min = 0;
@@ -426,7 +438,9 @@ namespace TORRALIN
             MyPane.XAxis.Scale.TextLabels = xLabels;
             MyPane.XAxis.Type = AxisType.Text;
 
-            // The scale must cover every slot's threshold, not just one.
+            // The scale covers every string's readings and every slot's threshold.
+            this.Max = allMax;
+            this.Min = (allMin == 100000) ? 0 : allMin;
             for (int j = 0; j < c2; j++)
                 if (High[j] > this.Max)
                     this.Max = High[j];
@@ -857,7 +871,15 @@ namespace TORRALIN
                     {
                         fileDialog.FileName += ".txt";
                     }
-                    saveLoadTest2File(fileDialog.FileName);
+                    try
+                    {
+                        saveLoadTest2File(fileDialog.FileName);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                        return;
+                    }
                     startExcelFile(fileDialog.FileName);
                 }
             }
@@ -884,8 +906,7 @@ namespace TORRALIN
         /// </summary>
         private void saveLoadTest2File(string fileName)
         {
-            // Any exception ends the write here and is not passed on, so
-            // buttonLoadTestExport_Click still goes on to open the file.
+            // Any exception ends the write here and is passed on to the caller.
             try
             {
                 //Open the file
@@ -906,8 +927,6 @@ namespace TORRALIN
                 }
                 fileOut.Close();
             }
-            catch (Exception)
-            { }
             finally
             { }
         }

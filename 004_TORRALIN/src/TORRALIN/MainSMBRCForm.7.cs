@@ -81,10 +81,12 @@ namespace TORRALIN
             if (TORRALIN.bComOK) {
                 labelGainCalRawCounts1.Text = TORRALIN.gainCalibration.GainRawCounts1.ToString();
                 labelGainCalRawCounts2.Text = TORRALIN.gainCalibration.GainRawCounts2.ToString();
-                // Convert.ToSingle throws a FormatException when the box does not hold a number.
-                float xVal1 = Convert.ToSingle(textBoxGainCalInput1.Text);
+                // When either box does not hold a number, both signals are taken as zero and the
+                // check below refuses them.
+                float xVal1, xVal2;
+                if (!float.TryParse(textBoxGainCalInput1.Text, out xVal1) || !float.TryParse(textBoxGainCalInput2.Text, out xVal2))
+                    xVal1 = xVal2 = 0;
                 float yVal1 = TORRALIN.gainCalibration.GainRawCounts1;
-                float xVal2 = Convert.ToSingle(textBoxGainCalInput2.Text);
                 float yVal2 = TORRALIN.gainCalibration.GainRawCounts2;
                 // Both differences must be nonzero, because one is the divisor of the constant and
                 // the other is the divisor of the offset. Otherwise both values are written as
@@ -466,6 +468,7 @@ namespace TORRALIN
             uiUpdate[35] = ackENPBarCodeSet;
 
             uiUpdate[36] = uiReserved;
+            uiUpdate[37] = uiReserved;
             uiUpdate[38] = uiReserved;
             uiUpdate[39] = uiReserved;
             uiUpdate[40] = uiReserved;

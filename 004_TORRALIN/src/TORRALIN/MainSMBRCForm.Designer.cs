@@ -147,7 +147,8 @@ namespace TORRALIN
 
         private void buttonDiagPNGFTest_Click(object sender, EventArgs e)
         {
-            UInt32 ov = Convert.ToUInt32(textBoxGFOv.Text);
+            UInt32 ov;
+            if (!UInt32.TryParse(textBoxGFOv.Text, out ov)) return;
             TORRALIN.getPNGroundFaultDiagnostic(ov);
         }
 
@@ -340,7 +341,7 @@ namespace TORRALIN
 		    char[] delimiterChars = { ':' };
 		    string[] str = s.Split(delimiterChars);
 		    string sy = str[str.Length - 1];
-		    return sy.Substring(1);
+		    return sy.Length > 0 ? sy.Substring(1) : sy;
 		}//get the text after the last colon, to input in report
 		
 		//called after choosing the file in buttonLoadReport_Click
@@ -359,6 +360,7 @@ namespace TORRALIN
             
             char[] delimiterChars = { '\n' };
             String[] strArray = str.Split(delimiterChars);
+            if (strArray.Length < 31) return;
             textBoxReportCustomer.Text= getStringAfterSemiColon(strArray[3]);
 			textBoxReportLocation.Text= getStringAfterSemiColon(strArray[4]);
 			textBoxReportBattery.Text= getStringAfterSemiColon(strArray[5]);

@@ -115,9 +115,10 @@ namespace UXCT60
                                         return false;
                                     }
                                     curPage = getAt91Sam256PageNumber(curAddress);
+                                    Array.Clear(curPageArray, 0, curPageArray.Length);
                                 }
-                                // curPageArray is not cleared between pages, so bytes a page does
-                                // not write keep values from an earlier page.
+                                // curPageArray is cleared between pages, so bytes a page does
+                                // not write stay zero.
                                 curPageArray[curAddress & 0xFF] = LineData.Data[j];
                                 curAddress++;
                             }

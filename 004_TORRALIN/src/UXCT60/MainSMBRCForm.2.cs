@@ -267,6 +267,12 @@ namespace UXCT60
 
 		private void buttonSendConfig_Click(object sender, EventArgs e)
 		{
+			byte rs485Address;
+			if ( !Byte.TryParse( textBoxRs485Address.Text, out rs485Address ) )
+			{
+				MessageBox.Show( "RS485 address must be a number from 0 to 255.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error );
+				return;
+			}
 			CDateTime t = new CDateTime();
 
 			t.Second = (byte)DateTime.Now.Second;
@@ -288,7 +294,7 @@ namespace UXCT60
 			TORRALIN.configuration.installDateTime = uwTemp;
 
 			TORRALIN.configuration.rs485Protocol = (byte)comboBoxRs485Protocol.SelectedIndex;
-			TORRALIN.configuration.rs485Address = Convert.ToByte( textBoxRs485Address.Text );
+			TORRALIN.configuration.rs485Address = rs485Address;
 			
 			// The unit flag is changed before the send. Later box conversions and alarm titles
 			// follow the new unit.

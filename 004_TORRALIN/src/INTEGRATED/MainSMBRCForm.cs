@@ -749,7 +749,8 @@ namespace INTEGRATED
             // Single Channel
 
             float TemperatureLimit = TORRALIN.alarmSetup.getTemperature().High / 10f;
-            // Thresholds arrive in tenths of a degree Celsius; dividing by 10 turns 450 into 45.0.
+            // Thresholds arrive in hundredths of a degree Celsius; divided by 10 they are in the
+            // tenths that DrawCellReadingBargraph expects, so the Fahrenheit offset below is 320.
             float TemperatureLimitLow = TORRALIN.alarmSetup.getTemperature().Low / 10f;
 
 

@@ -731,15 +731,15 @@ namespace UXCT60
                 initLoading = false;
             }
 
-            // The monitor returns thresholds in tenths of a degree, so a raw 450 becomes 45.0.
+            // The monitor returns thresholds in hundredths of a degree. Divided by 10 they are in
+            // tenths, as DrawCellReadingBargraph expects, so a raw 4500 becomes 450.
             float Temperature_HighThreshold = TORRALIN.alarmSetup.getTemperature().High / 10.0f;
             float Temperature_LowThreshold =  TORRALIN.alarmSetup.getTemperature().Low / 10.0f;
             if (TORRALIN.configuration.bTemperatureUnitF)
             {
-                // The thresholds come in tenths of a degree and have already been divided by 10.
-                // The factor 90/50 is the same as 9/5. However, the offset is 320, not 32. For
-                // example, a 40.0 C threshold gives 40*1.8+320 = 392 on the Fahrenheit graph,
-                // while the cell readings below use +32.
+                // The thresholds are in tenths of a degree here, so the factor 90/50 (9/5) comes
+                // with an offset of 320 tenths, the 32 degrees the cell readings below add. For
+                // example, 40.0 C (400) gives 400*1.8+320 = 1040, drawn as 104.0 F.
                 Temperature_HighThreshold = Temperature_HighThreshold * 90 / 50 + 320;
                 Temperature_LowThreshold = Temperature_LowThreshold * 90 / 50 + 320;
             }

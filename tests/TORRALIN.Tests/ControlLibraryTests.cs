@@ -38,6 +38,24 @@ namespace TORRALIN.Tests
             Assert.True(row.isValueOverflow);
             Ui.Type(row, "textBoxThreshold", "7");
             Assert.False(row.isValueOverflow);
+
+            // While the box has the focus, 15 can be typed digit by digit; on leaving, an out-of-range value becomes the minimum.
+            using (var form = new Form())
+            {
+                form.Controls.Add(row);
+                form.Show();
+                var box = Ui.Find<TextBox>(row, "textBoxThreshold");
+                box.Focus();
+                Rig.Pump(100);
+                box.Text = "1";
+                Assert.Equal("1", box.Text);
+                box.Text = "15";
+                Ui.Leave(box);
+                Assert.Equal(15f, row.alarmThreshold);
+                box.Text = "1";
+                Ui.Leave(box);
+                Assert.Equal(2f, row.alarmThreshold);
+            }
         }
 
         [Fact]

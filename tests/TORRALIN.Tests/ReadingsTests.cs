@@ -65,6 +65,20 @@ namespace TORRALIN.Tests
         }
 
         [Fact]
+        public void ThreeStringsOfThreeCellsAreAllDrawnWithinTheScale()
+        {
+            using (var rig = new Rig("model = UXTM", "config = 35, 1, 0x0A0C0E, 30, 0, 0x0B, 0",
+                "cell_voltages = 2.9, 2.2, 2.2, 2.1, 2.2, 2.2, 2.1, 2.2, 2.2"))
+            {
+                Tab(rig, "TabVoltage");
+                Rig.WaitFor(() => rig.Get<ZedGraphControl>("CellVoltageGraph").GraphPane.CurveList.Count > 0);
+                Assert.Equal(new[] { 2.9, 2.2, 2.2, 0, 2.1, 2.2, 2.2, 0, 2.1, 2.2, 2.2 }, Bars(rig, "CellVoltageGraph", 11));
+                // The first string's 2.9 V lies above the last string's readings and the 2.4 V threshold.
+                Assert.True(rig.Get<ZedGraphControl>("CellVoltageGraph").GraphPane.YAxis.Scale.Max > 2.9);
+            }
+        }
+
+        [Fact]
         public void TemperatureTabDrawsFahrenheitOrCelsiusPerConfiguration()
         {
             foreach (var unit in new[] { "0x03", "0x02" })

@@ -160,6 +160,11 @@ namespace TORRALIN.Tests
                 Assert.Equal(new[] { "Discharge Current Correlation Factor is set to monitor.", "Float Current Correlation Factor is set to monitor.",
                     "Ripple Current Correlation Factor is set to monitor.", "Internal Resistance Correlation Factor is Set to Monitor.",
                     "Intercell Reference Number is Set to Monitor." }, rig.Messages);
+
+                // With no measured value there is nothing to correlate: no factor is sent.
+                rig.Get<TextBox>("textBoxInternalRMeasured").Text = "0";
+                Click(rig, "buttonInternalRCorrelation");
+                Assert.Equal(5, rig.Sent(0x14).Count);
             }
         }
 

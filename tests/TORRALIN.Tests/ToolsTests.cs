@@ -55,6 +55,7 @@ namespace TORRALIN.Tests
                 Assert.Equal(Bytes(1, 16), pages[0].Skip(4).Take(16));
                 Assert.Equal(Bytes(0x41, 8), pages[0].Skip(4 + 0xF8));
                 Assert.Equal(Bytes(0x49, 8), pages[1].Skip(4).Take(8));
+                Assert.All(pages[1].Skip(4 + 8), b => Assert.Equal(0, b));   // nothing of page 32 is left in page 33
                 Assert.Equal(100, rig.Get<ProgressBar>("FirmwareUpgradeStatusProgressBar").Value);
                 Assert.True(rig.Get<Button>("UpgradeButton").Enabled);
             }

@@ -3,7 +3,7 @@
 // stand-in, stubs/FTD2XX_NET, which connects to the FTDI port here and sends the device description as one line),
 // and the ELSi ("ELSir", 7E-framed link) including the Modbus pass-through (cmd 0x32) of the UXIM_E.
 // Every reply is computed from a readings file (see readings.ini for the keys) plus what SET commands stored.
-// Layouts follow the program's own parsers and its command table (004_TORRALIN/src/TORRALIN/TORRALIN.cs).
+// Layouts follow the program's own parsers and its command table (TORRALIN/src/TORRALIN/TORRALIN.cs).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -5,7 +5,7 @@ using ZedGraph;
 
 namespace TORRALIN.Tests
 {
-    /// <summary>M5-M10, M15, M16: realtime readings, resistance graphs, current alarms, resistance test.</summary>
+    /// <summary>Realtime readings, resistance graphs, current alarms, resistance test.</summary>
     public class ReadingsTests
     {
         static double[] Bars(Rig rig, string graph, int n)

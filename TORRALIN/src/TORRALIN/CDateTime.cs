@@ -9,8 +9,6 @@ namespace TORRALIN
     /// </summary>
     public class CDateTime
     {
-        //ESE-2276 - clean comparing to UXTM_PC repo: bunch of useless functions are removed.
-        //ESE-2276 - clean comparing to UXTM_PC repo: uselesss fields are removed.
         private byte _Year;
         private byte _Month;
         private byte _Day;

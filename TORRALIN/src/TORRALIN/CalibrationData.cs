@@ -8,9 +8,6 @@ namespace TORRALIN
     /// </summary>
     class CalibrationData
     {
-        //ESE-3127
-        //ESE-2276 - clean comparing to UXTM_PC repo: bunch of useless functions are removed.
-        //ESE-2276 - clean comparing to UXTM_PC repo: uselesss fields are removed.
         private SCalibration Cell;
         private SCalibration Intercell;
         private SCalibration StringCurrent;

@@ -12,7 +12,6 @@ namespace TORRALIN
     /// </summary>
     class TorraLin
     {
-        //ESE-3746 adding public property portConnectionError
         public bool portConnectionError { get { return port.portConnectionError; } }
         public UInt32 monitorRunningModuleInformation { get { return port.monitorRunningModuleInformation; } }
         private bool _bComOK = false;
@@ -119,7 +118,7 @@ namespace TORRALIN
         /// </summary>
         public void DownloadConfiguration()
         {
-            //ESE-4706 modify to make sure this call synchronize
+            // This call is synchronous.
             _bComOK = configuration.loadMonitor(firmwareVersion, port);
         }
 
@@ -162,7 +161,6 @@ namespace TORRALIN
         }
         public void SetMinorThresholds() { command.Add(ECommand.SET_MINOR_THRESHOLDS); }
 
-        //ESE-2276 //ESE-3127
         public bool DownloadThreshold()
         {
             majorThreshold.getConfigFromMonitor(port);
@@ -203,7 +201,6 @@ namespace TORRALIN
 
         // ESERT-720 bug: major/minor alarm threshold
         // add new command to resolve this issue
-        //ESE-2276 //ESE-3127
         public void GetMajorMinorConfig()
         {
             command.Add(ECommand.GET_MAJOR_MINOR_ALARM_CONFIG);
@@ -367,7 +364,6 @@ namespace TORRALIN
                 command.Add(ECommand.GET_PN_GROUND_FAULT);
             }
         }
-        //ESE-2276 //ESE-3127
         private void CmdGetScanReading(SCommand C)
         {
             // The hardware type enum is sent as its raw byte value, so its numeric values must
@@ -553,7 +549,6 @@ namespace TORRALIN
         public void SetSiteInformation(byte TotalString) { command.Add(ECommand.SET_SITE_INFORMATION, TotalString); }
         public void GetRemotePassword() { command.Add(ECommand.GET_REMOTE_PASSWORD); }
         public void SetRemotePassword() { command.Add(ECommand.SET_REMOTE_PASSWORD); }
-        //ESE-2276 //ESE-3127
         private void CmdGetSiteInformation(SCommand C)
         {
             _bComOK = siteInformation.loadMonitor(C.Para1, port);
@@ -580,7 +575,6 @@ namespace TORRALIN
         {
             command.Add(ECommand.HARDWARE_CONTROL, (byte)(int)Function);
         }
-        //ESE-2276 //ESE-3127
         private void CmdStartHardwareControl(SCommand C)
         {
             // Wire frame is 0x0C then the function code; the cast in HardwareControl keeps only
@@ -618,7 +612,7 @@ namespace TORRALIN
 
         public void getGroundFault()
         {
-            // ESE-2020 Cleaning up, no used.
+            // Not used.
         }
         private void CmdGetGroundFault(SCommand C)
         {
@@ -637,7 +631,6 @@ namespace TORRALIN
         #region if you add a command function, don't forget to add its pointer into the commandTable in function InitCommandDelegate
 
         /// <summary>
-        /// ESE-2276 //ESE-3127
         /// TORRALIN.commandTable[48] = TORRALIN.CmdSetDigitalInputName;
         /// TORRALIN.commandTable[46] = TORRALIN.CmdGetBaseline;
         /// TORRALIN.commandTable[20] = TORRALIN.CmdGetHardwareStatus;
@@ -786,7 +779,6 @@ namespace TORRALIN
         public void getPNGroundFaultDiagnostic(UInt32 Ov) { command.Add(ECommand.START_PN_GF_TEST, Ov); }
         private void CmdGetPNGroundFaultDiagnostic(SCommand C)
         {
-            // ESE-2276 //ESE-3127
             Diagnostic.startPNGroundFaultTest(port, C.para4);
         }
         public void setDiagLight(byte Light, byte Color) { command.Add(ECommand.DIAG_LIGHT, Light, Color); }
@@ -881,7 +873,6 @@ namespace TORRALIN
         public CBaseline Baseline = new CBaseline();
         private void CmdGetBaseline(SCommand C)
         {
-            //ESE-2276 //ESE-3127
             _bComOK = Baseline.loadMonitor(firmwareVersion, port);
         }
         #endregion
@@ -904,7 +895,6 @@ namespace TORRALIN
         }
         private void CmdGetCorrelation(SCommand C)
         {
-            //ESE-2276 //ESE-3127
             _bComOK = Correlation.loadMonitor(port);
         }
         #endregion

@@ -29,14 +29,14 @@ namespace INTEGRATED
             }
         }
 
-        UInt16  _currentAlatmIndex=0;
+        UInt16  _currentAlarmIndex=0;
 
         //Declare variables
         public UInt16 totalAlarm
         {
             get
             {
-                return _currentAlatmIndex;
+                return _currentAlarmIndex;
             }
         }
 
@@ -70,7 +70,7 @@ namespace INTEGRATED
             bool res = false;
             bool ret = true;
 
-            _currentAlatmIndex = 0;
+            _currentAlarmIndex = 0;
             
             port.setTxHeader((byte)UARTAddressMap.ADDRESS_VELLEDEX_GET_ALARM_PAYLOAD);
             // Record layout is ID, string, cell (16-bit), type, start time and end time (32-bit
@@ -100,19 +100,19 @@ namespace INTEGRATED
                     if (type <= 5)  // 0-5 valid
                     {
 
-                        _Record[_currentAlatmIndex].alarmID =type;
+                        _Record[_currentAlarmIndex].alarmID =type;
 
-                        _Record[_currentAlatmIndex].stringID =port.getCmdUInt8();      
-                        _Record[_currentAlatmIndex].cellID =port.getCmdUInt16();        
-                        _Record[_currentAlatmIndex].alarmType =port.getCmdUInt8();       
-                        _Record[_currentAlatmIndex].startTime =port.getCmdUInt32();      
-                        _Record[_currentAlatmIndex].endTime =port.getCmdUInt32();        
+                        _Record[_currentAlarmIndex].stringID =port.getCmdUInt8();      
+                        _Record[_currentAlarmIndex].cellID =port.getCmdUInt16();        
+                        _Record[_currentAlarmIndex].alarmType =port.getCmdUInt8();       
+                        _Record[_currentAlarmIndex].startTime =port.getCmdUInt32();      
+                        _Record[_currentAlarmIndex].endTime =port.getCmdUInt32();        
 
-                        _currentAlatmIndex++;
+                        _currentAlarmIndex++;
                     }
 
                     // Stops at 1024 records so the index never runs past the array.
-                    if ((type == 255) || _currentAlatmIndex >= 1024)
+                    if ((type == 255) || _currentAlarmIndex >= 1024)
                         bValue = false;
                     else
                     {
@@ -140,7 +140,7 @@ namespace INTEGRATED
             int[] error;
             byte i = 0;
 
-            _currentAlatmIndex = 0;
+            _currentAlarmIndex = 0;
             ret = mParent.loadModbusData(mParent.port, BeltarixV2Modbus.AlarmRecord, out name, out data, out error);
             if (ret == true)
             {
@@ -157,14 +157,14 @@ namespace INTEGRATED
                         if (year == DateTime.Now.Year || year == (DateTime.Now.Year - 1))
                         {
                             
-                            _Record[_currentAlatmIndex].alarmID = (UInt16)error[i * 6];
-                            _Record[_currentAlatmIndex].stringID = (byte)error[i * 6 + 2];
-                            _Record[_currentAlatmIndex].cellID = (UInt16)error[i * 6 + 3];
-                            _Record[_currentAlatmIndex].alarmType = (byte)error[i * 6 + 1];
-                            _Record[_currentAlatmIndex].startTime = (UInt32)error[i * 6 + 5];
-                            _Record[_currentAlatmIndex].endTime = (UInt32)error[i * 6 + 5];
+                            _Record[_currentAlarmIndex].alarmID = (UInt16)error[i * 6];
+                            _Record[_currentAlarmIndex].stringID = (byte)error[i * 6 + 2];
+                            _Record[_currentAlarmIndex].cellID = (UInt16)error[i * 6 + 3];
+                            _Record[_currentAlarmIndex].alarmType = (byte)error[i * 6 + 1];
+                            _Record[_currentAlarmIndex].startTime = (UInt32)error[i * 6 + 5];
+                            _Record[_currentAlarmIndex].endTime = (UInt32)error[i * 6 + 5];
   
-                            _currentAlatmIndex++;
+                            _currentAlarmIndex++;
                         }
                     }
                 }

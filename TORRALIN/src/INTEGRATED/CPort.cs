@@ -16,8 +16,8 @@ namespace INTEGRATED
 
         public enum ERxState { RX_BOUNDARY, RX_DATA, RX_CHECK_SUM };
 
-        public const Byte BOUNDRARY_BYTE = 0x7E;
-        public const Byte C_BOUNDRARY_BYTE = 0x81;
+        public const Byte BOUNDARY_BYTE = 0x7E;
+        public const Byte C_BOUNDARY_BYTE = 0x81;
         public const Byte ESCAPE_BYTE = 0x7d;
         public const Byte C_ESCAPE_BYTE = 0x82;
         public const Byte ADD_ON_BYTE = 0x07;        
@@ -160,14 +160,14 @@ namespace INTEGRATED
         public void setTxUInt8(byte Data)
         {
             // Boundary  Check
-            if (Data == BOUNDRARY_BYTE)
+            if (Data == BOUNDARY_BYTE)
             {
                 // Each escape pair is added to the checksum as sent on the wire, not as the
                 // original byte.
                 TxBuffer[_txIn++] = ESCAPE_BYTE;
                 _checkSum += ESCAPE_BYTE;
-                TxBuffer[_txIn++] = C_BOUNDRARY_BYTE;
-                _checkSum += C_BOUNDRARY_BYTE;
+                TxBuffer[_txIn++] = C_BOUNDARY_BYTE;
+                _checkSum += C_BOUNDARY_BYTE;
             }
             // Escape Byte
             else if (Data == ESCAPE_BYTE)
@@ -203,7 +203,7 @@ namespace INTEGRATED
             // Resetting _txIn and the checksum here starts a new frame; every command has to begin
             // with this call.
             _txIn = 0;
-            TxBuffer[_txIn++] = BOUNDRARY_BYTE;
+            TxBuffer[_txIn++] = BOUNDARY_BYTE;
             _checkSum = 0;
             // The next three bytes are the fixed 0x01 0x00 prefix and then the command byte.
             setTxUInt8(0x01);
@@ -219,14 +219,14 @@ namespace INTEGRATED
             _checkSum++;
             switch (_checkSum)
             {
-                case BOUNDRARY_BYTE:
+                case BOUNDARY_BYTE:
                     // A checksum equal to 0x7E or 0x7D cannot go out as is, so an escape pair,
                     // ADD_ON_BYTE and a corrected byte are sent, with the corrected byte keeping
                     // the frame sum at zero.
                     TxBuffer[_txIn++] = ESCAPE_BYTE;
-                    TxBuffer[_txIn++] = C_BOUNDRARY_BYTE;
+                    TxBuffer[_txIn++] = C_BOUNDARY_BYTE;
                     TxBuffer[_txIn++] = ADD_ON_BYTE;
-                    TxBuffer[_txIn++] = (byte)(_checkSum - ESCAPE_BYTE - C_BOUNDRARY_BYTE - ADD_ON_BYTE);
+                    TxBuffer[_txIn++] = (byte)(_checkSum - ESCAPE_BYTE - C_BOUNDARY_BYTE - ADD_ON_BYTE);
                     break;
                 case ESCAPE_BYTE:
                     TxBuffer[_txIn++] = ESCAPE_BYTE;
@@ -238,7 +238,7 @@ namespace INTEGRATED
                     TxBuffer[_txIn++] = _checkSum;
                     break;
             }
-            TxBuffer[_txIn++] = BOUNDRARY_BYTE;
+            TxBuffer[_txIn++] = BOUNDARY_BYTE;
         }
         public Boolean bSensorDiscovery
         {
@@ -304,7 +304,7 @@ namespace INTEGRATED
                             // A frame is only accepted once a read comes back empty, so the
                             // closing 0x7E is not taken for the last byte of a read still in
                             // progress.
-                            if ((bufferCounter > 3) && (Rxbuffer[bufferCounter - 1] == BOUNDRARY_BYTE))
+                            if ((bufferCounter > 3) && (Rxbuffer[bufferCounter - 1] == BOUNDARY_BYTE))
                             {
                                 _rxIn = bufferCounter - 1;
                                 _dataReady = true;
@@ -366,9 +366,9 @@ namespace INTEGRATED
                 {
                     i++;
                     ii = Rxbuffer[i];
-                    if (ii == C_BOUNDRARY_BYTE)
+                    if (ii == C_BOUNDARY_BYTE)
                     {
-                        ii = BOUNDRARY_BYTE;
+                        ii = BOUNDARY_BYTE;
                     }
                     else if (ii == C_ESCAPE_BYTE)
                     {

@@ -6,13 +6,13 @@ namespace INTEGRATED
 {
     public partial class MainSMBRCForm : Form
     {
-        private void getSingleAlarmThreshold(AlarnThreshold.AlarmThreshold aa, CAlarmThreshold at, bool highLow, bool deltaBalue)
+        private void getSingleAlarmThreshold(AlarnThreshold.AlarmThreshold aa, CAlarmThreshold at, bool highLow, bool deltaValue)
         {
             if (highLow)
             {
                 at.highAlarmEnable = aa.alarmEnable;
                 at.highAlarmLatch = aa.alarmLatch;
-                if (!deltaBalue)
+                if (!deltaValue)
                     at.High = getTemperatureValueFromBox(aa.alarmThreshold);
                 else
                     at.High = getTemperatureDeltaValueFromBox(aa.alarmThreshold);
@@ -21,7 +21,7 @@ namespace INTEGRATED
             {
                 at.lowAlarmEnable = aa.alarmEnable;
                 at.lowAlarmLatch = aa.alarmLatch;
-                if (!deltaBalue)
+                if (!deltaValue)
                     at.Low = getTemperatureValueFromBox(aa.alarmThreshold);
                 else
                     at.Low = getTemperatureDeltaValueFromBox(aa.alarmThreshold);
@@ -84,13 +84,13 @@ namespace INTEGRATED
             TORRALIN.alarmSetup.setSensorCriticalAlarm(at);
         }
 
-        private void populateSingleAlarmThreshold(AlarnThreshold.AlarmThreshold aa, CAlarmThreshold at, bool highLow, bool deltaBalue)
+        private void populateSingleAlarmThreshold(AlarnThreshold.AlarmThreshold aa, CAlarmThreshold at, bool highLow, bool deltaValue)
         {
             if (highLow)
             {
                 aa.alarmEnable = at.highAlarmEnable;
                 aa.alarmLatch = at.highAlarmLatch;
-                if (!deltaBalue)
+                if (!deltaValue)
                     aa.alarmThreshold = setTemperatureValue2Box(at.High);
                 else
                     aa.alarmThreshold = setTemperatureDeltaValue2Box(at.High);
@@ -99,7 +99,7 @@ namespace INTEGRATED
             {
                 aa.alarmEnable = at.lowAlarmEnable;
                 aa.alarmLatch = at.lowAlarmLatch;
-                if (!deltaBalue)
+                if (!deltaValue)
                     aa.alarmThreshold = setTemperatureValue2Box(at.Low);
                 else
                     aa.alarmThreshold = setTemperatureDeltaValue2Box(at.Low);

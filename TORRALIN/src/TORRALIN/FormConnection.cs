@@ -321,14 +321,14 @@ namespace TORRALIN
 
         
 
-        bool searchUXTM(string IP,string PortNUmber)
+        bool searchUXTM(string IP,string portNumber)
         {            
             bool status = false;
             var client = new System.Net.Sockets.TcpClient();
 
             try
             {
-                client.Connect(IP, Int32.Parse(PortNUmber));
+                client.Connect(IP, Int32.Parse(portNumber));
 
                 this._NcStream = client.GetStream();
 
@@ -349,7 +349,7 @@ namespace TORRALIN
                 int sum;
 
                 byte[] reply = { 0xdb, 0x00, 0x02, 0xFF, 0x17, 0xe8, 0xde };
-                byte[] respoonse = new byte[200];
+                byte[] response = new byte[200];
                 byte[] dataRead = new byte[200];
 
                 this._NcStream.Write(reply, 0, 7);
@@ -366,9 +366,9 @@ namespace TORRALIN
 
                         // Bytes are appended after earlier reads. Anything beyond the 200-byte
                         // buffer is dropped.
-                        for (i = 0; i < dataLength && pointer < respoonse.Length; i++)
+                        for (i = 0; i < dataLength && pointer < response.Length; i++)
                         {
-                            respoonse[pointer] = dataRead[i];
+                            response[pointer] = dataRead[i];
                             pointer++;
                         }
                     }
@@ -380,13 +380,13 @@ namespace TORRALIN
                     {
                         // Checking starts only once the last byte read is 0xDE, so a frame split
                         // over several reads is only checked after its end has arrived.
-                        if (respoonse[pointer - 1] == 0xDE)
+                        if (response[pointer - 1] == 0xDE)
                         {
                             length--;
                             sum = 0;
                             for (int j = 1; j < length; j++)
                             {
-                                sum += respoonse[j];
+                                sum += response[j];
                             }
                             sum &= 0xFF;
                             if (sum == 0)
@@ -398,11 +398,11 @@ namespace TORRALIN
                                 // number from bytes 30 to 54, one char per byte.
                                 for (i = 0; i < 25; i++)
                                 {
-                                    this.serialNumber += ((char)respoonse[5 + i]).ToString();
+                                    this.serialNumber += ((char)response[5 + i]).ToString();
                                 }
                                 for (i = 0; i < 25; i++)
                                 {
-                                    this.modelNumber += ((char)respoonse[30 + i]).ToString();
+                                    this.modelNumber += ((char)response[30 + i]).ToString();
                                 }
                                 valid = true;
                             }

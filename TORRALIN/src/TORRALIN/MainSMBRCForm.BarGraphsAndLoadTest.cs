@@ -853,7 +853,7 @@ namespace TORRALIN
             buttonLoadTest.Enabled = false;
             buttonLoadTestExport.Enabled = false;
             Application.UseWaitCursor = true;
-            TORRALIN.getLoadtest((byte)comboBoxLTLoadStep.SelectedIndex, (byte)comboBoxLTCellChannal.SelectedIndex);
+            TORRALIN.getLoadTest((byte)comboBoxLTLoadStep.SelectedIndex, (byte)comboBoxLTCellChannal.SelectedIndex);
         }
 
         private void buttonLoadTestExport_Click(object sender, EventArgs e)

@@ -25,7 +25,7 @@ namespace TORRALIN
             setButtonMouseDownImage(buttonUpdateCalibration);
         }
 
-        private void buttonGainClibration_Click(object sender, EventArgs e) {
+        private void buttonGainCalibration_Click(object sender, EventArgs e) {
             buttonGetGainInputRawCounts1.Enabled = false;
             buttonGetGainInputRawCounts2.Enabled = false;
             Application.UseWaitCursor = true;
@@ -320,7 +320,7 @@ namespace TORRALIN
             displayComInformation("Site information", "Site information has been sent to monitor.");
         }
 
-        private void PopulateRemotepassword() {
+        private void PopulateRemotePassword() {
             if (TORRALIN.bComOK)
                 textBoxRemotePassword.Text = TORRALIN.siteInformation.RemotePassword;
             else
@@ -420,7 +420,7 @@ namespace TORRALIN
         /**
          * initilize the uiUpdate array.
          * */
-        private void InItuiUpdateDelegate() {
+        private void InitUiUpdateDelegate() {
 
             // The array position is the command value minus one, so each entry must stay at its
             // slot when commands are added or reordered. uiReserved fills slots whose replies need
@@ -459,7 +459,7 @@ namespace TORRALIN
             uiUpdate[26] = PopulateGainCalibrationRawCounts;
             uiUpdate[27] = PopulateSiteInformation;
             uiUpdate[28] = ackSiteInformationSet;
-            uiUpdate[29] = PopulateRemotepassword;
+            uiUpdate[29] = PopulateRemotePassword;
             uiUpdate[30] = ackRemotePasswordSet;
             uiUpdate[31] = PopulateNetworkSetup;
             uiUpdate[32] = ackNetworkSet;
@@ -554,7 +554,7 @@ namespace TORRALIN
                 if (checkScanStopFirstTime) {
                     checkScanStopFirstTime = false;
                     if (hs.MaintenanceMode)
-                        displayMaintenenceMode();
+                        displayMaintenanceMode();
                     else {
                         displayMonitorMode();
                         if (!hs.MonitorMode)

@@ -163,7 +163,7 @@ namespace TORRALIN
         public MainSMBRCForm()
         {
             InitializeComponent();
-            InItuiUpdateDelegate();
+            InitUiUpdateDelegate();
             // Designer pages are cleared here. Nodes add back only the page they show.
             TabControlMain.TabPages.Clear();
             ComboBoxRawCountsParameter.SelectedIndex = 0;
@@ -486,7 +486,7 @@ namespace TORRALIN
 
 
 
-        private void displayMaintenenceMode()
+        private void displayMaintenanceMode()
         {
             btnMode.Text = "Switch to Monitor Mode";
             btnMode.Image = Resources.MonitorMode;
@@ -503,10 +503,10 @@ namespace TORRALIN
             // Pending commands are cleared so the mode change is not queued behind them.
             TORRALIN.clearCommand();
             // The mode is read back from the button text, which must match the strings in
-            // displayMonitorMode and displayMaintenenceMode.
+            // displayMonitorMode and displayMaintenanceMode.
             if (btnMode.Text == "Switch to Maintenance Mode")
             {
-                displayMaintenenceMode();
+                displayMaintenanceMode();
                 TORRALIN.HardwareControl(EHardwareControlFunction.SET_HARDWARE_MAINTENANCE_MODE);
                 // Entering maintenance mode resets the alarm display, and returning to monitor
                 // mode starts the scan again.

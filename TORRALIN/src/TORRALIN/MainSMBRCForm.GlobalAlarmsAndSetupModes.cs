@@ -296,7 +296,7 @@ namespace TORRALIN
             labelTemperatureUnit.Visible = true;
         }
 
-        private void disableTemperatureUintUI()
+        private void disableTemperatureUnitUI()
         {
             radioButtonTempF.Enabled = false;
             radioButtonTempC.Enabled = false;
@@ -570,7 +570,7 @@ namespace TORRALIN
         /// <summary>
         /// The channel and load lists are only rebuilt when the tab is first added. While the tab
         /// is present, a later call does nothing and keeps the lists of the earlier model until
-        /// disableLoadtest removes the tab.
+        /// disableLoadTest removes the tab.
         /// </summary>
         private void enableLoadTest()
         {
@@ -621,7 +621,7 @@ namespace TORRALIN
         /// Leaves the channel and load lists as they are, so they are rebuilt only the next time
         /// the tab is added.
         /// </summary>
-        private void disableLoadtest()
+        private void disableLoadTest()
         {
             if (TabControlTools.TabPages.Contains(TabToolLoadTest))
             {

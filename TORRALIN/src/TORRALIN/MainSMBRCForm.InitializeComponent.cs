@@ -3451,7 +3451,7 @@ namespace TORRALIN
             this.buttonGetGainInputRawCounts1.TabIndex = 1;
             this.buttonGetGainInputRawCounts1.Text = "Get Raw Counts";
             this.buttonGetGainInputRawCounts1.UseVisualStyleBackColor = true;
-            this.buttonGetGainInputRawCounts1.Click += new System.EventHandler(this.buttonGainClibration_Click);
+            this.buttonGetGainInputRawCounts1.Click += new System.EventHandler(this.buttonGainCalibration_Click);
             this.buttonGetGainInputRawCounts1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.buttonGetGainInputRawCounts_MouseDown);
             this.buttonGetGainInputRawCounts1.MouseHover += new System.EventHandler(this.buttonGetGainInputRawCounts_MouseHover);
             this.buttonGetGainInputRawCounts1.MouseLeave += new System.EventHandler(this.buttonGetGainInputRawCounts_MouseLeave);

@@ -578,9 +578,9 @@ namespace TORRALIN
                 if (version <= 11000)
                     {
                         this.disableCellTemperatureUI();
-                        this.disableTemperatureUintUI();
+                        this.disableTemperatureUnitUI();
                         this.disableIntertierSetup();
-                        this.disableLoadtest();
+                        this.disableLoadTest();
                         this.disableDischargeDetail();
                         this.disableRTestModeUI();
                         this.disableFactoryDefault();
@@ -591,7 +591,7 @@ namespace TORRALIN
                     {
                         this.disableCellTemperatureUI();
                         this.disableIntertierSetup();
-                        this.disableLoadtest();
+                        this.disableLoadTest();
                         this.disableDischargeDetail();
                         this.disableRTestModeUI();
                         this.disableFactoryDefault();
@@ -600,7 +600,7 @@ namespace TORRALIN
                     }
                     else if (version == 11300)
                     {
-                        this.disableLoadtest();
+                        this.disableLoadTest();
                         this.disableRTestModeUI();
                         this.disableAmbientTemperatureConfig();
                     }

@@ -492,7 +492,7 @@ namespace TORRALIN
         #endregion
         #region Load Test
         public CLoadTest loadTest = new CLoadTest();
-        public void getLoadtest(byte load, byte cell) { command.Add(ECommand.GET_LOAD_TEST, load, cell); }
+        public void getLoadTest(byte load, byte cell) { command.Add(ECommand.GET_LOAD_TEST, load, cell); }
         private void cmdGetLoadTest(SCommand C)
         {
             _bComOK = loadTest.loadMonitor(port, C.Para1, C.Para2);

@@ -8,7 +8,7 @@ namespace UXCT60
     class CCurrentAlarm
     {
         private CAlarmRecord[] _Record = new CAlarmRecord[1024];
-        private UInt16 _currentAlatmIndex = 0;
+        private UInt16 _currentAlarmIndex = 0;
 
         public CCurrentAlarm()
         {
@@ -23,7 +23,7 @@ namespace UXCT60
         {
             get
             {
-                return _currentAlatmIndex;
+                return _currentAlarmIndex;
             }
         }
 
@@ -62,7 +62,7 @@ namespace UXCT60
 
             // The count is reset before each load, so records from an earlier load beyond the new
             // count are stale.
-            _currentAlatmIndex = 0;
+            _currentAlarmIndex = 0;
             port.setTxHeader(12);         // get current alarm records
             bStatus = port.sendCommand(0x03);
 
@@ -81,16 +81,16 @@ namespace UXCT60
                     if (tempAlarmID <= 5)
                     {
 
-                        _Record[_currentAlatmIndex].alarmID = tempAlarmID;
-                        _Record[_currentAlatmIndex].stringID = port.getCmdUInt8();
-                        _Record[_currentAlatmIndex].cellID = port.getCmdUInt16();
-                        _Record[_currentAlatmIndex].alarmType = port.getCmdUInt8();
-                        _Record[_currentAlatmIndex].startTime = port.getCmdUInt32();
-                        _Record[_currentAlatmIndex].endTime = port.getCmdUInt32();
+                        _Record[_currentAlarmIndex].alarmID = tempAlarmID;
+                        _Record[_currentAlarmIndex].stringID = port.getCmdUInt8();
+                        _Record[_currentAlarmIndex].cellID = port.getCmdUInt16();
+                        _Record[_currentAlarmIndex].alarmType = port.getCmdUInt8();
+                        _Record[_currentAlarmIndex].startTime = port.getCmdUInt32();
+                        _Record[_currentAlarmIndex].endTime = port.getCmdUInt32();
 
-                        _currentAlatmIndex++;
+                        _currentAlarmIndex++;
                     }
-                } while ((tempAlarmID != 0xff) && (_currentAlatmIndex < 1024));
+                } while ((tempAlarmID != 0xff) && (_currentAlarmIndex < 1024));
             }
             else
             {

@@ -11,8 +11,8 @@ namespace UXCT60
     /// </summary>
     public class CPort
     {
-        public const byte BOUNDRARY_BYTE = 0x7E;
-        public const byte C_BOUNDRARY_BYTE = 0x81;
+        public const byte BOUNDARY_BYTE = 0x7E;
+        public const byte C_BOUNDARY_BYTE = 0x81;
         public const byte ESCAPE_BYTE = 0x7D;
         public const byte C_ESCAPE_BYTE = 0x82;
         public const byte ADD_ON_BYTE = 0x07;
@@ -190,7 +190,7 @@ namespace UXCT60
             // Resets the buffer and checksum; it must be called before any setTx call for a new
             // command.
             _txIn = 0;
-            TxBuffer[_txIn++] = BOUNDRARY_BYTE;
+            TxBuffer[_txIn++] = BOUNDARY_BYTE;
 
             _checkSum = 0;
             setTxUInt8(1); // message type
@@ -276,7 +276,7 @@ namespace UXCT60
                         {
                             // A frame is complete only when reading goes quiet and the last byte
                             // is the closing 0x7E; the check needs more than 3 bytes.
-                            if ((_rxIn > 3) && (Rxbuffer[_rxIn - 1] == BOUNDRARY_BYTE))
+                            if ((_rxIn > 3) && (Rxbuffer[_rxIn - 1] == BOUNDARY_BYTE))
                             {
                                 _rxIn--;
                                 _dataReady = true;

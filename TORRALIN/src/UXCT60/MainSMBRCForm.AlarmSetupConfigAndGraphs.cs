@@ -44,10 +44,10 @@ namespace UXCT60
             return nTemperature;
 		}
 		/// <summary>
-		/// Copies one dialog row into either the high or the low half of a threshold. deltaBalue
+		/// Copies one dialog row into either the high or the low half of a threshold. deltaValue
 		/// selects delta scaling (no offset) in place of absolute temperature scaling.
 		/// </summary>
-		private void getSingleAlarmThreshold( AlarmThreshold aa, CAlarmThreshold at, bool highLow, bool deltaBalue )
+		private void getSingleAlarmThreshold( AlarmThreshold aa, CAlarmThreshold at, bool highLow, bool deltaValue )
 		{
 			if ( highLow )
 			{
@@ -55,7 +55,7 @@ namespace UXCT60
 
 				at.highAlarmLatch = aa.alarmLatch;
 
-				if ( !deltaBalue ) 
+				if ( !deltaValue ) 
 					at.High = getTemperatureValueFromBox( aa.alarmThreshold );	
 				else
 					at.High = getTemperatureDeltaValueFromBox( aa.alarmThreshold );	
@@ -66,7 +66,7 @@ namespace UXCT60
 
 				at.lowAlarmLatch = aa.alarmLatch;
 
-				if ( !deltaBalue ) 
+				if ( !deltaValue ) 
 					at.Low = getTemperatureValueFromBox( aa.alarmThreshold );	
 				else
 					at.Low = getTemperatureDeltaValueFromBox( aa.alarmThreshold );	
@@ -128,13 +128,13 @@ namespace UXCT60
 			TORRALIN.alarmSetup.setSensorCriticalAlarm( sendData );
 		}
 
-		private void populateSingleAlarmThreshold( AlarmThreshold aa, CAlarmThreshold at, bool highLow, bool deltaBalue )
+		private void populateSingleAlarmThreshold( AlarmThreshold aa, CAlarmThreshold at, bool highLow, bool deltaValue )
 		{
 			if ( highLow )
 			{
 				aa.alarmEnable = at.highAlarmEnable;
 				aa.alarmLatch = at.highAlarmLatch;
-				if ( !deltaBalue ) 
+				if ( !deltaValue ) 
 					aa.alarmThreshold = setTemperatureValue2Box( at.High );	
 				else
 					aa.alarmThreshold = setTemperatureDeltaValue2Box( at.High );	
@@ -143,7 +143,7 @@ namespace UXCT60
 			{
 				aa.alarmEnable = at.lowAlarmEnable;
 				aa.alarmLatch = at.lowAlarmLatch;
-				if ( !deltaBalue ) 
+				if ( !deltaValue ) 
 					aa.alarmThreshold = setTemperatureValue2Box( at.Low );	
 				else
 					aa.alarmThreshold = setTemperatureDeltaValue2Box( at.Low );	

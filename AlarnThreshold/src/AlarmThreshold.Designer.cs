@@ -134,6 +134,7 @@ namespace AlarnThreshold
             this.textBoxThreshold.Size = new System.Drawing.Size(44, 20);
             this.textBoxThreshold.TabIndex = 0;
             this.textBoxThreshold.TextChanged += new System.EventHandler(this.textBoxThreshold_TextChanged);
+            this.textBoxThreshold.Leave += new System.EventHandler(this.textBoxThreshold_Leave);
             // 
             // checkBoxActive
             // 

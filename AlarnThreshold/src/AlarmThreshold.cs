@@ -10,7 +10,6 @@ namespace AlarnThreshold
         public AlarmThreshold()
         {
             InitializeComponent();
-            textBoxThreshold.Leave += textBoxThreshold_Leave;
             // The defaults allow 0..65535, the range the bound setters accept.
             _maxValue = 65535;
             _minValue = 0;

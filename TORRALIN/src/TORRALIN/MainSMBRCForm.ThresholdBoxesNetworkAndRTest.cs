@@ -599,9 +599,9 @@ namespace TORRALIN
             {
                 ipAddressControlNetworkIP.SetAddressBytes(TORRALIN.networkSetup.IP);
                 ipAddressControlNetworkGateway.SetAddressBytes(TORRALIN.networkSetup.Gateway);
-                // A HostBits value at or above the item count leaves the current selection
-                // unchanged.
-                if (TORRALIN.networkSetup.HostBits >= comboBoxNetworkNetMask.Items.Count)
+                // The list starts at 3 host bits, so a HostBits value outside 3 to 2 + item count
+                // leaves the current selection unchanged.
+                if (TORRALIN.networkSetup.HostBits < 3 || TORRALIN.networkSetup.HostBits - 3 >= comboBoxNetworkNetMask.Items.Count)
                 {
                 }
                 else

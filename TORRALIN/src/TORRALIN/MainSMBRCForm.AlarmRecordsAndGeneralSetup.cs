@@ -724,7 +724,15 @@ namespace TORRALIN
             date |= (uint)day;
             TORRALIN.configuration.InstallDate = date;
 
-            TORRALIN.configuration.ResistanceTestDayInterval = Convert.ToByte(ResistanceTestIntervalBox.Text);
+            try
+            {
+                TORRALIN.configuration.ResistanceTestDayInterval = Convert.ToByte(ResistanceTestIntervalBox.Text);
+            }
+            catch
+            {
+                MessageBox.Show("Resistance test interval is out of range.", "Resistance Test Interval", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
 
             // The monitor clock is set to this PC's local time at the moment of sending, with the
             // year counted from 2000.

@@ -269,6 +269,9 @@ namespace INTEGRATED
             BackgroundWorker wudWork = new BackgroundWorker();
             wudWork.DoWork += new DoWorkEventHandler(DoUSBWork);
             wudWork.RunWorkerCompleted += new RunWorkerCompletedEventHandler(USBWorkCompleted);
+            // Cleared here on the UI thread, so the next tick cannot start a second worker before
+            // this one runs.
+            bBackGroundWorkDone = false;
             wudWork.RunWorkerAsync();
         }
 
@@ -285,7 +288,6 @@ namespace INTEGRATED
         /// </summary>
         private void DoUSBWork(object sender, DoWorkEventArgs e)
         {
-            bBackGroundWorkDone = false;
             // No further command may be queued until this exchange reports success.
             TORRALIN.ok2SendNextCommand = false;
             if (TORRALIN.TORRALINCommunication())
@@ -732,7 +734,15 @@ namespace INTEGRATED
                     {
                         sdlg.FileName = sdlg.FileName + ".xls";
                     }
-                    saveRealtimeData2File(sdlg.FileName);
+                    try
+                    {
+                        saveRealtimeData2File(sdlg.FileName);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                        return;
+                    }
                     startExcelFile(sdlg.FileName);
                 }
             }
@@ -740,7 +750,8 @@ namespace INTEGRATED
         }
         /// <summary>
         /// Writes one sheet: a timestamp row, then one temperature row per sensor, then one blank
-        /// row, then one level row per sensor. Any exception leaves no file and no message.
+        /// row, then one level row per sensor. Any exception is passed on to the caller, which shows it
+        /// and opens no file.
         /// </summary>
         private void saveRealtimeData2File(string fileName)
         {
@@ -792,7 +803,7 @@ namespace INTEGRATED
                 // Save File.
                 wk.Save(fileName);
             }
-            catch (Exception)
+            finally
             {
             }
         }

@@ -515,6 +515,9 @@ namespace TORRALIN
             BackgroundWorker bw = new BackgroundWorker();
             bw.DoWork += new DoWorkEventHandler(DoUSBWork);
             bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(USBWorkCompleted);
+            // Cleared here on the UI thread, so the next tick cannot start a second worker before
+            // this one runs.
+            bBackGroundWorkDone = false;
             bw.RunWorkerAsync();
         }
 
@@ -600,7 +603,6 @@ namespace TORRALIN
 
         private void DoUSBWork(object sender, DoWorkEventArgs e) {
             bHardwareResponse = false;
-            bBackGroundWorkDone = false;
             if (TORRALIN.TORRALINCommunication()) {
                 bHardwareResponse = true;
             }

@@ -264,6 +264,9 @@ namespace UXCT60
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += DoUSBWork;
             worker.RunWorkerCompleted += USBWorkCompleted;
+            // Cleared here on the UI thread, so the next tick cannot start a second worker before
+            // this one runs.
+            bBackGroundWorkDone = false;
             worker.RunWorkerAsync();
         }
 
@@ -280,9 +283,6 @@ namespace UXCT60
         /// </summary>
         private void DoUSBWork(object sender,DoWorkEventArgs e)
         {
-            // Cleared here as well as in USBCommand_Tick, so the flag reads false for the whole
-            // exchange.
-            bBackGroundWorkDone = false;
             // The flag is cleared before the exchange and set again only when TORRALINCommunication
             // reports success.
             TORRALIN.ok2SendNextCommand = false;
@@ -780,7 +780,15 @@ namespace UXCT60
                     {
                         dialog.FileName += ".xls";
                     }
-                    saveRealtimeData2File(dialog.FileName);
+                    try
+                    {
+                        saveRealtimeData2File(dialog.FileName);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                        return;
+                    }
                     startExcelFile(dialog.FileName);
                 }
             }
@@ -789,7 +797,7 @@ namespace UXCT60
         /// <summary>
         /// Layout: row 0 holds the time stamp, then one temperature row per cell, one blank row,
         /// then one level row per cell. With 3 cells, temperatures sit in rows 1 to 3 and levels in
-        /// rows 5 to 7.
+        /// rows 5 to 7. Any exception is passed on to the caller, which shows it and opens no file.
         /// </summary>
         private void saveRealtimeData2File(string fileName)
         {
@@ -840,10 +848,6 @@ namespace UXCT60
                 
                 workbook.Worksheets.Add(worksheet);
                 workbook.Save(fileName);
-
-            }
-            catch (System.Exception)
-            {
 
             }
             finally

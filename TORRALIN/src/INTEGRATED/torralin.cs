@@ -64,8 +64,8 @@ namespace INTEGRATED
         private bool _bComOK = true;
 
         /// <summary>
-        /// Holds the result of the most recent load that reported success. cmdSetSiteInformation
-        /// checks it without doing its own transfer.
+        /// Holds the result of the most recent load that reported success, or of the system names
+        /// set.
         /// </summary>
         public bool bComOK { get { return (_bComOK); } }
 
@@ -330,7 +330,7 @@ namespace INTEGRATED
 
         private void cmdSetSiteInformation(SCommand C)
         {
-            // Uses the flag left by an earlier command, because no send happens here.
+            _bComOK = siteInformation.setMonitor(port);
             if (_bComOK)
                 command.addUI(ECommand.SET_SITE_INFORMATION);
             else

@@ -294,6 +294,44 @@ namespace TORRALIN.Tests
                 Assert.Equal(86.0, ws.GetRow(2).GetCell(1).NumericCellValue);
                 Assert.Equal("Normal", ws.GetRow(4).GetCell(1).StringCellValue);
                 Assert.Equal("Low", ws.GetRow(5).GetCell(1).StringCellValue);
+                // A file another program holds open is not written: the error is shown and the sheet is not opened again.
+                using (new FileStream(file + ".xls", FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                    rig.AnswerFile(file);
+                    F<ToolStripMenuItem>(f, "toolStripMenuItemExport2File").PerformClick();
+                    Rig.WaitFor(() => rig.Messages.Any(m => m.Contains("Sharing violation")));
+                }
+                Rig.Pump(500);
+                Assert.Single(File.ReadAllLines(log));
+                Close(f);
+            }
+        }
+
+        /// <summary>This screen never opens its own ELSi port, so setting the names fails, and says so.</summary>
+        [Fact]
+        public void SystemNamesSetReportsItsOwnResultOneExchangeAtATime()
+        {
+            using (var rig = new Rig())
+            {
+                var f = Open(rig, "NodeSetupELS");
+                F<TabControl>(f, "TabControlSubSetup").SelectedTab = F<TabPage>(f, "tabPageSystemNames");
+                Idle(f);
+                F<TextBox>(f, "textBoxLocationName").Text = "Plant B";
+                // Two ticks due at once start one exchange; the second apply waits for the next tick.
+                var poll = F<Timer>(f, "USBCommand");
+                poll.Stop();
+                F<Button>(f, "buttonSystemNameApply").PerformClick();
+                F<Button>(f, "buttonSystemNameApply").PerformClick();
+                var tick = typeof(INTEGRATED.MainSMBRCForm).GetMethod("USBCommand_Tick", BindingFlags.Instance | BindingFlags.NonPublic);
+                tick.Invoke(f, new object[] { poll, EventArgs.Empty });
+                tick.Invoke(f, new object[] { poll, EventArgs.Empty });
+                Rig.WaitFor(() => F<bool>(f, "bBackGroundWorkDone"));
+                var tl = F<object>(f, "TORRALIN");
+                Assert.Equal(INTEGRATED.ECommand.SET_SITE_INFORMATION, ((INTEGRATED.SCommand)tl.GetType().GetMethod("getCurrentCommand").Invoke(tl, null)).Command);
+                Assert.Equal(new[] { "Failed to set system names!" }, rig.Messages);
+                poll.Start();
+                Idle(f);
+                Assert.Equal(new[] { "Failed to set system names!", "Failed to set system names!" }, rig.Messages);
                 Close(f);
             }
         }

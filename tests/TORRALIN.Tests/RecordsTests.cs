@@ -1,5 +1,6 @@
+using System;
 using System.Linq;
-using System.Threading;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,16 +9,11 @@ namespace TORRALIN.Tests
     /// <summary>Network setup, site information, correlation, discharge records, versions and boot log.</summary>
     public class RecordsTests
     {
-        /// <summary>
-        /// Waits until no queue exchange runs: direct sends share the link with the queue's worker.
-        /// The busy flag drops only once the worker thread starts, so it is read again after a pause without pumping.
-        /// </summary>
+        /// <summary>Waits until no queue exchange runs: direct sends share the link with the queue's worker.</summary>
         static void Idle(Rig rig)
         {
-            Rig.WaitFor(() => rig.Get<bool>("bBackGroundWorkDone") && Sleep() && rig.Get<bool>("bBackGroundWorkDone"));
+            Rig.WaitFor(() => rig.Get<bool>("bBackGroundWorkDone"));
         }
-
-        static bool Sleep() { Thread.Sleep(100); return true; }
 
         static void Select(Rig rig, string node)
         {
@@ -83,6 +79,18 @@ namespace TORRALIN.Tests
             }
         }
 
+        [Fact]
+        public void NetworkSetupWithHostBitsBelowTheListKeepsTheMaskShown()
+        {
+            using (var rig = new Rig("network = 192, 168, 1, 50, 192, 168, 1, 1, 2, 10001"))
+            {
+                rig.Connect();
+                Tab(rig, "NodeSetup", "TabControlSubSetup", "tabPageSetupNetwork");
+                Rig.WaitFor(() => rig.Get<TextBox>("textBoxPortNumber").Text == "10001");
+                Assert.Equal("255.255.255.0", rig.Get<ComboBox>("comboBoxNetworkNetMask").Text);
+            }
+        }
+
         /// <summary>Over LAN the program closes its main form after the warning (Program.Main would then end).</summary>
         [Fact]
         public void NetworkApplyRefusesABadPortAndOverLanWarnsAndCloses()
@@ -93,6 +101,7 @@ namespace TORRALIN.Tests
                 Tab(rig, "NodeSetup", "TabControlSubSetup", "tabPageSetupNetwork");
                 var port = rig.Get<TextBox>("textBoxPortNumber");
                 Rig.WaitFor(() => port.Text == "10001");
+                Assert.Equal("255.0.0.0", rig.Get<ComboBox>("comboBoxNetworkNetMask").Text);   // 24 host bits, the list's last mask
                 port.Text = "70000";
                 Click(rig, "buttonNetworkApply");
                 Rig.Pump(300);
@@ -123,6 +132,20 @@ namespace TORRALIN.Tests
                 Assert.Equal(231, site.Length);
                 Assert.Equal("Plant B".PadRight(20), new string(site.Take(20).Select(b => (char)b).ToArray()));
                 Assert.Equal(4, site[62]);
+                // Two ticks due at once start one exchange; the second send waits for the next tick.
+                foreach (var t in new[] { "StatusTimer", "RealtimeReadingTimer", "USBCommand" }) rig.Get<Timer>(t).Stop();
+                Idle(rig);
+                rig.Get<object>("TORRALIN").GetType().GetMethod("clearCommand").Invoke(rig.Get<object>("TORRALIN"), null);
+                rig.Get<Button>("buttonUpdateSiteInformation").PerformClick();
+                rig.Get<Button>("buttonUpdateSiteInformation").PerformClick();
+                var tick = typeof(MainSMBRCForm).GetMethod("USBCommand_Tick", BindingFlags.Instance | BindingFlags.NonPublic);
+                tick.Invoke(rig.Main, new object[] { null, EventArgs.Empty });
+                tick.Invoke(rig.Main, new object[] { null, EventArgs.Empty });
+                Idle(rig);
+                Rig.Pump(500);
+                Assert.Equal(2, rig.Sent(0x1D).Count);
+                rig.Get<Timer>("USBCommand").Start();
+                Rig.WaitFor(() => rig.Sent(0x1D).Count == 3);
                 password.Text = "98";
                 Click(rig, "buttonUpdateRemotePassword");
                 Rig.WaitFor(() => rig.Messages.Contains("Password has been sent to monitor.") && rig.Sent(0x1F).Count > 0);

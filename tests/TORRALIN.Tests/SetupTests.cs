@@ -118,6 +118,12 @@ namespace TORRALIN.Tests
                 Rig.WaitFor(() => rig.Get<TextBox>("Rs485AddressBox").Text == "1" && rig.Get<Control>("tableLayoutPanelSetupGeneral").Enabled);
                 int n = rig.Sent(0x03).Count;
                 rig.Get<TextBox>("Rs485AddressBox").Text = "7";
+                Assert.True(rig.Get<TextBox>("ResistanceTestIntervalBox").Enabled);   // no schedule here, so the interval is typed
+                rig.Get<TextBox>("ResistanceTestIntervalBox").Text = "300";
+                rig.Get<Button>("buttonSendConfig").PerformClick();
+                Assert.Contains("Resistance test interval is out of range.", rig.Messages);
+                Assert.Equal(n, rig.Sent(0x03).Count);
+                rig.Get<TextBox>("ResistanceTestIntervalBox").Text = "14";
                 rig.Get<Button>("buttonSendConfig").PerformClick();
                 Rig.WaitFor(() => rig.Sent(0x03).Count > n);
                 Assert.Equal(0, rig.Sent(0x03).Last()[13]);   // the map (none on this model) as loaded, not "no selection"

@@ -294,6 +294,21 @@ namespace TORRALIN.Tests
                 F<TextBox>(f, "textBoxLocationName").Text = "";
                 F<Button>(f, "buttonSystemNameRefresh").PerformClick();
                 Rig.WaitFor(() => Text(f, "textBoxLocationName") == "Plant B");
+
+                // Two ticks due at once start one exchange; the second apply waits for the next tick.
+                var poll = F<Timer>(f, "USBCommand");
+                var tl = F<object>(f, "TORRALIN");
+                Rig.WaitFor(() => F<bool>(f, "bBackGroundWorkDone") && ((UXCT60.SCommand)tl.GetType().GetMethod("getCurrentCommand").Invoke(tl, null)).Command == UXCT60.ECommand.END);
+                poll.Stop();
+                F<Button>(f, "buttonSystemNameApply").PerformClick();
+                F<Button>(f, "buttonSystemNameApply").PerformClick();
+                var tick = typeof(UXCT60.MainSMBRCForm).GetMethod("USBCommand_Tick", BindingFlags.Instance | BindingFlags.NonPublic);
+                tick.Invoke(f, new object[] { poll, EventArgs.Empty });
+                tick.Invoke(f, new object[] { poll, EventArgs.Empty });
+                Rig.WaitFor(() => F<bool>(f, "bBackGroundWorkDone"));
+                Assert.Equal(2, rig.Sent(0x10, 'E').Count);
+                poll.Start();
+                Rig.WaitFor(() => rig.Sent(0x10, 'E').Count == 3);
             }
         }
 
@@ -460,6 +475,15 @@ namespace TORRALIN.Tests
                     Assert.Equal(new[] { "Low", "Normal" }, new[] { 5, 6 }.Select(r => sheet.GetRow(r).GetCell(1).StringCellValue));
                 }
                 Rig.WaitFor(() => File.Exists(Path.Combine(rig.Dir, "excel.log")) && File.ReadAllText(Path.Combine(rig.Dir, "excel.log")).Contains(file + ".xls"));
+                // A file another program holds open is not written: the error is shown and the sheet is not opened again.
+                using (new FileStream(file + ".xls", FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                    rig.AnswerFile(file);
+                    F<ToolStripMenuItem>(f, "toolStripMenuItemExport2File").PerformClick();
+                    Rig.WaitFor(() => rig.Messages.Any(m => m.Contains("Sharing violation")));
+                }
+                Rig.Pump(500);
+                Assert.Single(File.ReadAllLines(Path.Combine(rig.Dir, "excel.log")));
             }
         }
 

@@ -322,9 +322,8 @@ namespace TORRALIN.Tests
                 poll.Stop();
                 F<Button>(f, "buttonSystemNameApply").PerformClick();
                 F<Button>(f, "buttonSystemNameApply").PerformClick();
-                var tick = typeof(INTEGRATED.MainSMBRCForm).GetMethod("USBCommand_Tick", BindingFlags.Instance | BindingFlags.NonPublic);
-                tick.Invoke(f, new object[] { poll, EventArgs.Empty });
-                tick.Invoke(f, new object[] { poll, EventArgs.Empty });
+                Ui.Tick(f);
+                Ui.Tick(f);
                 Rig.WaitFor(() => F<bool>(f, "bBackGroundWorkDone"));
                 var tl = F<object>(f, "TORRALIN");
                 Assert.Equal(INTEGRATED.ECommand.SET_SITE_INFORMATION, ((INTEGRATED.SCommand)tl.GetType().GetMethod("getCurrentCommand").Invoke(tl, null)).Command);

@@ -1,6 +1,4 @@
-using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -135,12 +133,12 @@ namespace TORRALIN.Tests
                 // Two ticks due at once start one exchange; the second send waits for the next tick.
                 foreach (var t in new[] { "StatusTimer", "RealtimeReadingTimer", "USBCommand" }) rig.Get<Timer>(t).Stop();
                 Idle(rig);
-                rig.Get<object>("TORRALIN").GetType().GetMethod("clearCommand").Invoke(rig.Get<object>("TORRALIN"), null);
+                var tl = rig.Get<object>("TORRALIN");
+                tl.GetType().GetMethod("clearCommand").Invoke(tl, null);
                 rig.Get<Button>("buttonUpdateSiteInformation").PerformClick();
                 rig.Get<Button>("buttonUpdateSiteInformation").PerformClick();
-                var tick = typeof(MainSMBRCForm).GetMethod("USBCommand_Tick", BindingFlags.Instance | BindingFlags.NonPublic);
-                tick.Invoke(rig.Main, new object[] { null, EventArgs.Empty });
-                tick.Invoke(rig.Main, new object[] { null, EventArgs.Empty });
+                Ui.Tick(rig.Main);
+                Ui.Tick(rig.Main);
                 Idle(rig);
                 Rig.Pump(500);
                 Assert.Equal(2, rig.Sent(0x1D).Count);

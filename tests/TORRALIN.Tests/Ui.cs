@@ -26,5 +26,11 @@ namespace TORRALIN.Tests
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
         }
+
+        /// <summary>Runs a screen's command loop once now, as a tick of its USBCommand timer does.</summary>
+        public static void Tick(Form f)
+        {
+            f.GetType().GetMethod("USBCommand_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+        }
     }
 }

@@ -298,17 +298,19 @@ namespace TORRALIN.Tests
                 // Two ticks due at once start one exchange; the second apply waits for the next tick.
                 var poll = F<Timer>(f, "USBCommand");
                 var tl = F<object>(f, "TORRALIN");
-                Rig.WaitFor(() => F<bool>(f, "bBackGroundWorkDone") && ((UXCT60.SCommand)tl.GetType().GetMethod("getCurrentCommand").Invoke(tl, null)).Command == UXCT60.ECommand.END);
+                Func<bool> idle = () => F<bool>(f, "bBackGroundWorkDone") && ((UXCT60.SCommand)tl.GetType().GetMethod("getCurrentCommand").Invoke(tl, null)).Command == UXCT60.ECommand.END;
+                Rig.WaitFor(idle);
                 poll.Stop();
                 F<Button>(f, "buttonSystemNameApply").PerformClick();
                 F<Button>(f, "buttonSystemNameApply").PerformClick();
-                var tick = typeof(UXCT60.MainSMBRCForm).GetMethod("USBCommand_Tick", BindingFlags.Instance | BindingFlags.NonPublic);
-                tick.Invoke(f, new object[] { poll, EventArgs.Empty });
-                tick.Invoke(f, new object[] { poll, EventArgs.Empty });
+                Ui.Tick(f);
+                Ui.Tick(f);
                 Rig.WaitFor(() => F<bool>(f, "bBackGroundWorkDone"));
                 Assert.Equal(2, rig.Sent(0x10, 'E').Count);
                 poll.Start();
-                Rig.WaitFor(() => rig.Sent(0x10, 'E').Count == 3);
+                // Each send is confirmed before the test ends, so no confirmation reaches the next test.
+                Rig.WaitFor(() => rig.Messages.Count(m => m == "System Names are sent to ELSi") == 3 && idle());
+                Assert.Equal(3, rig.Sent(0x10, 'E').Count);
             }
         }
 

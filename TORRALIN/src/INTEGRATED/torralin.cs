@@ -64,8 +64,7 @@ namespace INTEGRATED
         private bool _bComOK = true;
 
         /// <summary>
-        /// Holds the result of the most recent load that reported success, or of the system names
-        /// set.
+        /// Holds the result of the most recent load or system names set.
         /// </summary>
         public bool bComOK { get { return (_bComOK); } }
 
